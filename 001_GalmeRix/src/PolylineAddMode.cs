@@ -1,0 +1,9 @@
+namespace GalmeRix
+{
+    public enum PolylineAddMode
+    {
+        Normal,
+        Explode,
+        ExplodeCopy
+    }
+}

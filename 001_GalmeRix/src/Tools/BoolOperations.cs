@@ -1,0 +1,12 @@
+namespace GalmeRix.Tools
+{
+	#region Ops
+
+	public enum BoolOperations
+	{
+		Union,
+		Exclude
+	}
+
+	#endregion
+}

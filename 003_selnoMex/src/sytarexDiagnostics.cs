@@ -1,0 +1,35 @@
+/*
+ * Opens diag.log in the folder taken from the executable path, overwriting any earlier log, and
+ * writes each message as a line.
+ */
+using System.IO;
+using System.Windows.Forms;
+
+namespace selnoMex {
+public class sytarexDiagnostics {
+	StreamWriter objSteam;
+
+  public sytarexDiagnostics()
+		{
+      objSteam = new StreamWriter(sytarexFileSpec.ExtractPath(Application.ExecutablePath) + "diag.log", false);
+			Log("Diagnostics Started ");
+		}
+
+		~sytarexDiagnostics()
+		{
+			objSteam = null;
+		}
+
+		public void Log(string Msg)
+		{
+			Log(Msg, 0);
+		}
+
+		public void Log(string Msg, int Level)
+		{
+			// Each line is flushed at once, so the file holds the message as soon as Log returns.
+			objSteam.WriteLine(Msg);
+      objSteam.Flush();
+  }
+}
+}

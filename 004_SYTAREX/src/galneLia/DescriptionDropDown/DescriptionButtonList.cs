@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace galneLia.DescriptionDropDown
+{
+    public class DescriptionButtonList : List<SYTAREX.Plastic.DescriptionButton>
+    {
+    }
+}
