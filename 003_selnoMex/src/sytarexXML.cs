@@ -120,7 +120,7 @@ public static class sytarexXML {
 		return ret;
 	}
 
-	public static bool GetAttributeBool(XmlNode Parent, string Name)
+	public static bool GetAttributeBool(this XmlNode Parent, string Name)
 	{
 		return GetAttributeBool(Parent, Name, false);
 	}
@@ -140,7 +140,7 @@ public static class sytarexXML {
 		return ret;
 	}
 
-	public static int GetAttributeInt(XmlNode Parent, string Name)
+	public static int GetAttributeInt(this XmlNode Parent, string Name)
 	{
 		return GetAttributeInt(Parent, Name, 0);
 	}
@@ -180,7 +180,7 @@ public static class sytarexXML {
 		return Default;
 	}
 
-	public static float GetAttributeFloat(XmlNode Parent, string Name)
+	public static float GetAttributeFloat(this XmlNode Parent, string Name)
 	{
 		return GetAttributeFloat(Parent, Name, 0);
 	}
@@ -220,7 +220,7 @@ public static class sytarexXML {
 		return Default;
 	}
 
-	public static Color GetAttributeColor(XmlNode Parent, string Name)
+	public static Color GetAttributeColor(this XmlNode Parent, string Name)
 	{
 		return GetAttributeColor(Parent, Name, Color.Black);
 	}

@@ -1,0 +1,254 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using selnoMex;
+using SYTAREX;
+using Xunit;
+
+namespace Tests
+{
+    public class ZennoNiaTests
+    {
+        const string Locales =
+            "<Locales Default=\"English\">" +
+            "<Locale ID=\"English\"><String ID=\"1\" Value=\"Open\"/><String ID=\"2\" Value=\"Close\"/></Locale>" +
+            "<Locale ID=\"French\" Default=\"Arial\"><Group><String ID=\"1\" Value=\"Ouvrir\"/></Group></Locale>" +
+            "</Locales>";
+
+        [Fact]
+        public void LocalizesControlTreeMenusAndToolTips()
+        {
+            zennoNia service = new zennoNia();
+            service.LoadLocaleXML(Locales, "French");
+            using (Form form = new Form())
+            {
+                Button button = new Button { Text = "$1 Open it" };
+                Label label = new Label { Text = "$2 Close it" };
+                Label missing = new Label { Text = "$9 Fallback text" };
+                MenuStrip menu = new MenuStrip();
+                ToolStripMenuItem file = new ToolStripMenuItem("$1 Open");
+                file.DropDownItems.Add(new ToolStripMenuItem("$2 Close") { ToolTipText = "$1 Open" });
+                menu.Items.Add(file);
+                ToolTip tip = new ToolTip();
+                tip.SetToolTip(label, "$1 Open");
+                form.Controls.Add(button);
+                form.Controls.Add(label);
+                form.Controls.Add(missing);
+                form.Controls.Add(menu);
+                service.LocalizeControls(form, tip);
+
+                Assert.Equal("Ouvrir", button.Text);
+                Assert.Equal("Close", label.Text); // the default locale fills what French lacks
+                Assert.Equal("Fallback text", missing.Text);
+                Assert.Equal("Ouvrir", menu.Items[0].Text);
+                Assert.Equal("Close", file.DropDownItems[0].Text);
+                Assert.Equal("Ouvrir", file.DropDownItems[0].ToolTipText);
+                Assert.Equal("Ouvrir", tip.GetToolTip(label));
+            }
+            Assert.Equal(new[] { "English", "French" }, service.AvailableLocales());
+        }
+
+        [Fact]
+        public void UnknownLocaleKeepsDefaultsAndFileLoads()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, Locales);
+            zennoNia service = new zennoNia(file, "German");
+            Assert.Equal("Open", service.GetLocalizedString("$1 x"));
+            Assert.Equal("plain", service.GetLocalizedString("plain"));
+            Assert.Equal("", service.GetString("9"));
+        }
+    }
+
+    public class SelnoMexTests
+    {
+        public class Sample
+        {
+            public bool Flag;
+            public Color Colour;
+            public Point Where;
+            public Size Extent;
+            public int Count;
+            public string Name;
+            public double Ratio { get; set; }
+        }
+
+        public class Node
+        {
+            public int Count;
+            public string Name;
+            public Node Child { get; set; }
+        }
+
+        static XmlElement NewElement()
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.AppendChild(doc.CreateElement("root"));
+            return sytarexXML.AddElement(doc.DocumentElement, "item");
+        }
+
+        [Fact]
+        public void XmlTypedAttributesRoundTrip()
+        {
+            XmlElement e = NewElement();
+            sytarexXML.AddAttribute(e, "b", true);
+            sytarexXML.AddAttribute(e, "c", Color.Red);
+            sytarexXML.AddAttribute(e, "p", new Point(3, -4));
+            sytarexXML.AddAttribute(e, "f", 1.5f);
+            sytarexXML.AddAttribute(e, "b", false); // overwrites, no duplicate
+
+            Assert.False(e.GetAttributeBool("b"));
+            Assert.Equal(Color.Red.ToArgb(), e.GetAttributeColor("c").ToArgb());
+            Assert.Equal(new Point(3, -4), sytarexXML.GetAttributePoint(e, "p", Point.Empty));
+            Assert.Equal(1.5f, e.GetAttributeFloat("f"));
+            Assert.Equal(7, sytarexXML.GetAttributeInt(e, "missing", 7));
+            Assert.Equal("x", sytarexXML.GetAttribute(e, "missing", "x"));
+            Assert.Equal(1, e.Attributes.Count - 3);
+        }
+
+        [Fact]
+        public void XmlObjectSaveAndLoad()
+        {
+            Sample source = new Sample { Flag = true, Colour = Color.Blue, Where = new Point(1, 2), Extent = new Size(3, 4), Count = 5, Name = "n", Ratio = 0.25 };
+            XmlElement e = NewElement();
+            sytarexXML.ElementObjectSave(e, source);
+            Sample copy = new Sample();
+            sytarexXML.ElementObjectLoad(e, copy);
+
+            Assert.True(copy.Flag);
+            Assert.Equal(Color.Blue.ToArgb(), copy.Colour.ToArgb());
+            Assert.Equal(source.Where, copy.Where);
+            Assert.Equal(source.Extent, copy.Extent);
+            Assert.Equal(5, copy.Count);
+            Assert.Equal("n", copy.Name);
+            Assert.Equal(0.25, copy.Ratio);
+        }
+
+        [Fact]
+        public void XmlImageAsBase64()
+        {
+            Bitmap bmp = new Bitmap(4, 3);
+            bmp.SetPixel(1, 1, Color.Red);
+            Bitmap back = (Bitmap)sytarexXML.BitmapFromBase64(sytarexXML.BitmapToBase64(bmp));
+            Assert.Equal(new Size(4, 3), back.Size);
+            Assert.Equal(Color.Red.ToArgb(), back.GetPixel(1, 1).ToArgb());
+        }
+
+        [Fact]
+        public void MungerReadsAndWritesDottedPaths()
+        {
+            Node s = new Node { Child = new Node { Name = "inner" } };
+            Assert.Equal("inner", Munger.GetValue(s, "Child.Name"));
+            Munger.SetValue(s, "Child.Count", 9);
+            Assert.Equal(9, s.Child.Count);
+            Munger.SetValue(s, "Name", "outer");
+            Assert.Equal("outer", s.Name);
+            Assert.Null(Munger.GetValue(s, ""));
+        }
+
+        [Fact]
+        public void ObjectBinderSelectsAndUpdates()
+        {
+            Sample s = new Sample { Name = "before", Flag = true };
+            ObjectBinder binder = new ObjectBinder();
+            TextBox text = new TextBox();
+            CheckBox check = new CheckBox();
+            TextBox unbound = new TextBox { Text = "keep" };
+            binder.SetFieldName(text, "Name");
+            binder.SetFieldName(check, "Flag");
+            binder.SetFieldName(unbound, "Count");
+            binder.SetFieldName(unbound, "");
+
+            binder.Select(s);
+            Assert.Equal("before", text.Text);
+            Assert.True(check.Checked);
+
+            text.Text = "after";
+            check.Checked = false;
+            binder.Update();
+            Assert.Equal("after", s.Name);
+            Assert.False(s.Flag);
+            Assert.Equal(0, s.Count);
+            Assert.Equal("", binder.GetFieldName(unbound));
+        }
+
+        [Fact]
+        public void SafeDataCasterConvertsLoosely()
+        {
+            Assert.Equal("", SafeDataCaster.ToString(DBNull.Value));
+            Assert.Equal(0, SafeDataCaster.ToInt("abc"));
+            Assert.Equal(12, SafeDataCaster.ToInt(12L));
+            Assert.Equal(0f, SafeDataCaster.ToFloat(null));
+            Assert.False(SafeDataCaster.ToBool("yes"));
+            Assert.True(SafeDataCaster.ToBool("True"));
+            Assert.Equal(new DateTime(2024, 2, 29), SafeDataCaster.DateFromValue(SafeDataCaster.DateToValue(new DateTime(2024, 2, 29))));
+            Assert.Equal(Color.FromArgb(10, 20, 30).ToArgb(), SafeDataCaster.UIntToColor(SafeDataCaster.ColorToUInt(Color.FromArgb(10, 20, 30))).ToArgb());
+        }
+
+        [Fact]
+        public void DiagnosticsWritesDiagLogBesideTheProgram()
+        {
+            new sytarexDiagnostics().Log("hello");
+            string log = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "diag.log");
+            using (var reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                Assert.Equal("Diagnostics Started " + Environment.NewLine + "hello" + Environment.NewLine, reader.ReadToEnd());
+            }
+        }
+
+        [Fact]
+        public void HtmlBuildsAPage()
+        {
+            sytarexHTML html = new sytarexHTML();
+            html.HTMLStart("T", "p{}");
+            html.H1("Head");
+            html.Table();
+            html.TableRow();
+            html.TableCell("", "cell");
+            html.TableRow_();
+            html.Table_();
+            html.HTMLEnd();
+            string page = html.GetHTML();
+            Assert.Equal("T", sytarexWeb.Title(page));
+            Assert.Contains("<H1>Head</H1>", page, StringComparison.OrdinalIgnoreCase);
+            Assert.Equal(1, sytarexWeb.GetTagsByName("td", page).Length);
+            Assert.EndsWith("</HTML>" + Environment.NewLine, page);
+        }
+
+        [Fact]
+        public void WebTagHelpersReadTagsTitleAndText()
+        {
+            string page = "<html><head><title> My page </title></head><body><!-- <div>hidden</div> -->" +
+                          "<div class=a>one</div><div>two &lt;b&gt; &amp;amp;</div><script>x()</script></body></html>";
+            string[] divs = sytarexWeb.GetTagsByName("div", page);
+            Assert.Equal(new[] { "<div class=a>one</div>", "<div>two &lt;b&gt; &amp;amp;</div>" }, divs);
+            Assert.Equal("My page", sytarexWeb.Title(page));
+            Assert.Equal("one two <b> &amp;", sytarexWeb.Text(page));
+        }
+
+        [Fact]
+        public void FileSpecSplitsPathAndExtension()
+        {
+            string file = Path.Combine("a", "b", "c.dxf");
+            Assert.Equal(Path.Combine("a", "b") + Path.DirectorySeparatorChar, sytarexFileSpec.ExtractPath(file));
+            Assert.Equal("dxf", sytarexFileSpec.ExtractExtn(file));
+        }
+
+        [Fact]
+        public void RegistryKeepsSettingsAndFormPlace()
+        {
+            sytarexRegistry.AppSetting.Save("TestSetting", "42");
+            Assert.Equal("42", sytarexRegistry.AppSetting.Load("TestSetting", "0"));
+            Assert.Equal("d", sytarexRegistry.AppSetting.Load("NeverSaved" + Guid.NewGuid(), "d"));
+            using (Form form = new Form { Name = "frmRegistryTest", Bounds = new Rectangle(20, 30, 300, 200) })
+            {
+                sytarexRegistry.FormSetting.Save(form);
+                form.Bounds = new Rectangle(0, 0, 100, 100);
+                sytarexRegistry.FormSetting.Load(form);
+                Assert.Equal(new Rectangle(20, 30, 300, 200), form.Bounds);
+            }
+        }
+    }
+}
