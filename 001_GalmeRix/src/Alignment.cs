@@ -7,6 +7,7 @@ namespace GalmeRix
     /// </summary>
     public enum ArcDirections
     {
+        None=0,
         Clockwise=1,
         CounterClockwise=-1,
     }

@@ -264,6 +264,7 @@ namespace GalmeRix
             Single lvl1 = 0.0F;    //Level 1 Code (X)
             Single lvl2 = 0.0F;    //Level 2 Code (Y)
             Int32 lngEndPolyline = 0; //Is the line closed
+            bool blnHeader = true;
             bool blnVertices = false;
             bool blnRead = true;
 
@@ -284,6 +285,9 @@ namespace GalmeRix
 
                 // Reading stops at the SEQEND entity that ends the vertex list.
                 if ((line1 == "0") && (line2 == "SEQEND")) blnVertices = true;
+                // Code 70 before the first VERTEX is the polyline's flags; 1 closes it.
+                if ((line1 == "0") && (line2 == "VERTEX")) blnHeader = false;
+                if (blnHeader && (line1 == "70")) lngEndPolyline = Convert.ToInt32(line2);
 
                 if (blnRead)
                 {
@@ -302,7 +306,6 @@ namespace GalmeRix
 
             NewPolyline.Selected = true;
             NewPolyline.Reflective = true;
-            // lngEndPolyline is never changed from 0, so vertex polylines are never closed here.
             if (lngEndPolyline == 1) NewPolyline.ClosePolygon();
             Layer.Add(NewPolyline);
 

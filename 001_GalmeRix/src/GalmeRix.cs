@@ -96,10 +96,10 @@ namespace GalmeRix
             esgPoint[] thePoints = new esgPoint[5];
             thePoints[0] = Start;
             thePoints[1] = End;
-            // The outer point lies Height plus half the handle height from the circle centre,
-            // perpendicular to Angle. The side is chosen by multiplying 90 by the integer value of
-            // ArcDirection.
-            thePoints[2] = Center.Project(this.Height + (this.HandleHeight / 2.0), Angle + (90 * (int)ArcDirection));
+            // The outer point lies Height plus half the handle height from the chord midpoint,
+            // perpendicular to Angle, where handle 4 sits. The side is chosen by multiplying 90 by
+            // the integer value of ArcDirection.
+            thePoints[2] = this.Center.Project(this.Height + (this.HandleHeight / 2.0), Angle + (90 * (int)ArcDirection));
             thePoints[3] = Center.Project(rad, StartAngle);
             thePoints[4] = Center.Project(rad, EndAngle);
             return thePoints;
@@ -181,11 +181,11 @@ namespace GalmeRix
                     break;
                 case 2:
                     // Height is the plain distance from Center to the cursor. The side of the line
-                    // the cursor is on chooses the direction: Left gives Clockwise and anything
-                    // else gives CounterClockwise, so dragging across flips the dimension to the
-                    // other side.
+                    // the cursor is on chooses the direction: Right gives Clockwise and anything
+                    // else gives CounterClockwise, as for the arc, so dragging across flips the
+                    // dimension to the other side.
                     this.Height = esgMath.Distance(this.Center, point);
-                    if (this.PointOnSide(point) == PointLocation.Left)
+                    if (this.PointOnSide(point) == LineSides.Right)
                     {
                         this.ArcDirection = ArcDirections.Clockwise;
                     }
@@ -567,12 +567,11 @@ namespace GalmeRix
             int R1 = ColorStart.R;
             int G1 = ColorStart.G;
             int B1 = ColorStart.B;
-            // Each step is the difference divided by Steps, not by Steps minus one, so the inner
-            // colours stop short of the end colour. Black to white in 5 steps gives 0, 51, 102,
-            // 153 and then 255.
-            float SpaceR = (float)(ColorEnd.R - R1) / Steps;
-            float SpaceG = (float)(ColorEnd.G - G1) / Steps;
-            float SpaceB = (float)(ColorEnd.B - B1) / Steps;
+            // Each step is the difference divided by Steps minus one, so black to white in 5
+            // steps gives 0, 63, 127, 191 and 255.
+            float SpaceR = (float)(ColorEnd.R - R1) / (Steps - 1);
+            float SpaceG = (float)(ColorEnd.G - G1) / (Steps - 1);
+            float SpaceB = (float)(ColorEnd.B - B1) / (Steps - 1);
             Results[0] = ColorStart;
             Results[Steps - 1] = ColorEnd;
             for (int i = 1; i < Steps - 1; i++)

@@ -1,6 +1,3 @@
-using GalmeRix.Annotations;
-using GalmeRix.Tools.Dims;
-using GalmeRix.UserControls;
 using galdeVo;
 using System;
 using System.Collections.Generic;
@@ -26,7 +23,7 @@ namespace GalmeRix
         }
         internal string GetDimensionFormat(float Measurement)
         {
-            SpecifyFormatDelegate value = this.FormatDimension;
+            FormatDimensionArgs value = this.n;
             if (value != null)
             {
                 return value(this, Measurement);
@@ -35,7 +32,7 @@ namespace GalmeRix
         }
         internal string GetPolyDimensionFormat(double Length)
         {
-            PolyLinearFormat value = this.FormatPolyDimension;
+            FormatPolyDimensionArgs value = this.p;
             if (value != null)
             {
                 return value(this, Length);
@@ -216,9 +213,9 @@ namespace GalmeRix
                 RefreshDrawing();
                 ChangeTool(value);
                 ptLastClicked.Invalidate();
-                if (ToolChanged != null)
+                if (m != null)
                 {
-                    ToolChanged(this, null);
+                    m(this, null);
                 }
                 SelectionChanged();
                 Focus();
@@ -415,7 +412,7 @@ namespace GalmeRix
                 this.panelEdit.Visible = true;
                 this.panelStyle.Visible = true;
             }
-            if (this.panelEdit.Visible)
+            if (rectClient.Width >= WIDTH_2)
             {
                 this.panelPiece.Left = this.panelEdit.Right + WIDTH_3;
             }
@@ -433,7 +430,7 @@ namespace GalmeRix
             esgPoint pt = TransViewToWorld((PointF)new esgPoint(e.X, e.Y));
             if ((e.Delta > 0))
             {
-                if (_MouseWheelMode == MouseZoomModes.MousePointer)
+                if (_MouseWheelMode == MouseZoomModes.CenterMouse)
                 {
                     Zoom(0.85F, pt);
                 }
@@ -444,7 +441,7 @@ namespace GalmeRix
             }
             if (e.Delta < 0)
             {
-                if (_MouseWheelMode == MouseZoomModes.MousePointer)
+                if (_MouseWheelMode == MouseZoomModes.CenterMouse)
                 {
                     Zoom(1.0F / 0.85F, pt);
                 }
@@ -625,7 +622,7 @@ namespace GalmeRix
             ClearSelection();
             esgRegion ext = LayerExtents;
             RenderBox Rndr = new RenderBox();
-            Rndr.FormatDimension += this.FormatDimension;
+            Rndr.FormatDimension += this.n;
             Rndr.Size = this.surface.Size;
             Rndr.Width = this.surface.Width;
             Rndr.ShowRulers = false;
@@ -645,7 +642,7 @@ namespace GalmeRix
             RenderBox Rndr = new RenderBox();
             Rndr.toolbar.Visible = false;
             Rndr.surface.Dock = DockStyle.Fill;
-            Rndr.FormatDimension += this.FormatDimension;
+            Rndr.FormatDimension += this.n;
             Rndr.Size = this.Size;
             Rndr.Width = Width;
             Rndr.Height = Height;
@@ -855,7 +852,7 @@ namespace GalmeRix
                 {
                     Extents.Bottom = Extents.Bottom - p * 2;
                 }
-                if (mFitAlignment == FitAlignment.Bottom)
+                else if (mFitAlignment == FitAlignment.Bottom)
                 {
                     Extents.Top = Extents.Top + p * 2;
                 }

@@ -157,18 +157,11 @@ namespace GalmeRix
                     // not on a handle. The remove handler subtracts 1 from it.
                     if (g.PointOnHandle(this._LastToolEventArgs.World, this) > 0) {
                         // Handle Selected
-                        if (g is esgPolygon) {
-                            // A polygon stores its first point again as its last point, so 4
-                            // points describe a triangle. Removing a point is not offered when
-                            // that would leave fewer than 3 distinct corners. An open polyline
-                            // keeps at least 2 points.
-                            if (p.Points.Count <= 4) {
-                                return;
-                            }
-                        } else if (p.Points.Count <= 2) {
-                            return;
-                        }
-                        mnuRedlinePolylineRemovePoint.Visible = true;
+                        // A polygon stores its first point again as its last point, so 4 points
+                        // describe a triangle. Removing a point is not offered when that would
+                        // leave fewer than 3 distinct corners. An open polyline keeps at least 2
+                        // points.
+                        mnuRedlinePolylineRemovePoint.Visible = p.Points.Count > ((g is esgPolygon) ? 4 : 2);
                     } else {
                         // Handle NOT selected
                         mnuRedlineSplitSegment.Visible = true;
@@ -250,9 +243,9 @@ namespace GalmeRix
                     esgLine seg = pl.SegmentGraphic(i);
                     esgPoint sp;
                     if (seg.Snap(this._LastToolEventArgs.World, 1.0f, out sp)) {
-                        // The world click point, not the snapped point sp, is inserted after
-                        // segment i. Only the first segment within tolerance is split.
-                        pl.Points.Insert(i + 1, this._LastToolEventArgs.World);
+                        // The snapped point sp is inserted after segment i. Only the first segment
+                        // within tolerance is split.
+                        pl.Points.Insert(i + 1, sp);
                         pl.Invalidate();
                         RaiseRedlineChanged("Add Point");
                         return;
@@ -291,17 +284,15 @@ namespace GalmeRix
                     this.Redlines[i] = poly;
                 }
             }
-            RaiseRedlineChanged("Cut");
+            RaiseRedlineChanged("Close Polyline");
         }
         private void cmdRedlineFlipVertically_Click(object sender, EventArgs e) {
-            // The names are crossed over: the Vertically handler calls FlipSelectedH and reports
-            // Flip Horizontally.
-            this.Redlines.FlipSelectedH();
-            RaiseRedlineChanged("Flip Horizontally");
-        }
-        private void cmdRedlineFlipHorizontally_Click(object sender, EventArgs e) {
             this.Redlines.FlipSelectedV();
             RaiseRedlineChanged("Flip Vertically");
+        }
+        private void cmdRedlineFlipHorizontally_Click(object sender, EventArgs e) {
+            this.Redlines.FlipSelectedH();
+            RaiseRedlineChanged("Flip Horizontally");
         }
         private void cmdRedlineUnGroup_Click(object sender, EventArgs e) {
             if (Redlines.FirstSelected is esgGroup) {
@@ -309,10 +300,10 @@ namespace GalmeRix
                 int IndexToo = this.Redlines.IndexOf(o);
                 foreach (esgGraphic x in o._Graphics) {
                     x.Selected = true;
-                    // Inserting each child at the group's index places the children in reverse
-                    // order ahead of the group. The group's own list is then cleared, so the
-                    // children are not owned twice when the group is removed.
-                    this.Redlines.Insert(IndexToo, x);
+                    // The children go in ahead of the group in their own order. The group's own
+                    // list is then cleared, so the children are not owned twice when the group is
+                    // removed.
+                    this.Redlines.Insert(IndexToo++, x);
                 }
                 o._Graphics.Clear();
                 this.Redlines.Remove(o);
@@ -371,6 +362,9 @@ namespace GalmeRix
 
         public void SelectionChanged() {
             this.UpdateToolbarState();
+            if (OnSelectionChanged != null) {
+                OnSelectionChanged(this, EventArgs.Empty);
+            }
         }
 
         private System.Drawing.PointF _ptLastMouseLocation = default(System.Drawing.Point);
@@ -425,20 +419,20 @@ namespace GalmeRix
             // registered here.
             this.Tools = new GalmeRix.Tools.esgTool[18];
 
-            Tools[((int)esgTools.PanTool)] = new GalmeRix.Tools.esgToolPan();
-            Tools[((int)esgTools.ZoomExtents)] = new GalmeRix.Tools.esgToolWindow();
+            Tools[((int)esgTools.Pan)] = new GalmeRix.Tools.esgToolPan();
+            Tools[((int)esgTools.Window)] = new GalmeRix.Tools.esgToolWindow();
             Tools[((int)esgTools.Arrow)] = new GalmeRix.Tools.esgToolArrow();
             Tools[((int)esgTools.DrawLine)] = new GalmeRix.Tools.esgToolDrawLine();
             Tools[((int)esgTools.DrawPolyline)] = new GalmeRix.Tools.esgToolDrawPolyline();
             Tools[((int)esgTools.DrawPolygon)] = new GalmeRix.Tools.esgToolDrawPolygon();
             Tools[((int)esgTools.DrawRectangle)] = new GalmeRix.Tools.esgToolDrawRectangle();
             Tools[((int)esgTools.DrawEllipse)] = new GalmeRix.Tools.esgToolDrawEllipse();
-            Tools[((int)esgTools.DrawText)] = new GalmeRix.Tools.esgToolDrawText();
+            Tools[((int)esgTools.DrawTextBox)] = new GalmeRix.Tools.esgToolDrawText();
             Tools[((int)esgTools.DrawSymbol)] = new GalmeRix.Tools.esgToolDrawSymbol();
             Tools[((int)esgTools.DrawDimension)] = new GalmeRix.Tools.esgToolDrawDimension();
             Tools[((int)esgTools.BooleanOpterations)] = new GalmeRix.Tools.esgToolBoolean();
             Tools[((int)esgTools.DrawArc)] = new GalmeRix.Tools.esgToolDrawArc();
-            Tools[((int)esgTools.Bitmap)] = new GalmeRix.Tools.esgToolDrawBitmap();
+            Tools[((int)esgTools.DrawBitmap)] = new GalmeRix.Tools.esgToolDrawBitmap();
             Tools[((int)esgTools.DrawAngle)] = new GalmeRix.Tools.esgToolDrawAngle();
             Tools[((int)esgTools.DrawPolyDimension)] = new GalmeRix.Tools.esgToolDrawPolyDimension();
             Tools[((int)esgTools.DrawArcDimension)] = new GalmeRix.Tools.esgToolDrawArcDimension();
@@ -472,11 +466,6 @@ namespace GalmeRix
             }
         }
 
-        public delegate void FormatDimensionArgs(System.Single Length, System.Single Height, bool Edit);
-        public delegate void FormatPolyDimensionArgs(esgPolyline Polydimension, bool Edit);
-        public delegate string RedlineChangedArgs(object Sender, string Caption, bool Grometry);
-        public delegate void GraphicModifiedArgs(esgGraphic Graphic);
-        public delegate void StatusMessageArgs(string Text);
 
         private void RenderBox_Load(object sender, EventArgs e) {
             this.panelSmallStyle.Left = this.panelStyle.Left;
@@ -547,7 +536,8 @@ namespace GalmeRix
             // Don't draw tools (otherwise problem with drag selection marquee left on drawing)
             rb.Render(e.Graphics, false, true);
             if (this._blnShowRulers) {
-                DrawRulers(e.Graphics);
+                rb.ScaleMode = this.ScaleMode;
+                rb.DrawRulers(e.Graphics);
             }
         }
 
@@ -593,10 +583,10 @@ namespace GalmeRix
                 using (LinearGradientBrush brsh = new LinearGradientBrush(new Point(0, 0), new Point(RULER_SIZE, 0), Color.White, Color.LightGray)) {
                     RectangleF brdr = new System.Drawing.Rectangle(0, 0, RULER_SIZE, surface.Height);
                     dc.FillRectangle(brsh, brdr);
-                    // In CM mode labelled ticks come every TEXT_SCALE_FACTOR world units and short
+                    // In mm mode labelled ticks come every TEXT_SCALE_FACTOR world units and short
                     // ticks every 1 unit. In other modes Scale is pixels per 25.4 world units,
                     // giving labelled ticks every 1 unit and short ticks every 0.1 unit.
-                    if (_ScaleMode == ScaleUnits.CM) {
+                    if (_ScaleMode == ScaleUnits.mm) {
                         DrawTicsLeft(dc, Scale, ptO.Y, RULER_SIZE, 8, TEXT_SCALE_FACTOR, true);
                         DrawTicsLeft(dc, Scale, ptO.Y, RULER_SIZE, 4, 1.0f, false);
                     } else {
@@ -608,7 +598,7 @@ namespace GalmeRix
                 using (LinearGradientBrush brsh = new LinearGradientBrush(new Point(0, 0), new Point(0, RULER_SIZE), Color.White, Color.LightGray)) {
                     RectangleF brdr = new System.Drawing.Rectangle(0, 0, surface.Width, RULER_SIZE);
                     dc.FillRectangle(brsh, brdr);
-                    if (_ScaleMode == ScaleUnits.CM) {
+                    if (_ScaleMode == ScaleUnits.mm) {
                         DrawTicsTop(dc, Scale, ptO.X, RULER_SIZE, 8, TEXT_SCALE_FACTOR, true);
                         DrawTicsTop(dc, Scale, ptO.X, RULER_SIZE, 4, 1.0f, false);
                     } else {

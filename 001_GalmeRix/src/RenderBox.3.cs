@@ -3,10 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using esgAncestors;
 
-using GalmeRix.Dimensions;
-using GalmeRix.Graphing;
 using GalmeRix.Tools;
 
 namespace GalmeRix
@@ -407,11 +404,11 @@ namespace GalmeRix
 				tool.OnMouseMove(this, _LastToolEventArgs);
 			}
 
-			if(FormatPointerCoordinates != null)
+			if(u != null)
 			{
 				esgPoint w = _LastToolEventArgs.Snap;
 				// The readout shows the snapped point in user units, not the raw cursor position.
-				FormatPointerCoordinates(string.Format("{0:#0.00} , {1:#0.00}", this.ScaleDistanceWorldToUser(w.X), this.ScaleDistanceWorldToUser(w.Y)));
+				u(string.Format("{0:#0.00} , {1:#0.00}", this.ScaleDistanceWorldToUser(w.X), this.ScaleDistanceWorldToUser(w.Y)));
 			}
 
 			if(_blnShowCrossHair)
@@ -490,7 +487,7 @@ namespace GalmeRix
 			if(SnapOrtho && ptLastClicked.IsValid)
 			{
 				float dist = (float)esgMath.Distance(ptLastClicked, ptMouse);
-				float angle = (float)Math.Round(((ptLastClicked.Angle((ptMouse)) / OrthoTolerance)) * OrthoTolerance);
+				float angle = (float)(Math.Round(ptLastClicked.Angle(ptMouse) / OrthoTolerance) * OrthoTolerance);
 				ptSnapped = ptLastClicked.Project(dist, angle);
 			}
 			else
@@ -927,7 +924,7 @@ namespace GalmeRix
 				try{g.LineDashStyle = lineStyle.LineStyle;}
 				catch{}
 			}
-			RaiseRedlineChanged("Edit Weight", false);
+			RaiseRedlineChanged("Edit Line Style", false);
 			RefreshDrawing();
 		}
 
@@ -949,7 +946,7 @@ namespace GalmeRix
 				try{g.LineEndCap = lineCapEnd.LineCapStyle;}
 				catch{}
 			}
-			RaiseRedlineChanged("Edit Weight", false);
+			RaiseRedlineChanged("Edit Cap End", false);
 			RefreshDrawing();
 		}
 

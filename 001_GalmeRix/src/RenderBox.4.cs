@@ -4,11 +4,7 @@ using System.Drawing.Drawing2D;
 using GalmeRix.Geometry;
 using System.Xml;
 using SYTAREX.Style;
-using SYTAREX.Style.StyleAlignment;
-using SYTAREX.Plastic.PlasticControls;
-using SYTAREX.DB.Graphite.Interface;
-using SYTAREX.Selection;
-using SYTAREX.Selection.Localization;
+using static SYTAREX.Style.StyleAlignment;
 
 
 namespace GalmeRix

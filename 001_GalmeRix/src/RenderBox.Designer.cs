@@ -492,6 +492,7 @@ namespace GalmeRix {
             // toolTips
             // 
             this.toolTips.AutomaticDelay = 0;
+            this.toolTips.AutoPopDelay = 5000;
             this.toolTips.ShowAlways = true;
             this.toolTips.UseAnimation = false;
             this.toolTips.UseFading = false;
@@ -905,7 +906,7 @@ namespace GalmeRix {
             this.editRedlineFlipH.TabIndex = 2;
             this.superTooltips.SetToolTip(this.editRedlineFlipH, "$1334 Flip Vertical");
             this.superTooltips.SetToolTipImage(this.editRedlineFlipH, null);
-            this.editRedlineFlipH.Click += new System.EventHandler(this.cmdRedlineFlipHorizontally_Click);
+            this.editRedlineFlipH.Click += new System.EventHandler(this.cmdRedlineFlipVertically_Click);
             // 
             // editRedlineClone
             // 
@@ -959,7 +960,7 @@ namespace GalmeRix {
             this.editRedlineFlipV.TabIndex = 3;
             this.superTooltips.SetToolTip(this.editRedlineFlipV, "$1333 Flip Horizontal");
             this.superTooltips.SetToolTipImage(this.editRedlineFlipV, null);
-            this.editRedlineFlipV.Click += new System.EventHandler(this.cmdRedlineFlipVertically_Click);
+            this.editRedlineFlipV.Click += new System.EventHandler(this.cmdRedlineFlipHorizontally_Click);
             // 
             // panelAids
             // 

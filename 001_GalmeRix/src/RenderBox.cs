@@ -16,15 +16,12 @@ using System.Drawing.Imaging;
 using System.Xml.XPath;
 using System.Windows.Forms;
 using GalmeRix.Tools;
-using DXFLibrary;
-using DXFLibrary.Graphics;
 using RectF = System.Drawing.RectangleF;
 using Point = System.Drawing.Point;
 using PointF = System.Drawing.PointF;
 using Matrix = System.Drawing.Drawing2D.Matrix;
 using Path = System.Drawing.Drawing2D.GraphicsPath;
 using PathData = System.Drawing.Drawing2D.PathData;
-using PointType = DXFLibrary.Graphics.PointType;
 using Tool = GalmeRix.Tools.esgTool;
 
 namespace GalmeRix {
@@ -59,8 +56,9 @@ namespace GalmeRix {
 		/// </summary>
 		public event EventHandler OnSelectionChanged;
 
-		private FormatDimensionArgs FormatDimension;
-		private FormatPolyDimensionArgs FormatPolyDimension;
+		private EventHandler m;
+		private FormatDimensionArgs n;
+		private FormatPolyDimensionArgs p;
 		private bool _blnShowCrossHair;
 		private bool _blnShowGrid;
 		private bool _blnShowGridAxis;
@@ -83,10 +81,10 @@ namespace GalmeRix {
 		private Point ptLastMove;
 		internal esgLine rectSelection;
 		private ScaleUnits _ScaleMode;
-		private RedlineChangedArgs RedlineParamsArgs;
-		private GraphicModifiedArgs GraphicModifiedParamsArgs;
-		private StatusMessageArgs ToolStatusMessage;
-		private StatusMessageArgs ViewStatusMessage;
+		private RedlineChangedArgs q;
+		private GraphicModifiedArgs r;
+		private StatusMessageArgs t;
+		private StatusMessageArgs u;
 		/// <summary>
 		/// These are four separate booleans rather than one mode value, so any combination of
 		/// ortho, point, midpoint and nearest snapping can be on at the same time.

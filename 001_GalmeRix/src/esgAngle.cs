@@ -361,10 +361,6 @@ namespace GalmeRix {
 		}
 
 		protected override void CreateObjects(RenderBox TheRenderBox) {
-			// The hit-test path is cached and built only once until cleared.
-			if (AreaPath != null) {
-				return;
-			}
 			var ptStart = (esgPoint) TheRenderBox.TransWorldToView(Start);
 			var ptEnd = (esgPoint) TheRenderBox.TransWorldToView(End);
 			var ptCenter = (esgPoint) TheRenderBox.TransWorldToView(Center);

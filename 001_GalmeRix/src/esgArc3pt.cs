@@ -393,34 +393,25 @@ namespace GalmeRix
         {
             esgLine theLine = new esgLine(this.Start, this.End);
             esgPoint ptCenter = theLine.Center;
-            // This always takes the centre on the -90 side and sweeps clockwise. ArcDirection is
-            // not used in this method.
+            // The centre and the sweep follow ArcDirection, as in CenterCircle and Draw.
             double Radius = (Math.Pow(theLine.Length, 2) + 4*Math.Pow(Height, 2))/(8*Height);
-            esgPoint ptCenterCircle = esgMath.OffsetDistanceDegrees(ptCenter, Radius - Height, theLine.Angle - 90);
+            esgPoint ptCenterCircle = esgMath.OffsetDistanceDegrees(ptCenter, Radius - Height, theLine.Angle - 90*(int) ArcDirection);
 
             esgPolyline TheLine = new esgPolyline(this.Start);
             TheLine.LineStyle = Pens.LightBlue;
 
             double RelAng = esgMath.Angle(ptCenterCircle, this.Start);
             double RelAngEnd = esgMath.Angle(ptCenterCircle, this.End);
-            double SweepAngle;
-            if (RelAng > RelAngEnd)
-            {
-                SweepAngle = RelAng - RelAngEnd;
-            }
-            else
-            {
-                SweepAngle = RelAng + (360 - RelAngEnd);
-            }
+            double SweepAngle = esgMath.Sweep((float)RelAng, (float)RelAngEnd, ArcDirection);
 
-            // Steps through the points in 0.5° decrements starting from the Start angle. The added
-            // 0.5 cancels the first decrement, so the first added point sits at Start again. The
-            // exact End point is added last.
+            // Steps through the points in 0.5° steps (down when clockwise) starting from the Start
+            // angle. The added 0.5 cancels the first step, so the first added point sits at Start
+            // again. The exact End point is added last.
             double i = esgMath.Angle(ptCenterCircle, this.Start);
-            i += 0.5;
+            i += 0.5*(int) ArcDirection;
             while (SweepAngle > 0)
             {
-                i -= 0.5;
+                i -= 0.5*(int) ArcDirection;
                 SweepAngle -= 0.5;
                 TheLine.Points.Add(ptCenterCircle.Project(Radius, i));
             }
@@ -501,7 +492,7 @@ namespace GalmeRix
                 // arc.
                 Height = esgMath.Distance(TheLine.Center, point);
 
-                if (PointOnSide(point) == Sides.Right)
+                if (PointOnSide(point) == LineSides.Right)
                 {
                     ArcDirection = ArcDirections.Clockwise;
                 }

@@ -40,6 +40,14 @@ namespace GalmeRix
             this.AngleEnd = AngleEnd;
             this.Direction = Direction;
         }
+        /// <summary>
+        /// Sweeps counter-clockwise, the way angles grow, from AngleStart to AngleEnd, so 0 to 360
+        /// is a full circle.
+        /// </summary>
+        public esgArcCenter(esgPoint Center, double Radius, float AngleStart, float AngleEnd)
+            : this(Center, Radius, AngleStart, AngleEnd, ArcDirections.CounterClockwise)
+        {
+        }
         public esgArcCenter(esgPoint Center, esgPoint Start, esgPoint End)
         {
             this.Center = Center;
@@ -306,10 +314,9 @@ namespace GalmeRix
 
         public bool Intersect(ref esgLine TheLine, ref esgPoint IntersectPoint, ref esgPoint IntersectPoint2)
         {
-            esgPoint ptIntercept1, ptIntercept2, Center;
-            Center = new esgPoint();
-            double A = 0;
-            double SwAngle = 0;
+            esgPoint ptIntercept1, ptIntercept2;
+            double A = AngleStart;
+            double SwAngle = Sweep;
             // Candidates that fail the sweep test or fall outside the line segment are
             // invalidated. The remaining valid point closest to the line's Start is returned
             // first.

@@ -269,9 +269,6 @@ namespace GalmeRix
 		/// <param name="TheRenderBox">The instance of the drawing area.</param>
 		protected override void CreateObjects(RenderBox TheRenderBox)
 		{
-			// Returns early while a path exists, so the hit area keeps the view positions from
-			// when it was built until AreaPath is set to null.
-			if (this.AreaPath != null) return;
 			//---convert start and end points to view
 			esgPoint fromPt = (esgPoint)TheRenderBox.TransWorldToView(Start);
 			esgPoint toPt = (esgPoint)TheRenderBox.TransWorldToView(End);

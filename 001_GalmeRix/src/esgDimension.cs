@@ -259,12 +259,11 @@ namespace GalmeRix
 				//Fix the font size if it doesnt fit
 				SizeF TheTextSize = dc.MeasureString(TheText,theFont);
 				// The font shrinks in 1% steps until the text fits inside the base line's
-				// on-screen length. Each retry also halves the size, so the first retry drops to
-				// about half.
+				// on-screen length.
 				while (TheTextSize.Width > TheRenderBox.TransWorldToView(lineBase).Length)
 				{
 					TheScale *= (float)0.99;
-					theFont = new Font("Arial Unicode MS", theFontSize * TheScale * TheRenderBox.TextScale / 2, GraphicsUnit.Pixel);
+					theFont = new Font("Arial Unicode MS", theFontSize * TheScale * TheRenderBox.TextScale, GraphicsUnit.Pixel);
 					TheTextSize = dc.MeasureString(TheText,theFont);
 				}
 

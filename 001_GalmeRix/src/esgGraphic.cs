@@ -9,11 +9,8 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using SYTAREX.Style;
 using selnoMex;
-using SYTAREX.Style.StyleAlignment;
-using SYTAREX.Geometry;
+using static SYTAREX.Style.StyleAlignment;
 using GalmeRix.Geometry;
-using SYTAREX.Selection;
-using SYTAREX.Selection.Localization;
 
 
 namespace GalmeRix
@@ -192,6 +189,11 @@ namespace GalmeRix
         {
             return new esgRegion(this.BoundingPoints());
         }
+        /// <summary>The centre of the region around the bounding points.</summary>
+        public esgPoint BoundingPointCenter
+        {
+            get { return MBR().Center; }
+        }
 
         public virtual void FlipH(esgPoint Center)
         { }
@@ -226,8 +228,14 @@ namespace GalmeRix
         }
 
         /// <summary>
+        /// False where GraphicsPath.Widen leaves the path as it was (libgdiplus under Mono).
+        /// </summary>
+        private static readonly bool WidenWorks = new Func<bool>(delegate { GraphicsPath p = new GraphicsPath(); p.AddLine(0, 0, 10, 0); p.Widen(Pens.Black); return p.PointCount > 2; })();
+
+        /// <summary>
         /// The hit region is rebuilt on every call, and any failure in the visibility test is
-        /// treated as a miss.
+        /// treated as a miss. Where Widen does nothing, the outline at AreaPen's width stands in
+        /// for the widened band.
         /// </summary>
         public virtual bool PointInObject(esgPoint PointView, RenderBox TheRenderBox)
         {
@@ -238,7 +246,8 @@ namespace GalmeRix
             }
             try
             {
-                return AreaRegion.IsVisible((System.Drawing.Point)PointView);
+                return AreaRegion.IsVisible((System.Drawing.Point)PointView)
+                    || (!WidenWorks && AreaPath.IsOutlineVisible((System.Drawing.Point)PointView, AreaPen));
             }
             catch
             {

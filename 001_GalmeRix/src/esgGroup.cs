@@ -6,7 +6,6 @@ namespace GalmeRix
 	using System.Drawing;
 	using System.Drawing.Drawing2D;
 	using selnoMex;
-	using selnoMex.Plastic;
 	using System.Xml;
 
 	/// <summary>
@@ -106,16 +105,17 @@ namespace GalmeRix
 		}
 
 		/// <summary>
-		/// Each member is deep-cloned so the copy can be edited on its own. The base copy then sets
-		/// this shape's own fields.
+		/// The base copy sets this shape's own fields while it has no members yet, so its style
+		/// setters don't overwrite the clones. Each member is then deep-cloned so the copy can be
+		/// edited on its own.
 		/// </summary>
 		public void Copy(esgGroup Source)
 		{
+			base.Copy(Source);
 			foreach (esgGraphic GR in Source._Graphics)
 			{
 				_Graphics.Add(GR.Clone());
 			}
-			base.Copy(Source);
 		}
 
 		public void DrawMBR(RenderBox TheRenderBox, Graphics dc)
@@ -190,8 +190,7 @@ namespace GalmeRix
 		}
 
 		/// <summary>
-		/// Each member flips about the same center, so the group mirrors as a whole. The bounds are
-		/// not refreshed here.
+		/// Each member flips about the same center, so the group mirrors as a whole.
 		/// </summary>
 		public override void FlipH(esgPoint Center)
 		{
@@ -199,6 +198,7 @@ namespace GalmeRix
 			{
 				Item.FlipH(Center);
 			}
+			RefreshExtents();
 		}
 
 		public override void FlipV(esgPoint Center)
@@ -207,6 +207,7 @@ namespace GalmeRix
 			{
 				Item.FlipV(Center);
 			}
+			RefreshExtents();
 		}
 		
 		/// <summary>
@@ -500,9 +501,8 @@ namespace GalmeRix
 		
 		public override void XMLNodeLoad(XmlElement Node)
 		{
-			// Bounds are not refreshed after loading, so Start and End stay unset until a member
-			// change.
 			_Graphics.XMLLoad(Node);
+			RefreshExtents();
 		}
 
 		public override Color LineColor
@@ -635,11 +635,10 @@ namespace GalmeRix
 			}
 			set
 			{
-				// The setter casts every member to IGeometryText, so one member without text
-				// support makes the loop throw.
-				foreach (IGeometryText Item in _Graphics)
+				// Members without text are left alone.
+				foreach (esgGraphic Item in _Graphics)
 				{
-					Item.TextColor = value;
+					if (Item is IGeometryText) (Item as IGeometryText).TextColor = value;
 				}
 			}
 		}
@@ -659,9 +658,9 @@ namespace GalmeRix
 			}
 			set
 			{
-				foreach (IGeometryText Item in _Graphics)
+				foreach (esgGraphic Item in _Graphics)
 				{
-					Item.TextScale = value;
+					if (Item is IGeometryText) (Item as IGeometryText).TextScale = value;
 				}
 			}
 		}

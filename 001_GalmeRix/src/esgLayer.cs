@@ -272,7 +272,7 @@ namespace GalmeRix
 
         public void Add(esgPolyline Polyline, PolylineAddMode Mode)
         {
-            if (Mode == PolylineAddMode.PolyLine)
+            if (Mode == PolylineAddMode.Normal)
             {
                 this.Add(Polyline);
             }
@@ -449,7 +449,7 @@ namespace GalmeRix
 
         public void FlipSelectedH()
         {
-            esgRegion BoundingBox = new esgRegion();
+            esgRegion BoundingBox = esgRegion.Empty;
             
             // get the combined selection bounding rect
             foreach (esgGraphic tmpGraphic in this.Selection)
@@ -468,7 +468,7 @@ namespace GalmeRix
 
         public void FlipSelectedV()
         {
-            esgRegion BoundingBox = new esgRegion();
+            esgRegion BoundingBox = esgRegion.Empty;
 
             // get the combined selection bounding rect
             foreach (esgGraphic tmpGraphic in this.Selection)
@@ -685,9 +685,9 @@ namespace GalmeRix
         {
             if (Start.X > End.X)
             {
-                double sngTemp = Start.X;
-                Start.X = End.X;
-                End.X = sngTemp;
+                esgPoint sngTemp = Start;
+                Start = End;
+                End = sngTemp;
             }
 
             esgLine TheTargetLine = new esgLine(Start, End);

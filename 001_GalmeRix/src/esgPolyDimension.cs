@@ -69,6 +69,8 @@ namespace GalmeRix
         {
             esgPolyDimension copy = new esgPolyDimension();
             copy.Copy(this);
+            copy._TextColor = _TextColor;
+            copy._TextScale = _TextScale;
             return copy;
         }
 

@@ -386,7 +386,8 @@ namespace GalmeRix
 		{
 			double dblAngle = esgMath.FixAngle(lineBeam.Angle + 180);
 
-			// Normalize is called on the caller's line, not a copy.
+			// Normalize works on a copy, so the scene's own line is left as drawn.
+			lineIntersection = (esgLine)lineIntersection.Clone();
 			lineIntersection.Normalize();
 			esgPoint Pt1 = ptIntersection.Project(5, lineIntersection.Angle - 90);
 			esgPoint Pt2 = ptIntersection.Project(5, lineIntersection.Angle + 90);

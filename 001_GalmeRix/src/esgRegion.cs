@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using SYTAREX.Style;
-using SYTAREX.Style.StyleAlignment;
+using static SYTAREX.Style.StyleAlignment;
 
 namespace GalmeRix
 {

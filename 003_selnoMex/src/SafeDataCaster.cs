@@ -90,10 +90,10 @@ public static class SafeDataCaster {
 		if (Value is bool | Value is bool) {
 			return (bool)Value;
 		} else if (Value is long) {
-			// Integer values count as true only when positive, so -1 gives false.
-			return (long)Value > 0;
+			// Any non-zero integer counts as true, so -1 (True in VB and Access data) gives true.
+			return (long)Value != 0;
 		} else if (Value is int) {
-			return (int)Value > 0;
+			return (int)Value != 0;
 		} else if (Value is DBNull) {
 			return false;
 		}

@@ -470,7 +470,7 @@ public static class sytarexXML {
 	private static void SetElementAttributre(XmlElement element, object SourceObject, Type type, string Name)
 	{
 		// The member's declared type picks the encoding: bool as "1"/"0", Color as an ARGB
-		// integer, and Point and Size as "x,y".
+		// integer, Point and Size as "x,y", and float and double with the '.' decimal separator.
 		if (type == typeof(bool)) {
 			AddAttribute(element, Name, (bool)(Munger.GetValue(SourceObject, Name)));
 		} else if (type == typeof(Color)) {
@@ -479,6 +479,8 @@ public static class sytarexXML {
 			AddAttribute(element, Name, (Point)(Munger.GetValue(SourceObject, Name)));
 		} else if (type == typeof(Size)) {
 			AddAttribute(element, Name, (Size)(Munger.GetValue(SourceObject, Name)));
+		} else if (type == typeof(float) || type == typeof(double)) {
+			element.SetAttribute(Name, Convert.ToString(Munger.GetValue(SourceObject, Name), _NumFormat));
 		} else {
 			// Every other type is stored as its ToString text, and null becomes an empty
 			// attribute.

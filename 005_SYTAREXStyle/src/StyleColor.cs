@@ -28,7 +28,8 @@ namespace SYTAREX.Style
         public enum ColorPreviewStyles
         {
             Solid,
-            Line
+            Line,
+            ShowValue = Solid
         }
 
 

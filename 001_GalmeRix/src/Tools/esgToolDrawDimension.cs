@@ -35,6 +35,7 @@ namespace GalmeRix.Tools
 			theDimension.LineStyle = new Pen(Color.Green);
 			theDimension.TextScale = 0.75f;
 			theDimension.FillStyle = new SolidBrush(Color.White);
+			theDimension.InEdit = true;
 			drawArea.Redlines.Add(theDimension);
 			drawArea.RaisePrompt("Select the start point of the dimension.");
 		}
@@ -86,6 +87,7 @@ namespace GalmeRix.Tools
 			{
 				Finialize(drawArea);
 				theDimension.Selected = true;
+				theDimension.InEdit = false;
 				drawArea.RaiseRedlineChanged("Add Dimension");
 			}
 		}

@@ -97,7 +97,7 @@ namespace GalmeRix.Tools {
 			} else {
 				theLine.Selected = true;
 				theLine.InEdit = false;
-				drawArea.RaiseRedlineChanged("Add Polyline");
+				drawArea.RaiseRedlineChanged("Add Poly Dimension");
 			}
 			theLine = null;
 			drawArea.RefreshDrawing();

@@ -877,6 +877,12 @@ namespace GalmeRix.Tools
 				dimension.TextScale = float.Parse(TextScale.Text) / (float)(10);
 			}
 
+			if (Graphic is esgAngle) {
+				esgAngle angle = (esgAngle)Graphic;
+				angle.TextColor = TextColor.Color;
+				angle.TextScale = float.Parse(TextScale.Text) / (float)(10);
+			}
+
 			if (Graphic is esgSymbol) {
 				esgSymbol symbol = (esgSymbol)Graphic;
 				symbol.FontName = cboSymbol.SelectedFont;

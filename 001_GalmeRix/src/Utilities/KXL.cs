@@ -143,7 +143,6 @@ namespace GalmeRix.Utilities {
 			if(Flags == 1) return p;
 
 			esgPolygon poly = new esgPolygon(p);
-			poly.Copy(p);
 
 			poly.FillStyle = new SolidBrush(Color.FromArgb(int.Parse(parms[11]),int.Parse(parms[12]),int.Parse(parms[13])));
 			return poly;

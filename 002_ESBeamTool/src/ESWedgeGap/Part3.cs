@@ -176,7 +176,7 @@ namespace ESWedgeGap
 		}
 		public override void Draw(Graphics g)
 		{
-			using (myPen = new Pen(myPen.Color,(10.0F / g.DpiX)))
+			using (Pen myPen = new Pen(this.myPen.Color,(10.0F / g.DpiX)))
 			{
 				float tx = _X - _XRef;
 				float ty = _Y - _YRef;

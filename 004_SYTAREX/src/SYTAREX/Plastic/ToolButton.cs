@@ -102,7 +102,8 @@ namespace SYTAREX.Plastic
         public enum ToolButtonBackground
         {
             Normal,
-            Invisible
+            Invisible,
+            none = Normal, Transparent = Invisible
         }
         /// <summary>
         /// Chooses the left and right end slices: RowStart gives a rounded left end, RowEnd a
@@ -113,18 +114,21 @@ namespace SYTAREX.Plastic
             RowStart,
             RowMiddle,
             RowEnd,
-            RowFull
+            RowFull,
+            none = RowStart, top = RowMiddle, last = RowEnd, solo = RowFull, Standard = RowStart, Class3 = RowEnd, ClassXp = RowFull
         }
 
         public enum ToolButtonDropStyle
         {
             Always,
-            OnArrow
+            OnArrow,
+            Standard = Always, Separate = OnArrow
         }
         public enum ToolButtonType
         {
             Normal,
-            Toggle
+            Toggle,
+            Click = Normal, Check = Toggle, GenericButton = Normal
         }
         #endregion
         #region Events

@@ -418,7 +418,7 @@ namespace SYTAREX.Graphite
                 else
                     blnShowSlider = true;
             }
-            if (this.ContextMenuStrip == null && _blnShowSlider)
+            if (this.ContextMenuStrip == null && _blnShowSlider && blnShowSlider)
             {
                 SliderShow();
             }

@@ -519,6 +519,7 @@ namespace SYTAREX.Graphite
 			catch (Exception)
 			{
 			}
+			_blnMouseOver = cMouseOver;
 			Invalidate();
 		}
 		private void AutoSizeToolbutton()

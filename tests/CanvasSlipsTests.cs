@@ -1,0 +1,455 @@
+using System;
+using System.ComponentModel;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using ESWedgeGap;
+using GalmeRix;
+using GalmeRix.Utilities;
+using GalmeRix.Utilities.DXF;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Issue 9 (canvas and beam part slips) and issue 10 (click selection under Mono).</summary>
+    public class CanvasSlipsTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        static Form Host(RenderBox box)
+        {
+            Form form = new Form { ClientSize = new Size(700, 600) };
+            box.Dock = DockStyle.Fill;
+            form.Controls.Add(box);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        static MouseEventArgs At(PointF p)
+        {
+            return new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(p.X), (int)Math.Round(p.Y), 0);
+        }
+
+        // A click (down and up) on the drawing surface at a world point, as the mouse gives it.
+        static void Click(RenderBox box, esgPoint world)
+        {
+            Control surface = Field<Control>(box, "surface");
+            MouseEventArgs e = At(box.TransWorldToView(world));
+            Call(box, "surface_MouseDown", surface, e);
+            Call(box, "surface_MouseUp", surface, e);
+        }
+
+        // Sets the world point the last mouse event reported, which the context menu commands read.
+        static void LastMouse(RenderBox box, esgPoint world)
+        {
+            Type type = typeof(RenderBox).Assembly.GetType("GalmeRix.Tools.ToolEventArgs");
+            object args = Activator.CreateInstance(type, MouseButtons.Left, 1, 0, 0, 0, world, world);
+            typeof(RenderBox).GetField("_LastToolEventArgs", Any).SetValue(box, args);
+        }
+
+        static void Near(esgPoint expected, esgPoint actual, double tolerance = 1e-6)
+        {
+            Assert.True(expected.Distance(actual) <= tolerance, "expected " + expected + " got " + actual);
+        }
+
+        static Timer Answer<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                act(dialog);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static string TempFile(string name, string text)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + name);
+            File.WriteAllText(file, text);
+            return file;
+        }
+
+        // Items 1, 2, 4, 13, 14, 15: edit commands of the context menu and the edit toolbar.
+        [Fact]
+        public void EditCommandsFlipGroupSplitAndCloseAsCaptioned()
+        {
+            RenderBox box = new RenderBox();
+            using (Form form = Host(box))
+            {
+                List<string> captions = new List<string>();
+                box.RedlineChanged += (s, caption, geometry) => captions.Add(caption);
+
+                // 1, 4: each Flip item and button flips as its caption or tip says, about the selection's own centre.
+                esgLine line = new esgLine(100, 100, 200, 150);
+                box.Redlines.Add(line);
+                line.Selected = true;
+                Field<ToolStripMenuItem>(box, "cmdRedlineFlipVertically").PerformClick();
+                Near(new esgPoint(100, 150), line.Start);
+                Near(new esgPoint(200, 100), line.End);
+                Field<ToolStripMenuItem>(box, "cmdRedlineFlipHorizontally").PerformClick();
+                Near(new esgPoint(200, 150), line.Start);
+                Field<SYTAREX.Plastic.ToolButton>(box, "editRedlineFlipH").PerformClick();   // tip: Flip Vertical
+                Near(new esgPoint(200, 100), line.Start);
+                Field<SYTAREX.Plastic.ToolButton>(box, "editRedlineFlipV").PerformClick();   // tip: Flip Horizontal
+                Near(new esgPoint(100, 100), line.Start);
+                Near(new esgPoint(200, 150), line.End);
+                Assert.Equal(new[] { "Flip Vertically", "Flip Horizontally", "Flip Vertically", "Flip Horizontally" }, captions);
+
+                // 2: Close Polyline reports itself.
+                box.Redlines.Clear();
+                esgPolyline open = new esgPolyline(new[] { new esgPoint(0, 0), new esgPoint(100, 0), new esgPoint(100, 50) });
+                box.Redlines.Add(open);
+                open.Selected = true;
+                Call(box, "cmdRedlineClosePolyline_Click", null, EventArgs.Empty);
+                Assert.IsType<esgPolygon>(box.Redlines[0]);
+                Assert.Equal("Close Polyline", captions.Last());
+
+                // 14: Split Segment puts the new point on the line, not at the raw click beside it.
+                box.Redlines.Clear();
+                esgPolyline pl = new esgPolyline(new[] { new esgPoint(0, 0), new esgPoint(100, 0) });
+                box.Redlines.Add(pl);
+                pl.Selected = true;
+                LastMouse(box, new esgPoint(50, 0.5));
+                Call(box, "mnuRedlineSplitSegment_Click", null, EventArgs.Empty);
+                Assert.Equal(3, pl.Points.Count);
+                Near(new esgPoint(50, 0), pl.Points[1]);
+
+                // 15: opening the menu on a handle of a two-point polyline still refreshes the later items.
+                pl.Points.RemoveAt(1);
+                LastMouse(box, pl.Points[0]);
+                Field<ToolStripMenuItem>(box, "cmdRedlineToLines").Enabled = false;
+                Field<ToolStripMenuItem>(box, "cmdRedlineGroup").Enabled = true;
+                Call(box, "menuRedlines_Opening", null, new CancelEventArgs());
+                Assert.True(Field<ToolStripMenuItem>(box, "cmdRedlineToLines").Enabled);
+                Assert.False(Field<ToolStripMenuItem>(box, "cmdRedlineGroup").Enabled);
+
+                // 13: Group then Un-Group keeps the text above the filled rectangle.
+                box.Redlines.Clear();
+                esgRectangle rect = new esgRectangle(0, 50, 100, 0) { FillStyle = Brushes.Yellow };
+                esgText text = new esgText(Color.Black, 10, 10, "on top");
+                box.Redlines.AddRange(new esgGraphic[] { rect, text });
+                rect.Selected = text.Selected = true;
+                Call(box, "cmdRedlineGroup_Click", null, EventArgs.Empty);
+                Assert.IsType<esgGroup>(Assert.Single(box.Redlines));
+                box.Redlines[0].Selected = true;
+                Call(box, "cmdRedlineUnGroup_Click", null, EventArgs.Empty);
+                Assert.Equal(new esgGraphic[] { rect, text }, box.Redlines);
+            }
+        }
+
+        // Items 8, 9, 10, 17, 27: groups, clones and the style toolbar.
+        [Fact]
+        public void GroupsClonesAndStyleToolbarKeepEachMember()
+        {
+            RenderBox box = new RenderBox();
+            using (Form form = Host(box))
+            {
+                List<string> captions = new List<string>();
+                box.RedlineChanged += (s, caption, geometry) => captions.Add(caption);
+
+                // 9: cloning a group keeps each member's own pen.
+                esgGroup group = new esgGroup();
+                group.Add(new esgLine(0, 0, 100, 0) { LineStyle = new Pen(Color.Red) });
+                group.Add(new esgRectangle(0, 50, 100, 10) { LineStyle = new Pen(Color.Blue) });
+                box.Redlines.Add(group);
+                group.Selected = true;
+                Call(box, "cloneSelectedToolStripMenuItem_Click", null, EventArgs.Empty);
+                esgGroup copy = (esgGroup)box.Redlines[1];
+                Assert.Equal(new[] { Color.Red.ToArgb(), Color.Blue.ToArgb() }, copy.Graphics.Select(g => g.LineColor.ToArgb()));
+
+                // 8: a pasted (loaded) group and a flipped group know their bounds.
+                XmlDocument doc = new XmlDocument();
+                doc.AppendChild(doc.CreateElement("Redlines"));
+                box.Redlines.XMLSave(doc.DocumentElement, new esgGraphic[] { group });
+                esgLayer loaded = new esgLayer();
+                loaded.XMLLoad(doc.DocumentElement);
+                esgRegion bounds = loaded[0].MBR();
+                Assert.Equal(new[] { 0.0, 100, 0, 50 }, new[] { bounds.Left, bounds.Right, bounds.Bottom, bounds.Top });
+                group.FlipV(new esgPoint(0, 0));
+                Assert.Equal(-50, group.MBR().Bottom, 6);
+
+                // 10: text colour and size reach the text member of a group that also holds a line.
+                box.Redlines.Clear();
+                esgDimension note = new esgDimension(0, 20, 50, 20);
+                esgGroup mixed = new esgGroup();
+                mixed.Add(new esgLine(0, 0, 100, 0));
+                mixed.Add(note);
+                box.Redlines.Add(mixed);
+                mixed.Selected = true;
+                Field<SYTAREX.Style.StyleColor>(box, "textColor").Color = Color.Red;
+                Call(box, "textColor_Changed", null, EventArgs.Empty);
+                Assert.Equal(Color.Red.ToArgb(), note.TextColor.ToArgb());
+
+                // 17: a cloned poly-dimension keeps its text colour and scale.
+                esgPolyDimension dim = new esgPolyDimension(new[] { new esgPoint(0, 0), new esgPoint(50, 0) }) { TextColor = Color.Red, TextScale = 2 };
+                esgPolyDimension dimCopy = (esgPolyDimension)dim.Clone();
+                Assert.Equal(Color.Red.ToArgb(), dimCopy.TextColor.ToArgb());
+                Assert.Equal(2f, dimCopy.TextScale);
+
+                // 27: dash style and end cap changes report themselves.
+                Call(box, "lineStyle_Changed", null, EventArgs.Empty);
+                Call(box, "lineCapEnd_Changed", null, EventArgs.Empty);
+                Assert.Equal(new[] { "Edit Line Style", "Edit Cap End" }, captions.Skip(captions.Count - 2));
+
+                // 19: the properties dialog writes an angle's text colour and size back.
+                box.Redlines.Clear();
+                esgAngle angle = new esgAngle(0, 50, 0, 0, 50, 0);
+                box.Redlines.Add(angle);
+                angle.Selected = true;
+                using (Answer<GalmeRix.Tools.frmProperties>(d =>
+                {
+                    Field<SYTAREX.Style.StyleColor>(d, "TextColor").Color = Color.Red;
+                    Field<Control>(d, "TextScale").Text = "20";
+                    Call(d, "cmdOK_Click", null, EventArgs.Empty);
+                }))
+                    Call(box, "cmdRedlineProperties_Click", null, EventArgs.Empty);
+                Assert.Equal(Color.Red.ToArgb(), angle.TextColor.ToArgb());
+                Assert.Equal(2f, angle.TextScale);
+
+                // 27: the poly-dimension tool reports a poly-dimension.
+                box.ActiveTool = esgTools.DrawPolyDimension;
+                Click(box, new esgPoint(10, 10));
+                Click(box, new esgPoint(60, 10));
+                Call(box, "surface_DoubleClick", null, EventArgs.Empty);
+                Assert.Equal("Add Poly Dimension", captions.Last());
+            }
+        }
+
+        // Items 3, 5, 12, 16, 18, 20, 21: snapping, fit, arc conversion and dimension geometry.
+        [Fact]
+        public void SnapsFitArcsAndDimensionsLandWhereAsked()
+        {
+            RenderBox box = new RenderBox();
+            using (Form form = Host(box))
+            {
+                esgLine frame = new esgLine(0, 0, 200, 200);
+                box.Redlines.Add(frame);
+                box.Fit();
+                box.SnapGrid = box.SnapMidPoint = box.SnapNearest = false;
+                Func<esgPoint, esgPoint> snap = w => Field<esgPoint>(Call(box, "ProcessSnap", At(box.TransWorldToView(w))), "Snap");
+
+                // 3: ortho rounds a 50 degree drag to 45 degrees.
+                box.SnapOrtho = true;
+                box.ActiveTool = esgTools.DrawLine;
+                Click(box, new esgPoint(50, 50));
+                esgPoint from = new esgPoint(50, 50);
+                Assert.Equal(45, from.Angle(snap(from.Project(60, 50))), 0);
+                box.ActiveTool = esgTools.Arrow;
+
+                // 18: the dimension being drawn does not snap to its own end.
+                box.SnapOrtho = false;
+                box.SnapPoint = true;
+                box.ActiveTool = esgTools.DrawDimension;
+                Click(box, new esgPoint(100, 50));
+                Assert.True(snap(new esgPoint(103, 50)).X > 102);
+                box.ActiveTool = esgTools.Arrow;
+
+                // 5: Fit with top alignment keeps the view's aspect ratio for a wide drawing.
+                box.Redlines.Clear();
+                box.Redlines.Add(new esgLine(0, 0, 1000, 10));
+                box.Fit(FitAlignment.Top);
+                Control surface = Field<Control>(box, "surface");
+                Assert.Equal((double)surface.Width / surface.Height, box.Extents.Width / box.Extents.Height, 2);
+
+                // 12: Convert to Lines keeps a counter-clockwise arc on its own side.
+                box.Redlines.Clear();
+                esgArc3pt arc = new esgArc3pt(new esgPoint(0, 0), new esgPoint(100, 0), 20) { ArcDirection = ArcDirections.CounterClockwise };
+                double side = Math.Sign(arc.CenterArc.Y);
+                box.Redlines.Add(arc);
+                arc.Selected = true;
+                Call(box, "cmdRedlineToLines_Click", null, EventArgs.Empty);
+                double[] ys = box.Redlines.Cast<esgLine>().SelectMany(l => new[] { l.Start.Y, l.End.Y }).ToArray();
+                Assert.Equal(20, ys.Max(y => y * side), 1);
+                Assert.True(ys.Min(y => y * side) > -1e-6, string.Join(",", ys));
+
+                // 16: a dimension from (10,0) to (0,5) puts its extension lines on those points.
+                esgLayer layer = new esgLayer();
+                layer.AddDimenstion("d", new esgPoint(10, 0), new esgPoint(0, 5), 0f, 0f, TextAlignmentEnum.CC, Color.Black, Color.Black);
+                Near(new esgPoint(0, 5), ((esgLine)layer[1]).Start);
+                Near(new esgPoint(10, 0), ((esgLine)layer[2]).Start);
+
+                // 20: the arc dimension's height handle follows the cursor on both sides; 21: its label grip is in its bounds.
+                esgArc3pt dim = (esgArc3pt)Activator.CreateInstance(typeof(RenderBox).Assembly.GetType("GalmeRix.esgArc3ptDimension"));
+                dim.Start = new esgPoint(0, 0);
+                dim.End = new esgPoint(100, 0);
+                dim.Height = 20;
+                dim.MoveHandleTo(new esgPoint(50, 30), 2);
+                Near(new esgPoint(50, 30), dim.GetHandle(2));
+                dim.MoveHandleTo(new esgPoint(50, -10), 2);
+                Near(new esgPoint(50, -10), dim.GetHandle(2));
+                dim.GetType().GetField("HandleHeight").SetValue(dim, 20.0);
+                Assert.True(new esgLayer { dim }.RefreshExtents().Bottom <= dim.GetHandle(4).Y);   // as Zoom Fit measures it
+            }
+        }
+
+        // Issue 10 and item 11: a click selects each outline shape; hits follow zoom.
+        [Fact]
+        public void ClickSelectsOutlinesAndFollowsZoom()
+        {
+            RenderBox box = new RenderBox();
+            using (Form form = Host(box))
+            {
+                esgLine line = new esgLine(0, 0, 100, 0);
+                esgPolyline poly = new esgPolyline(new[] { new esgPoint(0, 50), new esgPoint(50, 80), new esgPoint(100, 50) });
+                esgArc3pt arc = new esgArc3pt(new esgPoint(0, 150), new esgPoint(100, 150), 20);
+                esgDimension dim = new esgDimension(0, 250, 100, 250) { Height = 20 };
+                esgCallOut note = new esgCallOut(0, 350, 100, 380, "note");
+                esgAngle angle = new esgAngle(0, 450, 50, 400, 100, 450);
+                box.Redlines.AddRange(new esgGraphic[] { line, poly, arc, dim, note, angle });
+                box.Fit();
+                box.ActiveTool = esgTools.Arrow;
+
+                esgPoint arcCenter = arc.CenterCircle;
+                double arcAngle = (arcCenter.Angle(arc.Start) + arcCenter.Angle(arc.CenterArc)) / 2;
+                esgLine bar = new esgLine(dim.Start, dim.End).ParallelLine(-20);
+                Func<esgPoint, esgPoint, esgPoint> quarter = (a, b) => new esgPoint(a.X + (b.X - a.X) / 4, a.Y + (b.Y - a.Y) / 4);
+                var targets = new Dictionary<esgGraphic, esgPoint>
+                {
+                    { line, new esgPoint(25, 0) },
+                    { poly, quarter(poly.Points[0], poly.Points[1]) },
+                    { arc, arcCenter.Project(arc.Radius, arcAngle) },
+                    { dim, quarter(bar.Start, bar.End) },
+                    { note, quarter(note.Start, note.End) },
+                };
+                foreach (var t in targets)
+                {
+                    Click(box, t.Value);
+                    Assert.Equal(new[] { t.Key }, box.Redlines.Selection);
+                }
+                Click(box, new esgPoint(25, 25));   // beside the line
+                Assert.Empty(box.Redlines.Selection);
+
+                // 11: after a zoom, the call-out and the angle are hit at their new place, not the old one.
+                esgPoint onNote = quarter(note.Start, note.End), onAngle = quarter(angle.Start, angle.Center);
+                PointF oldNote = box.TransWorldToView(onNote), oldAngle = box.TransWorldToView(onAngle);
+                Assert.True(note.PointInObject((esgPoint)oldNote, box) && angle.PointInObject((esgPoint)oldAngle, box));
+                box.Zoom(0.5f);
+                Assert.True(note.PointInObject((esgPoint)box.TransWorldToView(onNote), box));
+                Assert.True(angle.PointInObject((esgPoint)box.TransWorldToView(onAngle), box));
+                Assert.False(note.PointInObject((esgPoint)oldNote, box) || angle.PointInObject((esgPoint)oldAngle, box));
+            }
+        }
+
+        // The x positions of a bitmap (on one row, or anywhere for row -1) with pixels darker than threshold.
+        static int[] DarkColumns(Bitmap bmp, int row, int threshold)
+        {
+            return Enumerable.Range(0, bmp.Width).Where(x => (row < 0 ? Enumerable.Range(0, bmp.Height) : new[] { row })
+                .Any(y => bmp.GetPixel(x, y).R < threshold)).ToArray();
+        }
+
+        static Bitmap Paint(RenderBox box, Action<Graphics> draw, int width = 0, int height = 0)
+        {
+            Bitmap bmp = new Bitmap(width > 0 ? width : box.Width, height > 0 ? height : box.Height);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                draw(g);
+            }
+            return bmp;
+        }
+
+        // Items 6, 28: dimension text size and printed rulers.
+        [Fact]
+        public void DimensionTextAndPrintedRulersDrawToScale()
+        {
+            RenderBox box = new RenderBox();
+            using (Form form = Host(box))
+            {
+                box.Redlines.Add(new esgLine(0, 0, 200, 100));
+                box.Fit();
+                box.FormatDimension += (s, m) => "8888";
+                box.TextScale = 5;
+
+                // 6: text that does not fit its dimension shrinks just until it fits, not to half.
+                Func<double, esgDimension> dimension = l => new esgDimension(0, 50, l, 50) { LineStyle = new Pen(Color.White), TextColor = Color.Black };
+                int full = DarkColumns(Paint(box, g => dimension(200).Draw(box, g)), -1, 200).Length;
+                double length = 200 * full / box.TransWorldToView(new esgLine(0, 0, 200, 0)).Length / 1.2;
+                int shrunk = DarkColumns(Paint(box, g => dimension(length).Draw(box, g)), -1, 200).Length;
+                Assert.True(shrunk > 0.75 * box.TransWorldToView(length), shrunk + " px for " + box.TransWorldToView(length));
+
+                // 28: printed rulers have the printed drawing's scale: a tick every 10 units, one at x = 0.
+                box.Redlines.Clear();
+                box.Redlines.Add(new esgLine(0, 0, 0, 100));
+                box.Redlines.Add(new esgLine(50, 0, 50, 100));
+                box.ShowRulers = true;
+                Rectangle margins = new Rectangle(0, 0, 300, 200);
+                Bitmap page = Paint(box, g => Call(box, "PrintDocument_PrintPage", null,
+                    new System.Drawing.Printing.PrintPageEventArgs(g, margins, margins, box.PrintDocument.DefaultPageSettings)), 300, 200);
+                int[] lines = DarkColumns(page, 150, 60).Where(x => x > 24).ToArray();
+                int x0 = lines.First(), step = (lines.Last() - x0) / 5;
+                int[] ticks = DarkColumns(page, 18, 150).Where(x => x > 24).ToArray();
+                Assert.Contains(ticks, x => Math.Abs(x - x0) <= 1);
+                Assert.Contains(ticks, x => Math.Abs(x - x0 - step) <= 1);
+            }
+        }
+
+        // Items 22-26: colour blend, ray tracing and imports.
+        [Fact]
+        public void RayTraceImportsAndBlendKeepTheDrawing()
+        {
+            // 22: a blend runs in even steps to the end colour.
+            Assert.Equal(new[] { 0, 63, 127, 191, 255 }, ColorSpectrum.BlendColors(Color.Black, Color.White, 5).Select(c => (int)c.R));
+
+            // 23: tracing a ray leaves a line drawn right to left as drawn; 24: an arc-centre pipe reflects.
+            esgLine mirror = new esgLine(100, 0, 0, 0) { Reflective = true };
+            esgPolyline ray = new esgRayTrace().ProjectRay(new esgPoint(50, 50), 270, 2, new esgLayer { mirror }, new esgLayer());
+            Near(new esgPoint(50, 0), ray.Points[1]);
+            Near(new esgPoint(100, 0), mirror.Start);
+            esgArcCenter pipe = new esgArcCenter(new esgPoint(0, 0), 50, 0, 180, ArcDirections.CounterClockwise) { Reflective = true };
+            ray = new esgRayTrace().ProjectRay(new esgPoint(0, 0), 90, 1, new esgLayer { pipe }, new esgLayer());
+            Near(new esgPoint(0, 50), ray.Points[1]);
+
+            // 25: a filled KXL polygon is traced once.
+            string kxl = TempFile(".kxl", "ARRAY {0,0,0,10,0,0,10,10,0}\nPOLYLINE 0,0,0,0,0,7,1,0,0,0,1,1,2,3\n");
+            esgLayer layer = new esgLayer();
+            using (Answer<frmKXLImportOptions>(d => d.AcceptButton.PerformClick()))
+                new KXL().Import(layer, kxl);
+            Assert.Equal(3, ((esgPolygon)Assert.Single(layer)).Points.Count);
+
+            // 26: a closed vertex POLYLINE comes in with its closing side.
+            string dxf = TempFile(".dxf", "0\nSECTION\n2\nENTITIES\n0\nPOLYLINE\n8\n0\n66\n1\n70\n1\n" +
+                "0\nVERTEX\n8\n0\n10\n0\n20\n0\n70\n0\n0\nVERTEX\n8\n0\n10\n10\n20\n0\n70\n0\n0\nVERTEX\n8\n0\n10\n10\n20\n10\n70\n0\n" +
+                "0\nSEQEND\n0\nENDSEC\n0\nEOF\n");
+            layer = new esgLayer();
+            using (Answer<frmDXFImport>(d => d.AcceptButton.PerformClick()))
+                new DXF().ImportDXF(layer, dxf);
+            esgPolyline closed = (esgPolyline)((esgGroup)layer[0]).Graphics[0];
+            Assert.Equal(4, closed.Points.Count);
+            Near(closed.Points[0], closed.Points[3]);
+        }
+
+        // Item 29: a wedge part can be painted twice and recoloured after painting.
+        [Fact]
+        public void WedgePartKeepsItsPenAfterPainting()
+        {
+            myWedge wedge = new myWedge();
+            using (Bitmap bmp = new Bitmap(200, 200))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                wedge.Draw(g);
+                wedge.PartColor = Color.Red;
+                wedge.Draw(g);
+            }
+            Assert.Equal(Color.Red.ToArgb(), wedge.PartColor.ToArgb());
+        }
+    }
+}

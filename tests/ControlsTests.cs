@@ -1,0 +1,444 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using SYTAREX.Style;
+using Xunit;
+using Plastic = SYTAREX.Plastic;
+using Graphite = SYTAREX.Graphite;
+
+namespace Tests
+{
+    // Controls of 004 (Plastic), 005 (Style) and 006 (Graphite, ralreTix), each shown on a form
+    // and driven through its own handlers.
+    public class ControlsTests
+    {
+        static Form Host(params Control[] controls)
+        {
+            Form form = new Form { ClientSize = new Size(400, 300), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
+            form.Controls.AddRange(controls);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        // Calls a protected On* method of a control, e.g. OnMouseDown, so its event handlers run.
+        static void Raise(Control c, string method, EventArgs e)
+        {
+            c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        static MouseEventArgs Mouse(int x, int y, MouseButtons b = MouseButtons.Left)
+        {
+            return new MouseEventArgs(b, 1, x, y, 0);
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        // A skin of stacked bands, one solid colour per band, to see which band a control paints.
+        static Bitmap Bands(int w, int h, params Color[] colors)
+        {
+            Bitmap bmp = new Bitmap(w, h * colors.Length);
+            using (Graphics g = Graphics.FromImage(bmp))
+                for (int i = 0; i < colors.Length; i++)
+                    using (Brush b = new SolidBrush(colors[i])) g.FillRectangle(b, 0, i * h, w, h);
+            return bmp;
+        }
+
+        // Read near a control's left edge: libgdiplus stretches a one-pixel skin column only part way.
+        static Color Pixel(Control c, int x, int y)
+        {
+            using (Bitmap bmp = new Bitmap(c.Width, c.Height))
+            {
+                c.DrawToBitmap(bmp, new Rectangle(0, 0, c.Width, c.Height));
+                return bmp.GetPixel(x, y);
+            }
+        }
+
+        static readonly Color[] Five = { Color.Blue, Color.Red, Color.Green, Color.Yellow, Color.Gray };
+
+        [Fact]
+        public void PlasticToolButton_ClickToggleAndDropDowns()
+        {
+            var btn = new Plastic.ToolButton { ButtonType = Plastic.ToolButton.ToolButtonType.Toggle, CustomDraw = Bands(22, 22, Five), Width = 60 };
+            var list = new ListBox();
+            using (Form form = Host(btn))
+            {
+                int clicks = 0;
+                btn.Click += (s, e) => clicks++;
+                Cursor.Position = new Point(600, 450);
+                btn.PerformClick();
+                Assert.Equal(1, clicks);
+                Assert.True(btn.Checked);
+                Assert.Equal(Color.Yellow.ToArgb(), Pixel(btn, 8, 10).ToArgb());
+
+                var menu = new ContextMenuStrip();
+                menu.Items.Add("One");
+                btn.DropDownMenu = menu;
+                bool before = false;
+                btn.BeforeDropDownMenu += (s, e) => before = true;
+                Raise(btn, "OnMouseDown", Mouse(5, 5));
+                Assert.True(before);
+                Assert.True(menu.Visible);
+                menu.Close();
+
+                btn.DropDownMenu = null;
+                btn.Checked = false;
+                btn.DropDownControl = list;
+                Raise(btn, "OnMouseDown", Mouse(5, 5));
+                var popup = Field<SYTAREX.Popups.Popup>(btn, "_Popup");
+                Assert.True(popup.Visible);
+                Assert.Same(popup, list.Parent);
+                Assert.Equal(Color.Yellow.ToArgb(), Pixel(btn, 8, 10).ToArgb());
+                popup.Close();
+                Assert.Equal(Color.Blue.ToArgb(), Pixel(btn, 8, 10).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void CustomAndPictureButton_PaintTheirStates()
+        {
+            var custom = new Plastic.CustomButton { ButtonImage = Bands(10, 10, Five) };
+            var picture = new Plastic.PictureButton { Picture = Bands(8, 8, Color.Red), Location = new Point(50, 0) };
+            using (Form form = Host(custom, picture))
+            {
+                Assert.Equal(new Size(10, 10), custom.Size);
+                Assert.Equal(Color.Blue.ToArgb(), Pixel(custom, 5, 5).ToArgb());
+                custom.Checked = true;
+                Assert.Equal(Color.Yellow.ToArgb(), Pixel(custom, 5, 5).ToArgb());
+                Raise(custom, "OnMouseEnter", EventArgs.Empty);
+                Raise(custom, "OnMouseDown", Mouse(5, 5));
+                Assert.Equal(Color.Green.ToArgb(), Pixel(custom, 5, 5).ToArgb());
+                custom.Enabled = false;
+                Assert.Equal(Color.Gray.ToArgb(), Pixel(custom, 5, 5).ToArgb());
+
+                Assert.Equal(Color.Red.ToArgb(), Pixel(picture, 12, 11).ToArgb());
+                picture.Enabled = false;
+                Assert.NotEqual(Color.Red.ToArgb(), Pixel(picture, 12, 11).ToArgb());
+                picture.AutoSize = true;
+                picture.Caption = "A long caption";
+                Assert.True(picture.MinimumSize.Width > 8 + 9 + 20);
+            }
+        }
+
+        [Fact]
+        public void LockBar_TogglesOnlyWhenPressedAndReleasedOnTheLock()
+        {
+            var bar = new Plastic.LockBar();
+            using (Form form = Host(bar))
+            {
+                int changed = 0;
+                bar.Changed += (s, e) => changed++;
+                Point lockPt = new Point(bar.Width - 7, bar.Height / 2);
+                Raise(bar, "OnMouseDown", Mouse(lockPt.X, lockPt.Y));
+                Raise(bar, "OnMouseUp", Mouse(lockPt.X, lockPt.Y));
+                Assert.True(bar.Checked);
+                Raise(bar, "OnMouseDown", Mouse(lockPt.X, lockPt.Y));
+                Raise(bar, "OnMouseUp", Mouse(5, 5));
+                Assert.True(bar.Checked);
+                Assert.Equal(1, changed);
+            }
+        }
+
+        [Fact]
+        public void ToolGroup_OptionsGlyphAndRename()
+        {
+            var group = new Plastic.ToolGroup { ShowOptionButton = true, AllowRename = true, Text = "Old" };
+            using (Form form = Host(group))
+            {
+                int options = 0, renamed = 0;
+                group.OptionsClicked += (s, e) => options++;
+                group.CaptionChanged += (s, e) => renamed++;
+                Raise(group, "OnMouseUp", Mouse(group.Width - 10, group.Height - 5));
+                Raise(group, "OnMouseUp", Mouse(50, group.Height - 5));
+                Assert.Equal(1, options);
+
+                Raise(group, "OnMouseDown", Mouse(50, group.Height - 5));
+                Raise(group, "OnDoubleClick", EventArgs.Empty);
+                TextBox box = Field<TextBox>(group, "txtEditBox");
+                Assert.True(box.Visible);
+                box.Text = "New";
+                Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
+                Assert.Equal("New", group.Text);
+                Assert.Equal(1, renamed);
+                Assert.False(box.Visible);
+            }
+        }
+
+        [Fact]
+        public void ProgressSpinner_TurnsUntilDisabled()
+        {
+            var spinner = new Plastic.ProgressSpinner { Size = new Size(32, 32) };
+            using (Form form = Host(spinner))
+            {
+                Func<int> current = () => Field<int>(spinner, "current");
+                int start = current();
+                DateTime until = DateTime.Now.AddMilliseconds(300);
+                while (DateTime.Now < until) Application.DoEvents();
+                Assert.NotEqual(start, current());
+
+                spinner.Enabled = false;
+                start = current();
+                until = DateTime.Now.AddMilliseconds(200);
+                while (DateTime.Now < until) Application.DoEvents();
+                Assert.Equal(start, current());
+            }
+        }
+
+        [Fact]
+        public void PlasticStrips_RenderAndClickThroughTheRenderer()
+        {
+            var strip = new Plastic.PlasticToolStrip();
+            var menu = new Plastic.PlasticMenuStrip();
+            var button = new ToolStripButton("Go") { Checked = true };
+            var file = new ToolStripMenuItem("File");
+            strip.Items.Add(button);
+            menu.Items.Add(file);
+            file.DropDownItems.Add("Open");
+            using (Form form = Host(strip, menu))
+            {
+                Assert.IsType<Plastic.PlasticToolStripRenderer>(menu.Renderer);
+                strip.ShowButtonAlways = true;
+                Assert.True(((Plastic.PlasticToolStripRenderer)strip.Renderer).ShowButtonAlways);
+                int clicks = 0;
+                button.Click += (s, e) => clicks++;
+                button.PerformClick();
+                Assert.Equal(1, clicks);
+                using (Bitmap bmp = new Bitmap(strip.Width, strip.Height))
+                    strip.DrawToBitmap(bmp, new Rectangle(Point.Empty, strip.Size));
+                file.ShowDropDown();
+                Assert.True(file.DropDown.Visible);
+                file.HideDropDown(); // left open, it closes the next test's form under Mono
+            }
+        }
+
+        [Fact]
+        public void DescriptionDropDown_ShowsWithItsButtons()
+        {
+            var drop = new galneLia.DescriptionDropDown.DescriptionDropDown();
+            drop.MenuItems.Add(new Plastic.DescriptionButton());
+            drop.Items.Add("Describe");
+            using (Form form = Host())
+            {
+                drop.Show(form, new Point(10, 10));
+                Assert.True(drop.Visible);
+                Assert.Single(drop.MenuItems);
+                drop.Close();
+            }
+        }
+
+        [Fact]
+        public void StyleColor_PicksColourAlphaAndNone()
+        {
+            var color = new StyleColor { ShowAlpha = true, ShowNone = true, Color = Color.Blue };
+            using (Form form = Host(color))
+            {
+                int changed = 0;
+                color.Changed += (s, e) => changed++;
+                var palette = Field<sytarexColorPickerPalette>(color, "mobjPalette");
+                var popup = Field<SYTAREX.Popups.Popup>(color, "mobjPopup");
+                PictureBox pic = Find<PictureBox>(palette, "picPalette");
+                pic.Image = Bands(238, 101, Color.Red);
+
+                Raise(color, "OnClick", EventArgs.Empty);
+                Assert.True(popup.Visible);
+                Assert.Equal(131, popup.Height);
+                Assert.Equal(popup.Height, palette.Height);
+                Raise(pic, "OnMouseMove", Mouse(20, 20, MouseButtons.None));
+                Assert.Equal(Color.Red.ToArgb(), color.Color.ToArgb());
+                Raise(pic, "OnClick", EventArgs.Empty);
+                Assert.False(popup.Visible);
+                Assert.Equal(Color.Red.ToArgb(), color.Color.ToArgb());
+                Assert.Equal(1, changed);
+
+                Raise(color, "OnClick", EventArgs.Empty);
+                StyleLevelSlider alpha = Field<StyleLevelSlider>(palette, "Alpha");
+                int change = 0;
+                alpha.Change += (s, e) => change++;
+                Raise(alpha, "OnMouseDown", Mouse(alpha.Width / 2, 7));
+                Raise(alpha, "OnMouseMove", Mouse(alpha.Width, 7));
+                Assert.Equal(2, change);
+                Assert.Equal(255f, alpha.Value);
+                Assert.Equal(0, color.Color.A);
+                Raise(alpha, "OnMouseMove", Mouse(alpha.Width / 2, 7));
+                popup.Close();
+                Assert.InRange(color.Color.A, 100, 150);
+                Assert.Equal(Color.Red.R, color.Color.R);
+
+                Raise(color, "OnClick", EventArgs.Empty);
+                Label none = Find<Label>(palette, "lblNone");
+                Assert.True(none.Visible);
+                Raise(none, "OnMouseMove", Mouse(5, 5, MouseButtons.None));
+                Raise(none, "OnClick", EventArgs.Empty);
+                Assert.Equal(Color.Empty, color.Color);
+                Assert.Equal(3, changed);
+            }
+        }
+
+        [Fact]
+        public void StyleLineWeight_PicksAWeightFromItsMenu()
+        {
+            var weight = new StyleLineWeight();
+            using (Form form = Host(weight))
+            {
+                int changed = 0;
+                weight.Changed += (s, e) => changed++;
+                Raise(weight, "OnClick", EventArgs.Empty);
+                ContextMenuStrip menu = Field<ContextMenuStrip>(weight, "menuPopup");
+                Assert.True(menu.Visible);
+                Assert.Equal(9, menu.Items.Count);
+                menu.Items[4].PerformClick();
+                Assert.Equal(5f, weight.LineWeight);
+                Assert.Equal(1, changed);
+            }
+        }
+
+        [Fact]
+        public void StyleSymbolCombo_PicksAFontAndASymbol()
+        {
+            var combo = new StyleSymbolCombo();
+            using (Form form = Host(combo))
+            {
+                combo.FontNames = new[] { "Wingdings", "Symbol" };
+                int changed = 0;
+                combo.Changed += (s, e) => changed++;
+                var popup = Field<SYTAREX.Popups.Popup>(combo, "mobjPopup");
+                var picker = Field<sytarexSymbolPicker>(combo, "ctlSymbolPicker");
+
+                Raise(combo, "OnClick", EventArgs.Empty);
+                Assert.True(popup.Visible);
+                Find<ComboBox>(picker, "cboFont").SelectedIndex = 1;
+                Assert.Equal("Symbol", combo.SelectedFont);
+                Assert.False(popup.Visible);
+
+                Raise(combo, "OnClick", EventArgs.Empty);
+                Raise(Find<PictureBox>(picker, "boxSymbols"), "OnMouseDown", Mouse(40, 5));
+                Assert.Equal('"', combo.SelectedChar);
+                Assert.False(popup.Visible);
+                Assert.Equal(2, changed);
+            }
+        }
+
+        [Fact]
+        public void GraphiteToolButton_ClicksTogglesAndKeepsHoverAfterAClick()
+        {
+            var btn = new Graphite.ToolButton { ButtonType = Graphite.ToolButton.ToolButtonType.Toggle, CustomDraw = Bands(16, 21, Color.Blue, Color.Red, Color.Green, Color.Gray), Width = 60 };
+            using (Form form = Host(btn))
+            {
+                int clicks = 0;
+                btn.Click += (s, e) => clicks++;
+                Cursor.Position = btn.PointToScreen(new Point(30, 10));
+                Raise(btn, "OnMouseEnter", EventArgs.Empty);
+                Raise(btn, "OnMouseDown", Mouse(30, 10));
+                Raise(btn, "OnMouseUp", Mouse(30, 10));
+                Raise(btn, "OnClick", EventArgs.Empty);
+                Assert.Equal(1, clicks);
+                Assert.True(btn.Checked);
+                // Still under the pointer, so the hover band shows.
+                Assert.Equal(Color.Red.ToArgb(), Pixel(btn, 8, 10).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void GraphiteGroupBoxAndSlider()
+        {
+            var group = new Graphite.GroupBox { Style = SYTAREX.Graphite.GroupBoxStyles.Office2007, Size = new Size(100, 80) };
+            var inner = new Button { Dock = DockStyle.Fill };
+            group.Controls.Add(inner);
+            var slider = new Graphite.Slider { Width = 104, Max = 100, Location = new Point(120, 0) };
+            using (Form form = Host(group, slider))
+            {
+                Assert.Equal(20, inner.Top);
+                Assert.Equal(Color.FromArgb(235, 235, 235).ToArgb(), Pixel(group, 50, 5).ToArgb());
+
+                int change = 0, changed = 0;
+                slider.Change += (s, e) => change++;
+                slider.Changed += (s, e) => changed++;
+                int half = slider.ValueToScreen(50) + 6;
+                Raise(slider, "OnMouseDown", Mouse(half, 5));
+                Raise(slider, "OnMouseMove", Mouse(half, 5));
+                Raise(slider, "OnMouseUp", Mouse(half, 5));
+                Assert.Equal(50f, slider.Value, 0);
+                Assert.Equal(2, change);
+                Assert.Equal(1, changed);
+            }
+        }
+
+        [Fact]
+        public void SpinLabel_SpinsTypesAndSlidesOnlyFromTheMiddle()
+        {
+            var spin = new Graphite.SpinLabel { Max = 100, Value = 10, ShowSlider = true, Width = 80 };
+            using (Form form = Host(spin))
+            {
+                int change = 0;
+                spin.Change += (s, e) => change++;
+                var popup = Field<SYTAREX.Popups.Popup>(spin, "_Popup");
+
+                // A press on the right arrow steps the value and opens no slider.
+                Raise(spin, "OnMouseDown", Mouse(spin.Width - 3, 5));
+                Assert.Equal(11f, spin.Value);
+                Assert.False(popup.Visible);
+                Raise(spin, "OnMouseUp", Mouse(spin.Width - 3, 5));
+
+                // A press in the middle opens the slider; dragging below the label moves the value.
+                Raise(spin, "OnMouseDown", Mouse(40, 5));
+                Assert.True(popup.Visible);
+                Raise(spin, "OnMouseMove", Mouse(200, 30));
+                Raise(spin, "OnMouseUp", Mouse(200, 30));
+                Assert.False(popup.Visible);
+                Assert.Equal(100f, spin.Value);
+
+                // A click in the middle with no slider opens the edit box; Enter takes the typed value.
+                spin.ShowSlider = false;
+                Raise(spin, "OnMouseDown", Mouse(40, 5));
+                Raise(spin, "OnMouseUp", Mouse(40, 5));
+                TextBox box = Field<TextBox>(spin, "txtEditBox");
+                Assert.True(box.Visible);
+                box.Text = "42.5";
+                Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                Assert.Equal(42.5f, spin.Value);
+                Assert.True(change >= 3);
+            }
+        }
+
+        [Fact]
+        public void RalreTix_AngleSelectorRulerAndTree()
+        {
+            var angle = new ralreTix.AngleSelector.AngleSelector();
+            var ruler = new ralreTix.Ruler { Dock = DockStyle.Top, Height = 20, UnitScale = 5, ZeroLocation = 30 };
+            var tree = new ralreTix.Tree.GraphiteTree { Location = new Point(100, 100), Size = new Size(150, 100), HilightBackground = Color.Red, FullRowSelect = true };
+            TreeNode parent = tree.Nodes.Add("Parent");
+            TreeNode child = parent.Nodes.Add("Child");
+            using (Form form = Host(angle, ruler, tree))
+            {
+                angle.Top = 40;
+                Raise(angle, "OnMouseDown", Mouse(35, 15));
+                Assert.Equal(45, angle.Angle);
+                Raise(angle, "OnMouseMove", Mouse(15, 35));
+                Assert.Equal(225, angle.Angle);
+
+                // Labelled tics every 10 units of 5 pixels from the zero at x 30: x 80 has one, x 85 not.
+                Assert.True(Pixel(ruler, 80, 14).R < 150);
+                Assert.True(Pixel(ruler, 85, 14).R > 150);
+
+                parent.Expand();
+                tree.SelectedNode = child;
+                Application.DoEvents();
+                Assert.Equal(Color.Red.ToArgb(), Pixel(tree, tree.Width - 10, child.Bounds.Top + 2).ToArgb());
+            }
+        }
+    }
+}
