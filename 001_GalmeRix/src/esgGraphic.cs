@@ -230,7 +230,17 @@ namespace GalmeRix
         /// <summary>
         /// False where GraphicsPath.Widen leaves the path as it was (libgdiplus under Mono).
         /// </summary>
-        private static readonly bool WidenWorks = new Func<bool>(delegate { GraphicsPath p = new GraphicsPath(); p.AddLine(0, 0, 10, 0); p.Widen(Pens.Black); return p.PointCount > 2; })();
+        private static readonly bool WidenWorks = WidenChangesPath();
+
+        private static bool WidenChangesPath()
+        {
+            using (GraphicsPath path = new GraphicsPath())
+            {
+                path.AddLine(0, 0, 10, 0);
+                path.Widen(Pens.Black);
+                return path.PointCount > 2;
+            }
+        }
 
         /// <summary>
         /// The hit region is rebuilt on every call, and any failure in the visibility test is
