@@ -55,6 +55,41 @@ namespace Tests
         }
 
         [Fact]
+        public void PropertiesDialogPreviewsAppliesAndAccepts()
+        {
+            RenderBox box = new RenderBox();
+            using (Form form = Host(box))
+            {
+                esgLine line = new esgLine(new esgPoint(10, 10), new esgPoint(100, 10));
+                esgRectangle rect = new esgRectangle(20, 40, 60, 20);
+                box.Redlines.Add(line);
+                box.Redlines.Add(rect);
+                line.Selected = true;
+                rect.Selected = true;
+                ToolStripMenuItem menu = (ToolStripMenuItem)typeof(RenderBox)
+                    .GetField("cmdRedlineProperties", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                Color applied = Color.Empty, preview = Color.Empty;
+
+                using (Answer<GalmeRix.Tools.frmProperties>(d =>
+                {
+                    Find<SYTAREX.Style.StyleColor>(d, "LineColor").Color = Color.Red;
+                    d.GetType().GetMethod("Preview", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(d, new object[] { null, EventArgs.Empty });
+                    preview = Find<RenderBox>(d, "PreviewBox").Redlines[0].LineColor;
+                    Find<Button>(d, "cmdApply").PerformClick();
+                    applied = rect.LineColor;
+                    Find<SYTAREX.Style.StyleColor>(d, "LineColor").Color = Color.Blue;
+                    Find<Button>(d, "cmdOK").PerformClick();
+                }))
+                    menu.PerformClick();
+
+                Assert.Equal(Color.Red.ToArgb(), preview.ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), applied.ToArgb()); // Apply reaches the whole selection
+                Assert.Equal(Color.Blue.ToArgb(), line.LineColor.ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), rect.LineColor.ToArgb());
+            }
+        }
+
+        [Fact]
         public void DrawingToolsMenuAcceptsSettingsIntoCanvas()
         {
             RenderBox box = new RenderBox();
