@@ -364,6 +364,17 @@ namespace Tests
                 PropertyGrid grid = Field<GalmeRix.Geometry.frmGeometryInspector>(box, "_GeometryInspector").Properties;
                 Assert.Same(line, grid.SelectedObject);
                 box.GeometryInspectorVisible = false;
+
+                // The window keeps its place and size for the next time it opens.
+                using (GalmeRix.Geometry.frmGeometryInspector first = new GalmeRix.Geometry.frmGeometryInspector())
+                using (GalmeRix.Geometry.frmGeometryInspector next = new GalmeRix.Geometry.frmGeometryInspector())
+                {
+                    first.Show();
+                    first.Bounds = new Rectangle(40, 50, 320, 410);
+                    first.Close();
+                    next.Show();
+                    Assert.Equal(new Rectangle(40, 50, 320, 410), next.Bounds);
+                }
             }
         }
 

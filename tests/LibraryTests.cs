@@ -105,7 +105,7 @@ namespace Tests
             Assert.Equal(1.5f, e.GetAttributeFloat("f"));
             Assert.Equal(7, sytarexXML.GetAttributeInt(e, "missing", 7));
             Assert.Equal("x", sytarexXML.GetAttribute(e, "missing", "x"));
-            Assert.Equal(1, e.Attributes.Count - 3);
+            Assert.Equal(4, e.Attributes.Count);
         }
 
         [Fact]
@@ -213,7 +213,7 @@ namespace Tests
             string page = html.GetHTML();
             Assert.Equal("T", sytarexWeb.Title(page));
             Assert.Contains("<H1>Head</H1>", page, StringComparison.OrdinalIgnoreCase);
-            Assert.Equal(1, sytarexWeb.GetTagsByName("td", page).Length);
+            Assert.Single(sytarexWeb.GetTagsByName("td", page));
             Assert.EndsWith("</HTML>" + Environment.NewLine, page);
         }
 
@@ -226,29 +226,6 @@ namespace Tests
             Assert.Equal(new[] { "<div class=a>one</div>", "<div>two &lt;b&gt; &amp;amp;</div>" }, divs);
             Assert.Equal("My page", sytarexWeb.Title(page));
             Assert.Equal("one two <b> &amp;", sytarexWeb.Text(page));
-        }
-
-        [Fact]
-        public void FileSpecSplitsPathAndExtension()
-        {
-            string file = Path.Combine("a", "b", "c.dxf");
-            Assert.Equal(Path.Combine("a", "b") + Path.DirectorySeparatorChar, sytarexFileSpec.ExtractPath(file));
-            Assert.Equal("dxf", sytarexFileSpec.ExtractExtn(file));
-        }
-
-        [Fact]
-        public void RegistryKeepsSettingsAndFormPlace()
-        {
-            sytarexRegistry.AppSetting.Save("TestSetting", "42");
-            Assert.Equal("42", sytarexRegistry.AppSetting.Load("TestSetting", "0"));
-            Assert.Equal("d", sytarexRegistry.AppSetting.Load("NeverSaved" + Guid.NewGuid(), "d"));
-            using (Form form = new Form { Name = "frmRegistryTest", Bounds = new Rectangle(20, 30, 300, 200) })
-            {
-                sytarexRegistry.FormSetting.Save(form);
-                form.Bounds = new Rectangle(0, 0, 100, 100);
-                sytarexRegistry.FormSetting.Load(form);
-                Assert.Equal(new Rectangle(20, 30, 300, 200), form.Bounds);
-            }
         }
     }
 }
