@@ -12,6 +12,7 @@ using GalmeRix;
 using GalmeRix.Utilities;
 using GalmeRix.Utilities.DXF;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -23,11 +24,6 @@ namespace Tests
         static object Call(object o, string name, params object[] args)
         {
             return o.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
         }
 
         static Form Host(RenderBox box)
@@ -65,27 +61,6 @@ namespace Tests
         static void Near(esgPoint expected, esgPoint actual, double tolerance = 1e-6)
         {
             Assert.True(expected.Distance(actual) <= tolerance, "expected " + expected + " got " + actual);
-        }
-
-        static Timer Answer<T>(Action<T> act) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null) return;
-                timer.Stop();
-                act(dialog);
-            };
-            timer.Start();
-            return timer;
-        }
-
-        static string TempFile(string name, string text)
-        {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + name);
-            File.WriteAllText(file, text);
-            return file;
         }
 
         // Items 1, 2, 4, 13, 14, 15: edit commands of the context menu and the edit toolbar.

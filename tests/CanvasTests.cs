@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Xml;
 using GalmeRix;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -15,11 +16,6 @@ namespace Tests
     public class CanvasTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
-        }
 
         // A shown canvas on a 300 x 200 sheet, wide enough for the full toolbar.
         static RenderBox Canvas(out Form form)

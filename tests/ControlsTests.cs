@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using SYTAREX.Style;
 using Xunit;
+using static Tests.Ui;
 using Plastic = SYTAREX.Plastic;
 using Graphite = SYTAREX.Graphite;
 
@@ -31,21 +32,6 @@ namespace Tests
         static MouseEventArgs Mouse(int x, int y, MouseButtons b = MouseButtons.Left)
         {
             return new MouseEventArgs(b, 1, x, y, 0);
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
         }
 
         // A skin of stacked bands, one solid colour per band, to see which band a control paints.

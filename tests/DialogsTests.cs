@@ -10,32 +10,12 @@ using GalmeRix.ExpressionEvaluator;
 using GalmeRix.Utilities;
 using GalmeRix.Utilities.DXF;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
     public class DialogsTests
     {
-        // Answers the next modal dialog of type T from inside its own message loop.
-        static Timer Answer<T>(Action<T> act) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null) return;
-                timer.Stop();
-                try { act(dialog); }
-                catch (Exception ex) { Console.WriteLine(ex); dialog.DialogResult = DialogResult.Cancel; }
-            };
-            timer.Start();
-            return timer;
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
         static Form Host(RenderBox box)
         {
             Form form = new Form { ClientSize = new Size(500, 800) };
@@ -43,15 +23,6 @@ namespace Tests
             form.Controls.Add(box);
             form.Show();
             return form;
-        }
-
-        static string TempFile(string name, string text)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "DialogsTests" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string file = Path.Combine(dir, name);
-            File.WriteAllText(file, text);
-            return file;
         }
 
         [Fact]
