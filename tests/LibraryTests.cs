@@ -206,7 +206,7 @@ namespace Tests
             html.H1("Head");
             html.Table();
             html.TableRow();
-            html.TableCell("", "cell");
+            html.TableCell("align=\"right\"", "12");
             html.TableRow_();
             html.Table_();
             html.HTMLEnd();
@@ -214,6 +214,7 @@ namespace Tests
             Assert.Equal("T", sytarexWeb.Title(page));
             Assert.Contains("<H1>Head</H1>", page, StringComparison.OrdinalIgnoreCase);
             Assert.Single(sytarexWeb.GetTagsByName("td", page));
+            Assert.Contains("<TD align=\"right\">12</TD>" + Environment.NewLine, page);   // issue 15, item 3: the end tag has no attributes
             Assert.EndsWith("</HTML>" + Environment.NewLine, page);
         }
 
@@ -226,6 +227,11 @@ namespace Tests
             Assert.Equal(new[] { "<div class=a>one</div>", "<div>two &lt;b&gt; &amp;amp;</div>" }, divs);
             Assert.Equal("My page", sytarexWeb.Title(page));
             Assert.Equal("one two <b> &amp;", sytarexWeb.Text(page));
+
+            // Issue 15, item 2: every tag of a page, a comment as written among them.
+            string links = "<a href=\"one.html\">One</a><p>Para</p><!-- note --><a href=\"two.html\">Two</a>";
+            Assert.Equal(new[] { "<a href=\"one.html\">One</a>", "<p>Para</p>", "<!-- note -->", "<a href=\"two.html\">Two</a>" },
+                new sytarexWeb().GetAllTags(links));
         }
     }
 }

@@ -179,7 +179,8 @@ public class sytarexHTML
     }
     private string TextTag(string Tag, string Text)
     {
-        return "<" + Tag + ">" + Text + "</" + Tag + ">";
+        // The end tag takes the name alone, not the attributes after it.
+        return "<" + Tag + ">" + Text + "</" + Tag.Split(' ')[0] + ">";
     }
 
     /// <summary>Generates the HTML tag to begin an HTML Table.</summary>

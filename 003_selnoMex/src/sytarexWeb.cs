@@ -153,6 +153,9 @@ namespace selnoMex
             StreamReader sr = new StreamReader(myWebResponse.GetResponseStream(), System.Text.Encoding.UTF8);
             // set response into a string
             string sourceData = sr.ReadToEnd();
+            // Closing frees the connection for the next request to the same host.
+            sr.Close();
+            myWebResponse.Close();
             return sourceData;
         }
         public static string Translate(string SourceString, LangPair langPair)
@@ -247,7 +250,7 @@ namespace selnoMex
                 {
                     TagName = "!";
                 }
-                string aString = GetTagByName(TagName, Source.Substring(theMatchCollection[i].Groups["Tag"].Index - 1));
+                string aString = GetTagByName(TagName, Source.Substring(theMatchCollection[i].Index));
                 arrayList.Add(aString);
 
             }
