@@ -23,27 +23,6 @@ namespace Tests
             return form;
         }
 
-        // Calls a protected On* method of a control, e.g. OnMouseDown, so its event handlers run.
-        static void Raise(Control c, string method, EventArgs e)
-        {
-            c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-        }
-
-        static MouseEventArgs Mouse(int x, int y, MouseButtons b = MouseButtons.Left)
-        {
-            return new MouseEventArgs(b, 1, x, y, 0);
-        }
-
-        // A skin of stacked bands, one solid colour per band, to see which band a control paints.
-        static Bitmap Bands(int w, int h, params Color[] colors)
-        {
-            Bitmap bmp = new Bitmap(w, h * colors.Length);
-            using (Graphics g = Graphics.FromImage(bmp))
-                for (int i = 0; i < colors.Length; i++)
-                    using (Brush b = new SolidBrush(colors[i])) g.FillRectangle(b, 0, i * h, w, h);
-            return bmp;
-        }
-
         // Read near a control's left edge: libgdiplus stretches a one-pixel skin column only part way.
         static Color Pixel(Control c, int x, int y)
         {
@@ -117,6 +96,18 @@ namespace Tests
                 picture.AutoSize = true;
                 picture.Caption = "A long caption";
                 Assert.True(picture.MinimumSize.Width > 8 + 9 + 20);
+
+                // Issue 14, item 4: a right click raises RightClick, not Click, when it is handled.
+                custom.Enabled = true;
+                int clicks = 0, rightClicks = 0;
+                custom.Click += (s, e) => clicks++;
+                custom.RightClick += (s, e) => rightClicks++;
+                Raise(custom, "OnMouseDown", Mouse(5, 5, MouseButtons.Right));
+                Raise(custom, "OnClick", EventArgs.Empty);
+                Assert.Equal(new[] { 0, 1 }, new[] { clicks, rightClicks });
+                Raise(custom, "OnMouseDown", Mouse(5, 5));
+                Raise(custom, "OnClick", EventArgs.Empty);
+                Assert.Equal(new[] { 1, 1 }, new[] { clicks, rightClicks });
             }
         }
 
@@ -211,17 +202,26 @@ namespace Tests
             }
         }
 
+        // Issue 14, item 1: the drop-down shows each of its MenuItems in order, with picture and caption.
         [Fact]
-        public void DescriptionDropDown_ShowsWithItsButtons()
+        public void DescriptionDropDown_ShowsItsButtonsInOrder()
         {
             var drop = new galneLia.DescriptionDropDown.DescriptionDropDown();
-            drop.MenuItems.Add(new Plastic.DescriptionButton());
-            drop.Items.Add("Describe");
+            var open = new Plastic.DescriptionButton { Picture = Bands(16, 16, Color.Red), Size = new Size(120, 24) };
+            var save = new Plastic.DescriptionButton { Caption = "Save", Size = new Size(120, 24) };
+            drop.MenuItems.Add(open);
+            drop.MenuItems.Add(save);
             using (Form form = Host())
             {
                 drop.Show(form, new Point(10, 10));
                 Assert.True(drop.Visible);
-                Assert.Single(drop.MenuItems);
+                Rectangle shown = drop.Bounds;
+                Rectangle first = open.RectangleToScreen(open.ClientRectangle), second = save.RectangleToScreen(save.ClientRectangle);
+                Assert.True(open.Visible && save.Visible);
+                Assert.Equal(new Size(120, 24), save.Size);   // the caption is not cut
+                Assert.True(shown.Contains(first) && shown.Contains(second), shown + " holds " + first + " and " + second);
+                Assert.True(first.Bottom <= second.Top);
+                Assert.Equal(Color.Red.ToArgb(), Pixel(open, open.Width / 2, open.Height / 2).ToArgb());
                 drop.Close();
             }
         }
@@ -267,6 +267,9 @@ namespace Tests
                 Raise(color, "OnClick", EventArgs.Empty);
                 Label none = Find<Label>(palette, "lblNone");
                 Assert.True(none.Visible);
+                // Issue 14, item 2: the palette starts at the popup's top, so "None" lies inside it.
+                Rectangle noneShown = none.RectangleToScreen(none.ClientRectangle);
+                Assert.True(noneShown.Top >= popup.Top && noneShown.Bottom <= popup.Bottom, popup.Bounds + " holds " + noneShown);
                 Raise(none, "OnMouseMove", Mouse(5, 5, MouseButtons.None));
                 Raise(none, "OnClick", EventArgs.Empty);
                 Assert.Equal(Color.Empty, color.Color);
@@ -335,6 +338,23 @@ namespace Tests
                 Assert.True(btn.Checked);
                 // Still under the pointer, so the hover band shows.
                 Assert.Equal(Color.Red.ToArgb(), Pixel(btn, 8, 10).ToArgb());
+            }
+        }
+
+        // Issue 14, item 3: a press opens the drop-down control below the button; closing it clears the press.
+        [Fact]
+        public void GraphiteToolButton_ShowsItsDropDownControl()
+        {
+            var list = new ListBox { Size = new Size(80, 60) };
+            var btn = new Graphite.ToolButton { Width = 60, DropDownControl = list };
+            using (Form form = Host(btn))
+            {
+                Raise(btn, "OnMouseDown", Mouse(30, 10));
+                Assert.True(list.Visible);
+                ToolStripDropDown popup = (ToolStripDropDown)list.Parent;
+                Assert.Equal(btn.PointToScreen(new Point(0, btn.Height)), popup.Location);
+                popup.Close();
+                Assert.False(Field<bool>(btn, "_blnPopupVisible"));
             }
         }
 

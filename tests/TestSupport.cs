@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -39,6 +40,27 @@ namespace Tests
             };
             timer.Start();
             return timer;
+        }
+
+        // Calls a protected On* method of a control, e.g. OnMouseDown, so its event handlers run.
+        public static void Raise(Control c, string method, EventArgs e)
+        {
+            c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        public static MouseEventArgs Mouse(int x, int y, MouseButtons b = MouseButtons.Left)
+        {
+            return new MouseEventArgs(b, 1, x, y, 0);
+        }
+
+        // A skin of stacked bands, one solid colour per band, to see which band a control paints.
+        public static Bitmap Bands(int w, int h, params Color[] colors)
+        {
+            Bitmap bmp = new Bitmap(w, h * colors.Length);
+            using (Graphics g = Graphics.FromImage(bmp))
+                for (int i = 0; i < colors.Length; i++)
+                    using (Brush b = new SolidBrush(colors[i])) g.FillRectangle(b, 0, i * h, w, h);
+            return bmp;
         }
 
         // A file of that name, holding the text, in a folder of its own.

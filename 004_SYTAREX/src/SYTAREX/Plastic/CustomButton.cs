@@ -29,6 +29,7 @@ namespace SYTAREX.Plastic
 		private bool _blnMouseOver = false;
 		private bool _blnMouseDown = false;
 		private bool _blnChecked = false;
+		private MouseButtons mMouseButton;
 		private System.ComponentModel.IContainer components;
 
 		// ** Enum Types **
@@ -157,6 +158,8 @@ namespace SYTAREX.Plastic
         /// </summary>
         private void sytarexAquaToolButton_MouseDown(object sender, MouseEventArgs e)
 		{
+			// Saved for OnClick, which tells a right click apart by it.
+			mMouseButton = e.Button;
 			_blnMouseDown = true;
 			this.Invalidate();
 		}
@@ -164,6 +167,19 @@ namespace SYTAREX.Plastic
 		{
 			_blnMouseDown = false;
 			this.Invalidate();
+		}
+
+		/// <summary>
+		/// A right click with a RightClick handler raises RightClick instead of Click.
+		/// </summary>
+		protected override void OnClick(EventArgs e)
+		{
+			if (mMouseButton == MouseButtons.Right && RightClick != null)
+			{
+				RightClick(this, null);
+				return;
+			}
+			base.OnClick(e);
 		}
 
 		private void AutoSizeToolbutton()

@@ -1,14 +1,13 @@
 /*
- * One entry of a DescriptionDropDown's MenuItems list. It carries the same design-time outline
- * as PictureButton.
+ * One entry of a DescriptionDropDown's MenuItems list: a PictureButton, with its picture, caption
+ * and design-time outline, under the name the list uses.
  */
 using System.ComponentModel;
-using System.Windows.Forms;
 
 namespace SYTAREX.Plastic
 {
     [Designer(typeof(galneLiaDescriptionButtonDesigner)), DefaultEvent("Click")]
-    public class DescriptionButton : UserControl
+    public class DescriptionButton : PictureButton
     {
     }
 }

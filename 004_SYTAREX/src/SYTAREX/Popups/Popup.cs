@@ -27,6 +27,8 @@ namespace SYTAREX.Popups
             _Host.AutoSize = false;
             _Host.Margin = Padding.Empty;
             _Host.Padding = Padding.Empty;
+            // Content taller than the popup is cut at the bottom, not centred.
+            _Host.ControlAlign = ContentAlignment.TopLeft;
             Items.Add(_Host);
             Size = content.Size;
         }

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
+using SYTAREX.Plastic;
 
 namespace galneLia.DescriptionDropDown
 {
@@ -17,6 +18,20 @@ namespace galneLia.DescriptionDropDown
         {
             get { return _MenuItems; }
         }
+        /// <summary>
+        /// The entries of MenuItems are shown in their order, each hosted at its own size, so its
+        /// caption is not cut and a click on one raises that button's own Click.
+        /// </summary>
+        protected override void OnOpening(CancelEventArgs e)
+        {
+            Items.Clear();
+            foreach (DescriptionButton Button in _MenuItems)
+            {
+                Items.Add(new ToolStripControlHost(Button) { AutoSize = false });
+            }
+            base.OnOpening(e);
+        }
+
         #region storage member
         public DescriptionButtonList _MenuItems = new DescriptionButtonList();
         #endregion

@@ -71,6 +71,7 @@ namespace SYTAREX.Graphite
 		private ToolButtonType _ButtonType = ToolButtonType.Normal;
 		private ToolButtonBackground _BackgroundStyle = ToolButtonBackground.Normal;
 		private Control _DropDownControl=null;
+		private SYTAREX.Popups.Popup _Popup=null;
 		private ContextMenuStrip _DropDownMenu=null;
 		private bool _blnMouseOver = false;
 		private bool _blnMouseDown = false;
@@ -261,6 +262,12 @@ namespace SYTAREX.Graphite
 				_DropDownControl = value;
 				ShowArrow = (_DropDownControl != null);
 				_blnPopupVisible = false;
+				if (_DropDownControl != null)
+				{
+					// The popup's Closed event clears the pressed look.
+					_Popup = new SYTAREX.Popups.Popup(_DropDownControl);
+					_Popup.Closed += new ToolStripDropDownClosedEventHandler(DropDownClosed);
+				}
 				Invalidate();
 			}
 		}
@@ -476,6 +483,7 @@ namespace SYTAREX.Graphite
 					base.OnMouseLeave(null);
 					_blnPopupVisible = true;
 					base.OnMouseLeave(null);
+					_Popup.Show(this);
 				}
 			}
 			Invalidate();
