@@ -16,7 +16,7 @@ using static Tests.Ui;
 
 namespace Tests
 {
-    /// <summary>Issue 9 (canvas and beam part slips) and issue 10 (click selection under Mono).</summary>
+    /// <summary>Issue 9 (canvas and beam part slips), issue 10 (click selection under Mono) and issue 13.</summary>
     public class CanvasSlipsTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -63,6 +63,15 @@ namespace Tests
             Assert.True(expected.Distance(actual) <= tolerance, "expected " + expected + " got " + actual);
         }
 
+        // Runs an edit command on the painted canvas: the change is drawn again at once (issue 13, item 6).
+        static void Redrawn(RenderBox box, Action command)
+        {
+            Field<Control>(box, "surface").Refresh();
+            Assert.False(Field<bool>(box, "_blnBackBufferDirty"));
+            command();
+            Assert.True(Field<bool>(box, "_blnBackBufferDirty"), "the change is redrawn");
+        }
+
         // Items 1, 2, 4, 13, 14, 15: edit commands of the context menu and the edit toolbar.
         [Fact]
         public void EditCommandsFlipGroupSplitAndCloseAsCaptioned()
@@ -77,10 +86,10 @@ namespace Tests
                 esgLine line = new esgLine(100, 100, 200, 150);
                 box.Redlines.Add(line);
                 line.Selected = true;
-                Field<ToolStripMenuItem>(box, "cmdRedlineFlipVertically").PerformClick();
+                Redrawn(box, () => Field<ToolStripMenuItem>(box, "cmdRedlineFlipVertically").PerformClick());
                 Near(new esgPoint(100, 150), line.Start);
                 Near(new esgPoint(200, 100), line.End);
-                Field<ToolStripMenuItem>(box, "cmdRedlineFlipHorizontally").PerformClick();
+                Redrawn(box, () => Field<ToolStripMenuItem>(box, "cmdRedlineFlipHorizontally").PerformClick());
                 Near(new esgPoint(200, 150), line.Start);
                 Field<SYTAREX.Plastic.ToolButton>(box, "editRedlineFlipH").PerformClick();   // tip: Flip Vertical
                 Near(new esgPoint(200, 100), line.Start);
@@ -94,9 +103,17 @@ namespace Tests
                 esgPolyline open = new esgPolyline(new[] { new esgPoint(0, 0), new esgPoint(100, 0), new esgPoint(100, 50) });
                 box.Redlines.Add(open);
                 open.Selected = true;
-                Call(box, "cmdRedlineClosePolyline_Click", null, EventArgs.Empty);
+                Redrawn(box, () => Call(box, "cmdRedlineClosePolyline_Click", null, EventArgs.Empty));
                 Assert.IsType<esgPolygon>(box.Redlines[0]);
                 Assert.Equal("Close Polyline", captions.Last());
+                box.Redlines[0].Selected = true;
+                Redrawn(box, () => Call(box, "cmdToggleDefect_Click", null, EventArgs.Empty));
+                Assert.True(box.Redlines[0].Reflective);
+                box.Fit();
+                LastMouse(box, new esgPoint(100, 50));
+                Redrawn(box, () => Call(box, "mnuRedlinePolylineRemovePoint_Click", null, EventArgs.Empty));
+                Redrawn(box, () => Call(box, "cmdRedlineToLines_Click", null, EventArgs.Empty));
+                Assert.All(box.Redlines, g => Assert.IsType<esgLine>(g));
 
                 // 14: Split Segment puts the new point on the line, not at the raw click beside it.
                 box.Redlines.Clear();
@@ -104,7 +121,7 @@ namespace Tests
                 box.Redlines.Add(pl);
                 pl.Selected = true;
                 LastMouse(box, new esgPoint(50, 0.5));
-                Call(box, "mnuRedlineSplitSegment_Click", null, EventArgs.Empty);
+                Redrawn(box, () => Call(box, "mnuRedlineSplitSegment_Click", null, EventArgs.Empty));
                 Assert.Equal(3, pl.Points.Count);
                 Near(new esgPoint(50, 0), pl.Points[1]);
 
@@ -123,10 +140,10 @@ namespace Tests
                 esgText text = new esgText(Color.Black, 10, 10, "on top");
                 box.Redlines.AddRange(new esgGraphic[] { rect, text });
                 rect.Selected = text.Selected = true;
-                Call(box, "cmdRedlineGroup_Click", null, EventArgs.Empty);
+                Redrawn(box, () => Call(box, "cmdRedlineGroup_Click", null, EventArgs.Empty));
                 Assert.IsType<esgGroup>(Assert.Single(box.Redlines));
                 box.Redlines[0].Selected = true;
-                Call(box, "cmdRedlineUnGroup_Click", null, EventArgs.Empty);
+                Redrawn(box, () => Call(box, "cmdRedlineUnGroup_Click", null, EventArgs.Empty));
                 Assert.Equal(new esgGraphic[] { rect, text }, box.Redlines);
             }
         }
@@ -313,6 +330,15 @@ namespace Tests
                 Click(box, new esgPoint(25, 25));   // beside the line
                 Assert.Empty(box.Redlines.Selection);
 
+                // Issue 13, item 10: a right-to-left band across the middle of an outline, away from its handles, selects it.
+                double d = 8 / box.TransWorldToView(1.0);
+                foreach (esgGraphic g in new esgGraphic[] { line, poly, arc })
+                {
+                    esgPoint p = targets[g];
+                    box.Redlines.SelectInRectangle(new esgLine(p.X + d, p.Y + d, p.X - d, p.Y - d), box);
+                    Assert.Equal(new[] { g }, box.Redlines.Selection);
+                }
+
                 // 11: after a zoom, the call-out and the angle are hit at their new place, not the old one.
                 esgPoint onNote = quarter(note.Start, note.End), onAngle = quarter(angle.Start, angle.Center);
                 PointF oldNote = box.TransWorldToView(onNote), oldAngle = box.TransWorldToView(onAngle);
@@ -393,6 +419,16 @@ namespace Tests
             ray = new esgRayTrace().ProjectRay(new esgPoint(0, 0), 90, 1, new esgLayer { pipe }, new esgLayer());
             Near(new esgPoint(0, 50), ray.Points[1]);
 
+            // Issue 13, item 14: a rectangle reflects off its near side and a polyline off its segment, straight back.
+            foreach (esgGraphic mirrorShape in new esgGraphic[] { new esgRectangle(50, 20, 90, -20), new esgPolyline(new[] { new esgPoint(50, -20), new esgPoint(50, 20), new esgPoint(60, 40) }) })
+            {
+                mirrorShape.Reflective = true;
+                esgRayTrace tracer = new esgRayTrace();
+                ray = tracer.ProjectRay(new esgPoint(0, 0), 0, 1, new esgLayer { mirrorShape }, new esgLayer());
+                Near(new esgPoint(50, 0), ray.Points[1]);
+                Assert.Equal(180, tracer._fltAngle, 6);
+            }
+
             // 25: a filled KXL polygon is traced once.
             string kxl = TempFile(".kxl", "ARRAY {0,0,0,10,0,0,10,10,0}\nPOLYLINE 0,0,0,0,0,7,1,0,0,0,1,1,2,3\n");
             esgLayer layer = new esgLayer();
@@ -410,6 +446,38 @@ namespace Tests
             esgPolyline closed = (esgPolyline)((esgGroup)layer[0]).Graphics[0];
             Assert.Equal(4, closed.Points.Count);
             Near(closed.Points[0], closed.Points[3]);
+        }
+
+        // Issue 13, items 7, 8: a picture shows the file it is changed to, and a flip mirrors its pixels.
+        [Fact]
+        public void PictureShowsItsNewFileAndFlipsItsPixels()
+        {
+            Func<Color, Color, string> png = (left, right) =>
+            {
+                string file = TempFile("picture.png", "");
+                using (Bitmap bmp = Bands(10, 10, left))
+                {
+                    using (Graphics g = Graphics.FromImage(bmp))
+                    using (Brush b = new SolidBrush(right))
+                        g.FillRectangle(b, 5, 0, 5, 10);
+                    bmp.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+                }
+                return file;
+            };
+            esgGraphic picture = (esgGraphic)Activator.CreateInstance(typeof(RenderBox).Assembly.GetType("GalmeRix.esgBitmap"), true);
+            object image = Field<object>(picture, "Bitmap");
+            Func<Bitmap> shown = () => (Bitmap)Call(image, "get_Image");
+            Call(image, "LoadFromFile", png(Color.Blue, Color.Blue));
+            Assert.Equal(Color.Blue.ToArgb(), shown().GetPixel(0, 0).ToArgb());
+            Call(image, "LoadFromFile", png(Color.Red, Color.Blue));
+            Assert.Equal(Color.Red.ToArgb(), shown().GetPixel(0, 0).ToArgb());
+
+            using (Bitmap screen = new Bitmap(10, 10))
+            using (Graphics g = Graphics.FromImage(screen))
+                g.DrawImage(shown(), 0, 0);
+            picture.FlipH(new esgPoint(0, 0));
+            Color mirrored = shown().GetPixel(0, 0);   // stored as JPEG after the flip
+            Assert.True(mirrored.B > 200 && mirrored.R < 60, mirrored.ToString());
         }
 
         // Item 29: a wedge part can be painted twice and recoloured after painting.

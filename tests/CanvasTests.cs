@@ -78,6 +78,24 @@ namespace Tests
             return Path.Combine(Path.GetTempPath(), "CanvasTests" + Guid.NewGuid().ToString("N") + ext);
         }
 
+        // Runs the example program with the arguments; look reads its canvas once the window shows.
+        static void RunExample(string[] args, Action<RenderBox> look)
+        {
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                Form host = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Controls.OfType<RenderBox>().Any());
+                if (host == null) return;
+                timer.Stop();
+                try { look(host.Controls.OfType<RenderBox>().First()); }
+                finally { host.Close(); }
+            };
+            timer.Start();
+            Assembly.Load("Example").GetType("Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic)
+                .Invoke(null, new object[] { args });
+            timer.Dispose();
+        }
+
         [Fact]
         public void ExampleHostsCanvasWithToolbarAndLoadsDrawing()
         {
@@ -93,22 +111,13 @@ namespace Tests
             RenderBox seen = null;
             bool editPanel = false, toolbar = false;
             esgRegion extents = new esgRegion();
-            Timer timer = new Timer { Interval = 300 };
-            timer.Tick += (s, e) =>
+            RunExample(new[] { file }, box =>
             {
-                Form host = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Controls.OfType<RenderBox>().Any());
-                if (host == null) return;
-                timer.Stop();
-                seen = host.Controls.OfType<RenderBox>().First();
+                seen = box;
                 toolbar = seen.ShowToolbar;
                 editPanel = Field<Control>(seen, "panelEdit").Visible;
                 extents = seen.Extents;
-                host.Close();
-            };
-            timer.Start();
-            Assembly.Load("Example").GetType("Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic)
-                .Invoke(null, new object[] { new[] { file } });
-            timer.Dispose();
+            });
 
             Assert.NotNull(seen);
             Assert.True(toolbar && editPanel, "the full toolbar is shown");
@@ -118,6 +127,48 @@ namespace Tests
             // Fit() puts the whole drawing in view.
             Assert.True(extents.Left <= 10 && extents.Right >= 200 && extents.Bottom <= 10 && extents.Top >= 150, extents.ToString());
             Assert.True(extents.Width < 400, extents.ToString());
+        }
+
+        // Issue 13, items 1 and 4: with no drawing, or an empty one, the example opens on the
+        // 300 x 200 sheet, one scale across and down.
+        [Fact]
+        public void ExampleOpensEmptyDrawingOnTheSheetAtOneScale()
+        {
+            SheetAtOneScale(new string[0]);
+            SheetAtOneScale(new[] { TempFile("empty.xml", "<Layer/>") });
+        }
+
+        static void SheetAtOneScale(string[] args)
+        {
+            double[] scale = new double[2];
+            esgRegion[] extents = new esgRegion[1];
+            RunExample(args, box =>
+            {
+                Control surface = Field<Control>(box, "surface");
+                scale[0] = surface.Width / box.Extents.Width;
+                scale[1] = surface.Height / box.Extents.Height;
+                extents[0] = new esgRegion(box.Extents);
+            });
+            Assert.Equal(scale[0], scale[1], 6);
+            Assert.True(extents[0].Left <= 0 && extents[0].Right >= 300 && extents[0].Bottom <= 0 && extents[0].Top >= 200, extents[0].ToString());
+        }
+
+        // A drag on the drawing surface in view pixels, by (dx, dy).
+        static void DragPixels(RenderBox box, int x, int y, int dx, int dy, MouseButtons button)
+        {
+            string[] steps = { "OnMouseDown", "OnMouseMove", "OnMouseUp" };
+            for (int i = 0; i < steps.Length; i++)
+                typeof(Control).GetMethod(steps[i], Any).Invoke(Field<Control>(box, "surface"),
+                    new object[] { new MouseEventArgs(button, 1, i == 0 ? x : x + dx, i == 0 ? y : y + dy, 0) });
+        }
+
+        // The world point under a pixel stays under the pointer through a drag from (x, 300).
+        static void FollowsMouse(RenderBox box, int x, MouseButtons button)
+        {
+            esgPoint under = box.TransViewToWorld(x, 300);
+            DragPixels(box, x, 300, 150, -120, button);
+            esgPoint after = box.TransViewToWorld(x + 150, 180);
+            Assert.True(under.Distance(after) < 0.01, "expected " + under + " got " + after);
         }
 
         [Fact]
@@ -133,15 +184,12 @@ namespace Tests
                 box.ZoomOut(2);
                 Assert.True(box.Extents.Width > width, "zoom out");
 
-                // The middle button pans whatever tool is active: the drawing follows the mouse.
-                double left = box.Extents.Left;
-                Drag(box, 100, 100, 80, 100, MouseButtons.Middle);
-                Assert.True(box.Extents.Left > left + 10, "middle drag pans");
-
+                // The middle button pans whatever tool is active, and so does the Pan tool: the
+                // drawing follows the mouse on both axes, with the toolbar shown (issue 13, item 3).
+                box.ShowToolbar = true;
+                FollowsMouse(box, 400, MouseButtons.Middle);
                 box.ActiveTool = esgTools.Pan;
-                left = box.Extents.Left;
-                Drag(box, 100, 100, 120, 100);
-                Assert.True(box.Extents.Left < left - 10, "pan tool");
+                FollowsMouse(box, 420, MouseButtons.Left);
 
                 box.ActiveTool = esgTools.Window;
                 Drag(box, 100, 50, 140, 80);
@@ -252,6 +300,15 @@ namespace Tests
                 Key(box, Keys.Right);
                 At(a.MBR().BottomLeft, 31, 20);
 
+                // Issue 13, item 9: an arrow key, as the message loop hands it on, leaves the focus
+                // on the drawing with the toolbar shown, so its key-up reaches the drawing too.
+                Control surface = Field<Control>(box, "surface");
+                box.ShowToolbar = true;
+                surface.Focus();
+                Message down = Message.Create(surface.Handle, 0x100, (IntPtr)(int)Keys.Right, IntPtr.Zero);   // WM_KEYDOWN
+                surface.PreProcessControlMessage(ref down);
+                Assert.True(surface.Focused);
+
                 Key(box, Keys.Delete);
                 Assert.Equal(new esgGraphic[] { b }, box.Redlines.ToArray());
             }
@@ -326,6 +383,16 @@ namespace Tests
             RenderBox box = Canvas(out form);
             using (form)
             {
+                // Issue 13, item 2: the first press on a feature that starts on turns it off.
+                Press(box, "cmdRedlineRulerVisible");
+                Assert.False(box.ShowRulers);
+                Press(box, "cmdRedlineVisible");
+                Assert.False(box.ShowAnnotations);
+                Press(box, "cmdRedlineSnapGrid");
+                Assert.False(box.SnapGrid);
+                Press(box, "cmdRedlineSnapGrid");
+                Assert.True(box.SnapGrid);
+
                 box.GridX = 10;
                 box.GridY = 10;
                 Press(box, "drawLine");
@@ -414,6 +481,8 @@ namespace Tests
             layer.Add(new esgRectangle(10, 10, 20, 30));
             layer.Add(new esgEllipse(new esgPoint(0, 0), new esgPoint(5, 5)));
             layer[1].Selected = true;
+            // Issue 13, item 5: a text label has no element of its own and is left out, so the file loads back.
+            layer.Add(new esgText(Color.Black, 1, 1, "label"));
             XmlDocument doc = new XmlDocument();
             doc.AppendChild(doc.CreateElement("Drawing"));
             layer.XMLSave(doc.DocumentElement);
@@ -421,7 +490,7 @@ namespace Tests
             esgLayer loaded = new esgLayer();
             loaded.Add(new esgLine(0, 0, 1, 1));
             loaded.XMLLoad(doc.DocumentElement);
-            Assert.Equal(layer.Select(g => g.GetType()), loaded.Select(g => g.GetType()));
+            Assert.Equal(layer.Take(3).Select(g => g.GetType()), loaded.Select(g => g.GetType()));
             At(((esgLine)loaded[0]).End, 3, 4);
             loaded.XMLAppend(doc.DocumentElement);
             Assert.Equal(6, loaded.Count);

@@ -43,8 +43,13 @@ namespace Tests
 
                 using (Answer<GalmeRix.Tools.frmProperties>(d =>
                 {
-                    Find<SYTAREX.Style.StyleColor>(d, "LineColor").Color = Color.Red;
-                    d.GetType().GetMethod("Preview", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(d, new object[] { null, EventArgs.Empty });
+                    // Issue 13, item 11: red picked from the line colour's palette shows in the preview at once.
+                    SYTAREX.Style.StyleColor lineColor = Find<SYTAREX.Style.StyleColor>(d, "LineColor");
+                    Raise(lineColor, "OnClick", EventArgs.Empty);
+                    PictureBox palette = Find<PictureBox>(Field<Control>(lineColor, "mobjPalette"), "picPalette");
+                    palette.Image = Bands(238, 101, Color.Red);
+                    Raise(palette, "OnMouseMove", Mouse(20, 20, MouseButtons.None));
+                    Raise(palette, "OnClick", EventArgs.Empty);
                     preview = Find<RenderBox>(d, "PreviewBox").Redlines[0].LineColor;
                     Find<Button>(d, "cmdApply").PerformClick();
                     applied = rect.LineColor;
@@ -180,14 +185,28 @@ namespace Tests
             Assert.Equal(new[] { 1.0, 2, 3, 4 }, new[] { line.Start.X, line.Start.Y, line.End.X, line.End.Y });
             Assert.Equal(new[] { 1.0, 2 }, ((esgPolyline)shapes[2]).Points.Select(p => p.X)); // the header's base point is skipped
 
-            // Inches scale the group by 25.4; Cancel imports nothing.
+            // Inches scale the group by 25.4 about the origin (issue 13, item 12); Cancel imports nothing.
             esgLayer inches = new esgLayer();
             using (Answer<frmDXFImport>(d => { d.Units.SelectedItem = "in"; d.AcceptButton.PerformClick(); }))
                 new DXF().ImportDXF(inches, file);
-            Assert.Equal(group.MBR().Width * 25.4, inches[0].MBR().Width, 3);
+            esgLine inchLine = (esgLine)((esgGroup)inches[0]).Graphics[0];
+            Assert.Equal(new[] { 25.4, 50.8, 76.2, 101.6 }, new[] { inchLine.Start.X, inchLine.Start.Y, inchLine.End.X, inchLine.End.Y }.Select(v => Math.Round(v, 6)));
             esgLayer cancelled = new esgLayer();
             using (Answer<frmDXFImport>(d => d.CancelButton.PerformClick()))
                 Assert.False(new DXF().ImportDXF(cancelled, file));
+            Assert.Empty(cancelled);
+
+            // Issue 13, item 13: a missing file is told to the user and imports nothing.
+            string told = null;
+            Timer message = null;
+            using (Answer<frmDXFImport>(d =>
+            {
+                d.AcceptButton.PerformClick();
+                message = Answer<Form>(m => { told = Field<string>(m, "msgbox_text"); m.Close(); });
+            }))
+                Assert.False(new DXF().ImportDXF(cancelled, file + ".gone"));
+            message.Dispose();
+            Assert.Contains("cannot be found", told);
             Assert.Empty(cancelled);
         }
 

@@ -63,17 +63,18 @@ namespace GalmeRix
 
             //Set File Size for Progress Bar.
             FileInfo fi = new System.IO.FileInfo(DXFFileName);
-            lngFileSize = fi.Length;
 
             //Open DXF File
             StreamReader reader = null;
             try
             {
+                lngFileSize = fi.Length;
                 reader = fi.OpenText();
             }
             catch (System.IO.FileNotFoundException exc)
             {
                 MessageBox.Show(exc.FileName + " cannot be found");
+                return false;
             }
             catch (System.Exception thes)
             {
@@ -81,8 +82,6 @@ namespace GalmeRix
                 return false;
             }
 
-            // If OpenText threw FileNotFoundException, the message is shown but reader is still
-            // null when it reaches this call.
             this.GetLineCouple(reader, out line1, out line2); //init. read first line.
             //Import Loop
             while (line2 != "EOF")
@@ -126,12 +125,11 @@ namespace GalmeRix
             fi = null;
             reader.Close();
 
-            // Scaling by 25.4 about the group centre converts inches to millimetres, e.g. a 2 in
-            // line becomes 50.8 mm. Because the scale is about the centre rather than the origin,
-            // positions move as well as sizes.
+            // Scaling by 25.4 about the origin converts inches to millimetres, e.g. a 2 in line
+            // becomes 50.8 mm, and positions scale with it.
             if (frmDXFImport.Units.Text == "in") //Are we imporing from Inches
             {
-                ImportGroup.Scale(ImportGroup.Center, 25.4, 25.4); //If so, convert to metric
+                ImportGroup.Scale(new esgPoint(0, 0), 25.4, 25.4); //If so, convert to metric
             }
             ImportToLayer.Add(ImportGroup);
 

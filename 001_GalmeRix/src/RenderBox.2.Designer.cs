@@ -1091,6 +1091,7 @@ namespace GalmeRix
                 g2.Reflective = blnValue;
             }
             RaiseRedlineChanged("Toggle Reflective");
+            RefreshDrawing();
         }
         private void cmdRedlineMoveToFront_Click(object sender, System.EventArgs e)
         {

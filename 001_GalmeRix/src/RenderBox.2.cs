@@ -235,6 +235,7 @@ namespace GalmeRix
             }
             this.Redlines.Remove(g);
             RaiseRedlineChanged("Convert to Lines", false);
+            this.RefreshDrawing();
         }
         private void mnuRedlineSplitSegment_Click(object sender, EventArgs e) {
             if (this.Redlines.SingleItemSelected) {
@@ -248,6 +249,7 @@ namespace GalmeRix
                         pl.Points.Insert(i + 1, sp);
                         pl.Invalidate();
                         RaiseRedlineChanged("Add Point");
+                        this.RefreshDrawing();
                         return;
                     }
                 }
@@ -271,6 +273,7 @@ namespace GalmeRix
                     pl.Points.RemoveAt(pl.PointOnHandle(this._LastToolEventArgs.World, this) - 1);
                 }
                 RaiseRedlineChanged("Remove Point");
+                this.RefreshDrawing();
             }
         }
         private void cmdRedlineClosePolyline_Click(object sender, EventArgs e) {
@@ -285,14 +288,17 @@ namespace GalmeRix
                 }
             }
             RaiseRedlineChanged("Close Polyline");
+            this.RefreshDrawing();
         }
         private void cmdRedlineFlipVertically_Click(object sender, EventArgs e) {
             this.Redlines.FlipSelectedV();
             RaiseRedlineChanged("Flip Vertically");
+            this.RefreshDrawing();
         }
         private void cmdRedlineFlipHorizontally_Click(object sender, EventArgs e) {
             this.Redlines.FlipSelectedH();
             RaiseRedlineChanged("Flip Horizontally");
+            this.RefreshDrawing();
         }
         private void cmdRedlineUnGroup_Click(object sender, EventArgs e) {
             if (Redlines.FirstSelected is esgGroup) {
@@ -308,6 +314,7 @@ namespace GalmeRix
                 o._Graphics.Clear();
                 this.Redlines.Remove(o);
                 RaiseRedlineChanged("Un-Group");
+                this.RefreshDrawing();
             }
         }
 
@@ -326,6 +333,7 @@ namespace GalmeRix
             g.Selected = true;
             g._Graphics.UnselectAll();
             RaiseRedlineChanged("Group");
+            this.RefreshDrawing();
         }
 
         #endregion
@@ -473,6 +481,7 @@ namespace GalmeRix
 
             // Doing the docking manually allow for faster GUI drawing
             this.surface.Dock = System.Windows.Forms.DockStyle.Fill;
+            FixAspectRatio();
             // Load system localization for ZenroTix.
             try {
                 // When localization fails, the controls keep their designer text.
@@ -485,6 +494,7 @@ namespace GalmeRix
             // Landscape is set again on the printer settings as well as in the constructor, so
             // both default page settings sources agree.
             this.PrintDocument.PrinterSettings.DefaultPageSettings.Landscape = true;
+            this.UpdateToolbarState();
         }
 
         private void surface_Click(object sender, EventArgs e) {

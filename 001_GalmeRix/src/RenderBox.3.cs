@@ -394,7 +394,7 @@ namespace GalmeRix
 				ptMouseDown = new PointF(e.X, e.Y);
 
 				ptCurrentMove.X *= (float)(-Extents.Width) / Width;
-				ptCurrentMove.Y *= (float)Extents.Height / Height;
+				ptCurrentMove.Y *= (float)Extents.Height / surface.Height;
 				Extents.Offset(ptCurrentMove.X, ptCurrentMove.Y);
 				RefreshDrawing();
 			}

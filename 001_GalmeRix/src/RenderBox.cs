@@ -186,7 +186,7 @@ namespace GalmeRix {
 		private SYTAREX.Plastic.ToolButton cmdToolArrow;
 		private SYTAREX.Popups.SuperTooltip superTooltips;
 		private SYTAREX.Plastic.ToolButton cmdRedlineDrawingTools;
-		private RenderSurface surface;
+		internal RenderSurface surface;
 		private SYTAREX.Plastic.ToolGroup panelAids;
 		private SYTAREX.Plastic.ToolButton cmdLockDistance;
 		private SYTAREX.Plastic.ToolButton cmdClickReletivePoint;

@@ -311,7 +311,44 @@ namespace GalmeRix
             {
                 return false;
             }
-            return AreaRegion.IsVisible(Rectangle.ViewRectangle(TheRenderBox));
+            System.Drawing.Rectangle View = Rectangle.ViewRectangle(TheRenderBox);
+            return AreaRegion.IsVisible(View) || (!WidenWorks && OutlineCrosses(AreaPath, View));
+        }
+
+        /// <summary>
+        /// True where a segment of the flattened path crosses the rectangle: the two overlap on
+        /// both axes and the rectangle's corners lie on both sides of the segment.
+        /// </summary>
+        private static bool OutlineCrosses(GraphicsPath Path, System.Drawing.Rectangle View)
+        {
+            using (GraphicsPath Flat = (GraphicsPath)Path.Clone())
+            {
+                Flat.Flatten();
+                PointF[] Points = Flat.PathPoints;
+                byte[] Types = Flat.PathTypes;
+                PointF[] Corners = { new PointF(View.Left, View.Top), new PointF(View.Right, View.Top), new PointF(View.Left, View.Bottom), new PointF(View.Right, View.Bottom) };
+                for (int i = 1; i < Points.Length; i++)
+                {
+                    PointF a = Points[i - 1];
+                    PointF b = Points[i];
+                    // A start point begins a new figure, so it ends no segment.
+                    if ((Types[i] & 7) == 0 || Math.Max(a.X, b.X) < View.Left || Math.Min(a.X, b.X) > View.Right ||
+                        Math.Max(a.Y, b.Y) < View.Top || Math.Min(a.Y, b.Y) > View.Bottom)
+                    {
+                        continue;
+                    }
+                    int Sides = 0;
+                    foreach (PointF c in Corners)
+                    {
+                        Sides |= ((b.X - a.X) * (c.Y - a.Y) - (b.Y - a.Y) * (c.X - a.X)) < 0 ? 1 : 2;
+                    }
+                    if (Sides == 3)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
 
 

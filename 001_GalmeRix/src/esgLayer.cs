@@ -790,6 +790,11 @@ namespace GalmeRix
                     {
                         elementName = "CallOut";
                     }
+                    else if (!(tmpGraphic is esgLine))
+                    {
+                        // XMLAppend has no element to load it back from.
+                        continue;
+                    }
 
                     var element = sytarexXML.AddElement(ParentNode, elementName);
 

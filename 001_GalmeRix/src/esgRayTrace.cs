@@ -332,6 +332,22 @@ namespace GalmeRix
 
                 }
             }
+            else if (((object)Geometry is esgPolyline || (object)Geometry is esgRectangle) && Geometry.Lines() != null)
+            {
+                // Each side is a mirror of its own; the hit nearest the beam start is kept.
+                foreach (esgLine Segment in Geometry.Lines())
+                {
+                    esgPoint ptSegment;
+                    esgLine lineSegment;
+                    if (FindIntersection(Beam, Segment, out ptSegment, out lineSegment) &&
+                        (IntersectLine == null || esgMath.Distance(Beam.Start, ptSegment) < esgMath.Distance(Beam.Start, IntersectPoint)))
+                    {
+                        IntersectLine = lineSegment;
+                        IntersectPoint = ptSegment;
+                    }
+                }
+                return (IntersectLine != null);
+            }
             else if ((object)Geometry is esgLine)
             {
                 esgLine Geometry2 = (esgLine)(object)Geometry;

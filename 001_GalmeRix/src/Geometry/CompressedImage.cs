@@ -46,6 +46,7 @@ namespace GalmeRix.Geometry
 			_stream.Flush();
 
 			fs.Close();
+			_decompressed = null;
 		}
 
 		private int RAWImageSize()
@@ -125,7 +126,9 @@ namespace GalmeRix.Geometry
 		public void RotateFlip(RotateFlipType y)
 		{
 			// Rotating the cached image and saving it as JPEG replaces the stored format, which
-			// loses any transparency.
+			// loses any transparency. The image is decoded afresh first: libgdiplus ignores a flip
+			// of a bitmap that has already been drawn.
+			this._decompressed = null;
 			this.Image.RotateFlip(y);
 			this._stream = new MemoryStream();
 			this._decompressed.Save(this._stream, ImageFormat.Jpeg);

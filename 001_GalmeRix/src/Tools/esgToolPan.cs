@@ -43,7 +43,7 @@ namespace GalmeRix.Tools {
 			// Pixels are scaled to world units. X is negated so the drawing follows the mouse, and
 			// Y is not negated because view Y runs the opposite way to world Y.
 			DoMove.X = DoMove.X * ((float)-drawArea.Extents.Width / drawArea.Width); //- Drawing V
-			DoMove.Y = DoMove.Y * ((float)drawArea.Extents.Height / drawArea.Height); //- Drawing V
+			DoMove.Y = DoMove.Y * ((float)drawArea.Extents.Height / drawArea.surface.Height); //- Drawing V
 			drawArea.Extents.Offset(DoMove.X, DoMove.Y);
 			drawArea.RefreshDrawing();
 		}

@@ -247,6 +247,7 @@ namespace GalmeRix.Tools
 			this.LineColor.ShowNone = false;
 			this.LineColor.Size = new System.Drawing.Size(114, 15);
 			this.LineColor.TabIndex = 9;
+			this.LineColor.Changed += new System.EventHandler(this.Preview);
 			//
 			//LineWeight
 			//

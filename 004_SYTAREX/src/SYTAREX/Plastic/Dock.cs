@@ -28,6 +28,8 @@ namespace SYTAREX.Plastic
 			this.SetStyle(ControlStyles.UserPaint, true);
 			this.SetStyle(ControlStyles.ResizeRedraw, true);
 			this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
+			// A panel for the toolbar: the arrow keys stay with the control that has the focus.
+			this.SetStyle(ControlStyles.Selectable, false);
 			this.Paint += new PaintEventHandler(this.galneLiaDock_Paint);
 		}
 
