@@ -28,9 +28,7 @@ static class Program
             XmlDocument doc = new XmlDocument();
             doc.Load(args[0]);
             canvas.Redlines.XMLLoad(doc.DocumentElement);
-            // An empty layer has no extents to fit: it stays on the empty sheet.
-            if (canvas.Redlines.Count > 0)
-                form.Shown += delegate { canvas.Fit(); };
+            form.Shown += delegate { canvas.Fit(); };
         }
         form.Controls.Add(canvas);
         Application.Run(form);

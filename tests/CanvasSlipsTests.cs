@@ -452,16 +452,10 @@ namespace Tests
         [Fact]
         public void PictureShowsItsNewFileAndFlipsItsPixels()
         {
-            Func<Color, Color, string> png = (left, right) =>
+            Func<Color, Color, string> png = (top, bottom) =>
             {
                 string file = TempFile("picture.png", "");
-                using (Bitmap bmp = Bands(10, 10, left))
-                {
-                    using (Graphics g = Graphics.FromImage(bmp))
-                    using (Brush b = new SolidBrush(right))
-                        g.FillRectangle(b, 5, 0, 5, 10);
-                    bmp.Save(file, System.Drawing.Imaging.ImageFormat.Png);
-                }
+                Bands(10, 5, top, bottom).Save(file, System.Drawing.Imaging.ImageFormat.Png);
                 return file;
             };
             esgGraphic picture = (esgGraphic)Activator.CreateInstance(typeof(RenderBox).Assembly.GetType("GalmeRix.esgBitmap"), true);
@@ -475,7 +469,7 @@ namespace Tests
             using (Bitmap screen = new Bitmap(10, 10))
             using (Graphics g = Graphics.FromImage(screen))
                 g.DrawImage(shown(), 0, 0);
-            picture.FlipH(new esgPoint(0, 0));
+            picture.FlipV(new esgPoint(0, 0));
             Color mirrored = shown().GetPixel(0, 0);   // stored as JPEG after the flip
             Assert.True(mirrored.B > 200 && mirrored.R < 60, mirrored.ToString());
         }

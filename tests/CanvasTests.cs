@@ -153,20 +153,13 @@ namespace Tests
             Assert.True(extents[0].Left <= 0 && extents[0].Right >= 300 && extents[0].Bottom <= 0 && extents[0].Top >= 200, extents[0].ToString());
         }
 
-        // A drag on the drawing surface in view pixels, by (dx, dy).
-        static void DragPixels(RenderBox box, int x, int y, int dx, int dy, MouseButtons button)
-        {
-            string[] steps = { "OnMouseDown", "OnMouseMove", "OnMouseUp" };
-            for (int i = 0; i < steps.Length; i++)
-                typeof(Control).GetMethod(steps[i], Any).Invoke(Field<Control>(box, "surface"),
-                    new object[] { new MouseEventArgs(button, 1, i == 0 ? x : x + dx, i == 0 ? y : y + dy, 0) });
-        }
-
-        // The world point under a pixel stays under the pointer through a drag from (x, 300).
+        // The world point under the pointer stays under it through a drag of +150, -120 pixels from (x, 300).
         static void FollowsMouse(RenderBox box, int x, MouseButtons button)
         {
-            esgPoint under = box.TransViewToWorld(x, 300);
-            DragPixels(box, x, 300, 150, -120, button);
+            esgPoint under = box.TransViewToWorld(x, 300), target = box.TransViewToWorld(x + 150, 180);
+            Mouse(box, "MouseDown", under.X, under.Y, button);
+            Mouse(box, "MouseMove", target.X, target.Y, button);
+            Mouse(box, "MouseUp", target.X, target.Y, button);
             esgPoint after = box.TransViewToWorld(x + 150, 180);
             Assert.True(under.Distance(after) < 0.01, "expected " + under + " got " + after);
         }

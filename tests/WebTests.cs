@@ -127,14 +127,9 @@ namespace Tests
             string page = sytarexWeb.DownloadURL(web.BaseURL + "page.html");
             Assert.Equal("Stand-in Page", sytarexWeb.Title(page));
             Assert.Equal(new[] { "<a href=\"one.html\">One</a>", "<a href=\"two.html\">Two</a>" }, sytarexWeb.GetTagsByName("a", page));
-        }
-
-        // Issue 15, item 1: each download frees its connection, so a run of requests to one host all answer.
-        [Fact]
-        public void DownloadsInARowAllAnswer()
-        {
-            for (int i = 0; i < 6; i++)
-                Assert.Equal("Stand-in Page", sytarexWeb.Title(sytarexWeb.DownloadURL(web.BaseURL + "page.html")));
+            // Issue 15, item 1: each download frees its connection, so a run of requests to one host all answer.
+            for (int i = 0; i < 5; i++)
+                Assert.Equal(page, sytarexWeb.DownloadURL(web.BaseURL + "page.html"));
         }
 
         [Fact]

@@ -54,6 +54,11 @@ namespace GalmeRix
         {
             try
             {
+                // An empty drawing has no extents to fit: the view stays on its sheet.
+                if (this.LayerExtents.IsEmpty)
+                {
+                    return;
+                }
                 Extents = this.LayerExtents;
                 double num = this.Pad / this.ScaleFactor;
                 Extents.Top += num;
