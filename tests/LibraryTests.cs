@@ -54,8 +54,10 @@ namespace Tests
         public void UnknownLocaleKeepsDefaultsAndFileLoads()
         {
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, Locales);
+            // Issue 27, item 59: a file that starts with a declaration and a comment.
+            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<!-- locales -->\r\n" + Locales);
             zennoNia service = new zennoNia(file, "German");
+            Assert.Equal(new[] { "English", "French" }, service.AvailableLocales());
             Assert.Equal("Open", service.GetLocalizedString("$1 x"));
             Assert.Equal("plain", service.GetLocalizedString("plain"));
             Assert.Equal("", service.GetString("9"));

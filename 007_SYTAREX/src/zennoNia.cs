@@ -53,9 +53,8 @@ namespace SYTAREX
         // With no resolver, external DTDs or entities are not fetched while parsing.
         doc.XmlResolver = null;
         doc.LoadXml(LocaleXML);
-        // Requires the root element to be the document's first node, with no XML declaration or
-        // comment before it.
-        XmlElement e = (XmlElement)doc.FirstChild;
+        // The root element, whether or not an XML declaration or comment comes before it.
+        XmlElement e = doc.DocumentElement;
 
         String DefaultID = e.GetAttribute("Default");
 
@@ -93,7 +92,7 @@ namespace SYTAREX
       public String[] AvailableLocales()
       {
         System.Collections.Generic.List<String> Locales = new System.Collections.Generic.List<String>();
-        XmlElement e = (XmlElement)doc.FirstChild;
+        XmlElement e = doc.DocumentElement;
 
         // Returns every Locale element in document order, including any repeated IDs.
         XmlNodeList nodes = e.SelectNodes("//Locale");
