@@ -108,6 +108,11 @@ namespace Tests
             Assert.Equal(7, sytarexXML.GetAttributeInt(e, "missing", 7));
             Assert.Equal("x", sytarexXML.GetAttribute(e, "missing", "x"));
             Assert.Equal(4, e.Attributes.Count);
+
+            // Issue 21, item 15: a comment among the children is passed over.
+            e.AppendChild(e.OwnerDocument.CreateComment("note"));
+            sytarexXML.AddElement(e, "Child");
+            Assert.Equal("Child", sytarexXML.FindNode(e, "child").Name);
         }
 
         [Fact]
@@ -186,6 +191,7 @@ namespace Tests
             Assert.False(SafeDataCaster.ToBool("yes"));
             Assert.True(SafeDataCaster.ToBool("True"));
             Assert.Equal(new DateTime(2024, 2, 29), SafeDataCaster.DateFromValue(SafeDataCaster.DateToValue(new DateTime(2024, 2, 29))));
+            Assert.Equal(DateTime.MinValue, SafeDataCaster.ToDateTime(0));   // issue 21, item 13
             Assert.Equal(Color.FromArgb(10, 20, 30).ToArgb(), SafeDataCaster.UIntToColor(SafeDataCaster.ColorToUInt(Color.FromArgb(10, 20, 30))).ToArgb());
         }
 
@@ -229,6 +235,7 @@ namespace Tests
             Assert.Equal(new[] { "<div class=a>one</div>", "<div>two &lt;b&gt; &amp;amp;</div>" }, divs);
             Assert.Equal("My page", sytarexWeb.Title(page));
             Assert.Equal("one two <b> &amp;", sytarexWeb.Text(page));
+            Assert.Empty(sytarexWeb.GetTagsByName("div", "<!--\n<div>hidden</div>\n-->"));   // issue 21, item 40
 
             // Issue 15, item 2: every tag of a page, a comment as written among them.
             string links = "<a href=\"one.html\">One</a><p>Para</p><!-- note --><a href=\"two.html\">Two</a>";

@@ -121,6 +121,22 @@ namespace Tests
             Assert.Contains("First web release", notes);
         }
 
+        // Issue 21, items 14 and 41: an update file that starts with an XML declaration.
+        [Fact]
+        public void UpdateFileWithDeclarationIsRead()
+        {
+            string file = Ui.TempFile("update.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Update ProductName=\"selnoMex\" ProductVersion=\"2.1.0\">" +
+                "<Release Version=\"2.1.0\"><Note>Faster drawing</Note></Release></Update>");
+            sytarexWebUpdate updater = new sytarexWebUpdate("selnoMex", "2.1.0", file, "", sytarexWebUpdate.UpdateCompareLevel.Patch);
+            string seen = null;
+            Ui.Answer<Form>(f => { seen = f is frmWebUpdate ? Find(f, "lblStatus").Text : "error box"; f.Close(); });
+            Assert.False(updater.CheckForUpdate());
+            Assert.Equal("No updates are available.", seen);
+            Ui.Answer<Form>(f => { seen = f is frmWebUpdate ? Find(f, "txtNotes").Text : "error box"; f.Close(); });
+            updater.ShowReleaseHistory();
+            Assert.Contains("Faster drawing", seen);
+        }
+
         [Fact]
         public void DownloadedPageGivesTitleAndTags()
         {

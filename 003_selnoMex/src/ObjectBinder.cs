@@ -187,7 +187,7 @@ namespace selnoMex
                         }
                         catch { TheControl.Value = DateTime.Now; }
                     }
-                    if (theControl is MonthCalendar)
+                    else if (theControl is MonthCalendar)
                     {
                         MonthCalendar TheControl = (MonthCalendar)theControl;
                         try

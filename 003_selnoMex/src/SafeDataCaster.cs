@@ -136,7 +136,10 @@ public static class SafeDataCaster {
 		if (Value is DateTime) {
 			return (DateTime)Value;
 		} else if (Value is int) {
-			return DateFromValue((int)Value);
+			try {
+				return DateFromValue((int)Value);
+			} catch {
+			}
 		}
 		return DateTime.MinValue;
 	}

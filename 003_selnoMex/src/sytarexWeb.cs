@@ -300,7 +300,7 @@ namespace selnoMex
         /// </summary>
         private static string StripComments(string strSource)
         {
-            Regex theRegex = new Regex(GetExpressionForTagContents("!"));
+            Regex theRegex = new Regex(GetExpressionForTagContents("!"), RegexOptions.Singleline);
             return theRegex.Replace(strSource, "");
         }
 

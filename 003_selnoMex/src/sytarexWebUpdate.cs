@@ -57,7 +57,7 @@ namespace selnoMex
                 MessageBox.Show(ex.Message);
             }
 
-            if (!ProductName.Equals(sytarexXML.GetAttribute((XmlElement)doc.FirstChild, "ProductName"), StringComparison.OrdinalIgnoreCase))
+            if (!ProductName.Equals(sytarexXML.GetAttribute(doc.DocumentElement, "ProductName"), StringComparison.OrdinalIgnoreCase))
             {
                 System.Exception ex = new Exception("The specified Product Name does not match the Product Name in the XMLUpdateURL.");
                 throw ex;
@@ -134,14 +134,14 @@ namespace selnoMex
                 throw ex;
             }
 
-            if (!ProductName.Equals(sytarexXML.GetAttribute((XmlElement)doc.FirstChild, "ProductName"), StringComparison.OrdinalIgnoreCase))
+            if (!ProductName.Equals(sytarexXML.GetAttribute(doc.DocumentElement, "ProductName"), StringComparison.OrdinalIgnoreCase))
             {
                 Exception ex = new Exception("The specified Product Name does not match the Product Name in the XMLUpdateURL.");
                 throw ex;
             }
 
             //Sanity check
-            if (!sytarexXML.GetAttribute((XmlElement)doc.FirstChild, "ProductVersion").Equals(sytarexXML.GetAttribute((XmlElement)doc.FirstChild.FirstChild, "Version")))
+            if (!sytarexXML.GetAttribute(doc.DocumentElement, "ProductVersion").Equals(sytarexXML.GetAttribute((XmlElement)doc.DocumentElement.FirstChild, "Version")))
             {
                 Exception ex = new Exception("The current Product Version does not match the Release Version.");
                 throw ex;
@@ -149,10 +149,10 @@ namespace selnoMex
 
             //Make sure a later version is available
             frmWebUpdate frm = new frmWebUpdate();
-            frm.DownloadURL = sytarexXML.GetAttribute((XmlElement)doc.FirstChild, UpdateDownloadAttribute);
+            frm.DownloadURL = sytarexXML.GetAttribute(doc.DocumentElement, UpdateDownloadAttribute);
             frm.SetupParameters = SetupParameters;
 
-            if (VersionNumber(sytarexXML.GetAttribute((XmlElement)doc.FirstChild, "ProductVersion")) > VersionNumber(ProductVersion))
+            if (VersionNumber(sytarexXML.GetAttribute(doc.DocumentElement, "ProductVersion")) > VersionNumber(ProductVersion))
             {
                 frm.SetUpdateAvailable(BuildReleaseHTML(doc));
                 frm.ShowDialog();
@@ -193,7 +193,7 @@ namespace selnoMex
             s.AppendLine("</style>");
             s.AppendLine("<body style=\"border: 1px solid #808080;\" \"borderStyle:'solid';\" \"borderWidth:5;\" bgcolor=\"#F5F5F5\">");
 
-            foreach (XmlElement elem in doc.FirstChild)
+            foreach (XmlElement elem in doc.DocumentElement)
             {
                 if (VersionNumber(sytarexXML.GetAttribute(elem, "Version")) > VersionNumber(ProductVersion))
                 {
@@ -242,7 +242,7 @@ namespace selnoMex
             s.AppendLine("</style>");
             s.AppendLine("<body style=\"border: 1px solid #808080;\" \"borderStyle:'solid';\" \"borderWidth:5;\" bgcolor=\"#F5F5F5\">");
 
-            foreach (XmlElement elem in doc.FirstChild)
+            foreach (XmlElement elem in doc.DocumentElement)
             {
                 string title = "Version " + sytarexXML.GetAttribute(elem, "Version");
                 string date = sytarexXML.GetAttribute(elem, "Date");

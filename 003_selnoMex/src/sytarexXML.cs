@@ -277,11 +277,11 @@ public static class sytarexXML {
 
 	public static XmlElement FindNode(XmlNode Parent, string Name)
 	{
-		// Returns the first child whose name equals Name, ignoring case, so "Item" finds <item>.
-		// Returns null when none match.
-		foreach (XmlElement e in Parent.ChildNodes) {
-			if (string.Compare(Name, e.Name, true) == 0) {
-				return e;
+		// Returns the first child element whose name equals Name, ignoring case, so "Item" finds
+		// <item>; comments and text are passed over. Returns null when none match.
+		foreach (XmlNode e in Parent.ChildNodes) {
+			if (e is XmlElement && string.Compare(Name, e.Name, true) == 0) {
+				return (XmlElement)e;
 			}
 		}
 		return null;
@@ -432,7 +432,10 @@ public static class sytarexXML {
 
 		try {
 			MemoryStream ms = new MemoryStream(Convert.FromBase64String(base64));
-			Bitmap ret = (Bitmap)Image.FromStream(ms);
+			Bitmap decoded = (Bitmap)Image.FromStream(ms);
+			// A copy holds its own pixels; the decoded image goes on reading the stream closed below.
+			Bitmap ret = new Bitmap(decoded);
+			decoded.Dispose();
 			ms.Close();
 			return ret;
 		} catch {
