@@ -70,6 +70,12 @@ namespace Tests
                 Assert.Equal(Color.Yellow.ToArgb(), Pixel(btn, 8, 10).ToArgb());
                 popup.Close();
                 Assert.Equal(Color.Blue.ToArgb(), Pixel(btn, 8, 10).ToArgb());
+
+                // Issue 22, find 16: clearing the menu keeps the drop-down control's popup.
+                btn.DropDownMenu = null;
+                Raise(btn, "OnMouseDown", Mouse(5, 5));
+                Assert.True(popup.Visible);
+                popup.Close();
             }
         }
 
@@ -96,6 +102,12 @@ namespace Tests
                 picture.AutoSize = true;
                 picture.Caption = "A long caption";
                 Assert.True(picture.MinimumSize.Width > 8 + 9 + 20);
+                // Issue 22, finds 43 and 64: a wider picture widens the button and stays left of the caption.
+                int width = picture.MinimumSize.Width;
+                picture.Enabled = true;
+                picture.Picture = Bands(20, 8, Color.Red);
+                Assert.Equal(width + 12, picture.MinimumSize.Width);
+                Assert.Equal(Color.Red.ToArgb(), Pixel(picture, 6, 11).ToArgb());
 
                 // Issue 14, item 4: a right click raises RightClick, not Click, when it is handled.
                 custom.Enabled = true;
@@ -199,6 +211,13 @@ namespace Tests
                 file.ShowDropDown();
                 Assert.True(file.DropDown.Visible);
                 file.HideDropDown(); // left open, it closes the next test's form under Mono
+
+                // Issue 22, find 26: a failure while the strip handles a message is not dropped.
+                strip.MouseMove += (s, e) => { throw new InvalidOperationException(); };
+                object[] move = { Message.Create(strip.Handle, 0x0200, IntPtr.Zero, IntPtr.Zero) };
+                MethodInfo wndProc = strip.GetType().GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+                var ex = Assert.Throws<TargetInvocationException>(() => wndProc.Invoke(strip, move));
+                Assert.IsType<InvalidOperationException>(ex.InnerException);
             }
         }
 

@@ -186,7 +186,9 @@ namespace SYTAREX.Plastic
 		{
             // Setting Minimum, Maximum and Size to the same value pins the control to one frame,
             // so layout and the designer cannot stretch it.
-            this.MaximumSize = new System.Drawing.Size(_bmpCustomDraw.Width, _bmpCustomDraw.Height / 5);
+            // A null ButtonImage is sized as the default strip that paint then draws.
+            Bitmap bmpButton = (_bmpCustomDraw == null) ? galneLia.Properties.Resources.CustomButton : _bmpCustomDraw;
+            this.MaximumSize = new System.Drawing.Size(bmpButton.Width, bmpButton.Height / 5);
             this.MinimumSize = this.MaximumSize;
 			this.Size = this.MaximumSize;
 		}

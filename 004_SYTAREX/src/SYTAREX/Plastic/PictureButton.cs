@@ -2,8 +2,8 @@
  * Draws a toolbar-style button that paints its own skin, picture and caption, and lets the pointer
  * state choose how it looks. The mouse handlers set two flags and call Invalidate. The Paint
  * handler turns those flags and Enabled into one state, then draws the matching band of a
- * background sprite, then the picture, then the caption. The Caption setter and the AutoSize
- * change handler both call AutoSizeToolbutton, which works out a MinimumSize from the picture
+ * background sprite, then the picture, then the caption. The Picture and Caption setters and the
+ * AutoSize change handler call AutoSizeToolbutton, which works out a MinimumSize from the picture
  * width and the measured caption. InitializeComponent must run first, because it hooks up every
  * handler.
  */
@@ -78,6 +78,8 @@ namespace SYTAREX.Plastic
             set
             {
                 mButtonGlyph = value;
+                if (AutoSize)
+                    AutoSizeToolbutton();
                 Invalidate();
             }
         }
@@ -189,9 +191,9 @@ namespace SYTAREX.Plastic
             // draw the icon
             if (mButtonGlyph != null)
             {
-                // Centres the picture with integer division: Width 24 and a 16-pixel picture give
-                // imageLeft 12-8=4.
-                int imageLeft = Width / 2 - mButtonGlyph.Width / 2;
+                // Centres a picture without a caption with integer division: Width 24 and a
+                // 16-pixel picture give imageLeft 12-8=4. With a caption it starts at textPos.
+                int imageLeft = mstrCaption.Length > 0 ? textPos : Width / 2 - mButtonGlyph.Width / 2;
                 int imageTop = Height / 2 - mButtonGlyph.Height / 2;
 
                 if (Enabled)

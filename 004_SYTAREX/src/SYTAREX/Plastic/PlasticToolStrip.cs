@@ -64,25 +64,21 @@ namespace SYTAREX.Plastic
 
         protected override void WndProc(ref Message m)
         {
-            try
-            {
-                if (m.Msg == WinConst.WM_MOUSEMOVE && suppressHighlighting
-                    && !TopLevelControl.ContainsFocus)
-                { 
-                    //Do not pass the mouse message to the control if it is from an inactive parent
-                    return ;
-                }
-                base.WndProc(ref m);
-                if ((uint)m.Msg == WinConst.WM_MOUSEACTIVATE)
-                {
-                    if (clickThrough && (uint)m.Result == WinConst.MA_ACTIVATEANDEAT)
-                    {
-                        m.Result = (IntPtr)WinConst.MA_ACTIVATE;
-                    }
-                }
-
+            if (m.Msg == WinConst.WM_MOUSEMOVE && suppressHighlighting
+                && !TopLevelControl.ContainsFocus)
+            { 
+                //Do not pass the mouse message to the control if it is from an inactive parent
+                return ;
             }
-            catch (Exception) { }
+            base.WndProc(ref m);
+            if ((uint)m.Msg == WinConst.WM_MOUSEACTIVATE)
+            {
+                if (clickThrough && (uint)m.Result == WinConst.MA_ACTIVATEANDEAT)
+                {
+                    m.Result = (IntPtr)WinConst.MA_ACTIVATE;
+                }
+            }
+
         }
         
     }

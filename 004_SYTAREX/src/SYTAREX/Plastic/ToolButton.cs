@@ -338,7 +338,7 @@ namespace SYTAREX.Plastic
                     // repaints, so repeated calls have the same result.
                     _DropDownMenu.Closed += new ToolStripDropDownClosedEventHandler(DropDownClosed);
                 }
-                else
+                else if (_DropDownControl == null)
                 {
                     _Popup = null;
                 }

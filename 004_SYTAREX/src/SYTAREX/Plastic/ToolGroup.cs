@@ -225,9 +225,11 @@ namespace SYTAREX.Plastic
 		/// </summary>
 		private void PaintButton(int Offset)
 		{
-			Graphics g = this.CreateGraphics();
-			Bitmap BMP = galneLia.Properties.Resources.PlasticBarButtons;
-			g.DrawImage(BMP, new Rectangle(this.Width - 17, this.Height - 16, 15, 14), new Rectangle(0, Offset * 14, 15, 14), GraphicsUnit.Pixel);	
+			using (Graphics g = this.CreateGraphics())
+			{
+				Bitmap BMP = galneLia.Properties.Resources.PlasticBarButtons;
+				g.DrawImage(BMP, new Rectangle(this.Width - 17, this.Height - 16, 15, 14), new Rectangle(0, Offset * 14, 15, 14), GraphicsUnit.Pixel);	
+			}
 		}
 		private void galneLiaBar_MouseMove(object sender, MouseEventArgs e)
 		{
