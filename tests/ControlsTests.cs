@@ -337,6 +337,16 @@ namespace Tests
                 Assert.Equal('"', combo.SelectedChar);
                 Assert.False(popup.Visible);
                 Assert.Equal(2, changed);
+
+                // Issue 23, find 17: scrolled to the end, the empty last box picks nothing.
+                Raise(combo, "OnClick", EventArgs.Empty);
+                VScrollBar scroll = Find<VScrollBar>(picker, "Scroll");
+                scroll.Value = scroll.Maximum - scroll.LargeChange + 1;
+                int cols = Field<int>(picker, "intCols"), rows = Field<int>(picker, "intVisibleRows");
+                Raise(Find<PictureBox>(picker, "boxSymbols"), "OnMouseDown", Mouse(cols * 34 - 20, rows * 34 - 20));
+                Assert.Equal('"', combo.SelectedChar);
+                Assert.Equal(2, changed);
+                popup.Close();
             }
         }
 

@@ -187,9 +187,9 @@ namespace SYTAREX.Style
         }
 
         /// <summary>
-        /// Returns the code under a client point, or -1 in the padding between boxes or below the
-        /// visible rows. Example with Value 0 and 10 columns: point (40, 5) falls in the box at
-        /// column 1, row 0 (x 36 to 66), giving code 34.
+        /// Returns the code under a client point, or -1 in the padding between boxes, below the
+        /// visible rows or in an empty box after the last symbol. Example with Value 0 and 10
+        /// columns: point (40, 5) falls in the box at column 1, row 0 (x 36 to 66), giving code 34.
         /// </summary>
         private int MouseAtPoint(Point Mouse)
         {
@@ -211,6 +211,8 @@ namespace SYTAREX.Style
                     }
                 }
             }
+            if (charMouse > CHAR_END)
+                charMouse = -1;
 
             return charMouse;
         }
