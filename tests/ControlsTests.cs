@@ -419,7 +419,9 @@ namespace Tests
             using (Form form = Host(spin))
             {
                 int change = 0;
+                float seen = -1;
                 spin.Change += (s, e) => change++;
+                spin.Validate += (float o, float n, out bool cancel) => { seen = n; cancel = false; };
                 var popup = Field<SYTAREX.Popups.Popup>(spin, "_Popup");
 
                 // A press on the right arrow steps the value and opens no slider.
@@ -428,24 +430,47 @@ namespace Tests
                 Assert.False(popup.Visible);
                 Raise(spin, "OnMouseUp", Mouse(spin.Width - 3, 5));
 
-                // A press in the middle opens the slider; dragging below the label moves the value.
+                // A press in the middle opens the slider; dragging below the label moves the value,
+                // and the release reports it (issue 24, find 58).
                 Raise(spin, "OnMouseDown", Mouse(40, 5));
                 Assert.True(popup.Visible);
                 Raise(spin, "OnMouseMove", Mouse(200, 30));
+                int moved = change;
                 Raise(spin, "OnMouseUp", Mouse(200, 30));
                 Assert.False(popup.Visible);
                 Assert.Equal(100f, spin.Value);
+                Assert.Equal(new[] { moved + 1, 100 }, new[] { change, (int)seen });
 
-                // A click in the middle with no slider opens the edit box; Enter takes the typed value.
+                // Find 53: a step past Max reaches Validate already clamped.
+                Raise(spin, "OnMouseDown", Mouse(spin.Width - 3, 5));
+                Assert.Equal(100f, seen);
+                Raise(spin, "OnMouseUp", Mouse(spin.Width - 3, 5));
+
+                // A click in the middle with no slider opens the edit box; Enter takes the typed value
+                // within Max (find 44); Escape drops it, also when the box then loses focus (find 61).
                 spin.ShowSlider = false;
-                Raise(spin, "OnMouseDown", Mouse(40, 5));
-                Raise(spin, "OnMouseUp", Mouse(40, 5));
                 TextBox box = Field<TextBox>(spin, "txtEditBox");
-                Assert.True(box.Visible);
-                box.Text = "42.5";
-                Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                Action<string, Keys> type = (text, key) =>
+                {
+                    Raise(spin, "OnMouseDown", Mouse(40, 5));
+                    Raise(spin, "OnMouseUp", Mouse(40, 5));
+                    Assert.True(box.Visible);
+                    box.Text = text;
+                    Raise(box, "OnKeyDown", new KeyEventArgs(key));
+                };
+                type("42.5", Keys.Enter);
                 Assert.Equal(42.5f, spin.Value);
+                type("500", Keys.Enter);
+                Assert.Equal(100f, spin.Value);
+                type("77", Keys.Escape);
+                Raise(box, "OnLeave", EventArgs.Empty);
+                Assert.Equal(100f, spin.Value);
                 Assert.True(change >= 3);
+
+                // Find 65: a format with a unit shows the value and leaves it as set.
+                spin.Format = "0.0 mm";
+                spin.Value = 12;
+                Assert.Equal(12f, spin.Value);
             }
         }
 
@@ -463,6 +488,10 @@ namespace Tests
                 Raise(angle, "OnMouseDown", Mouse(35, 15));
                 Assert.Equal(45, angle.Angle);
                 Raise(angle, "OnMouseMove", Mouse(15, 35));
+                Assert.Equal(225, angle.Angle);
+                // Issue 24, find 20: the centre gives no direction, so the angle stays.
+                Point centre = Field<Point>(angle, "origin");
+                Raise(angle, "OnMouseDown", Mouse(centre.X, centre.Y));
                 Assert.Equal(225, angle.Angle);
 
                 // Labelled tics every 10 units of 5 pixels from the zero at x 30: x 80 has one, x 85 not.

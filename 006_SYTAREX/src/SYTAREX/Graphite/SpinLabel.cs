@@ -277,7 +277,11 @@ namespace SYTAREX.Graphite
 
         private void CleanValue(ref float Value)
         {
-            Value = float.Parse(Value.ToString(_strFormat));
+            // Rounds to the shown digits; a format with a unit or percent sign shows text that does
+            // not parse, and the value is then kept as it is.
+            float fltClean;
+            if (float.TryParse(Value.ToString(_strFormat), out fltClean))
+                Value = fltClean;
         }
 
         private void sytarexMetalSpinLabel_Resize(object sender, EventArgs e)
@@ -311,6 +315,7 @@ namespace SYTAREX.Graphite
                             MaxChanged(this, e);
                     }
                 }
+                ValidateProperties();
             }
             catch { }
 
@@ -339,6 +344,8 @@ namespace SYTAREX.Graphite
             }
             else if (e.KeyCode == Keys.Escape)
             {
+                // Hiding the box raises Leave, which commits its text; the shown value goes back first.
+                txtEditBox.Text = _fltValue.ToString(_strFormat);
                 txtEditBox.Visible = false;
             }
         }
@@ -364,6 +371,7 @@ namespace SYTAREX.Graphite
 
         private void ValidateEdit()
         {
+            ValidateProperties();
             try
             {
                 if (Validate != null)
@@ -380,7 +388,6 @@ namespace SYTAREX.Graphite
             catch { }
             if (Change != null)
                 Change(this, null);
-            ValidateProperties();
 
             this.Invalidate();
         }
@@ -394,6 +401,8 @@ namespace SYTAREX.Graphite
         {
             if (!this.Enabled)
                 return;
+            // The value before this press, for Validate at the press and at the slider's release.
+            _fltOldValue = _fltValue;
             bool blnShowSlider = false;
             if (e.Button == MouseButtons.Left)
             {
@@ -452,6 +461,7 @@ namespace SYTAREX.Graphite
             if (_blnSliderOpen)
             {
                 SliderHide();
+                ValidateEdit();
             }
             else
             {

@@ -153,6 +153,9 @@ namespace ralreTix.AngleSelector
         private float XYToDegrees(Point xy, Point origin)
         {
             double Degrees = 0.0d;
+            // The centre gives no direction, so the angle stays.
+            if (xy == origin)
+                return _intAngle;
             if (xy.Y < origin.Y)
             {
                 if (xy.X > origin.X)
