@@ -488,5 +488,120 @@ namespace Tests
             }
             Assert.Equal(Color.Red.ToArgb(), wedge.PartColor.ToArgb());
         }
+
+        // Issue 19 items 4, 5 and issue 25 item 31: tools end cleanly on Escape before a point, and a window needs a drag.
+        [Fact]
+        public void ToolsEndOnEscapeAndWindowZoomNeedsADrag()
+        {
+            RenderBox box = new RenderBox();
+            using (Form form = Host(box))
+            {
+                box.Redlines.Add(new esgLine(0, 0, 200, 100));
+                box.Fit();
+                Control surface = Field<Control>(box, "surface");
+                foreach (esgTools tool in new[] { esgTools.DrawPolyDimension, esgTools.DrawPolygon })
+                {
+                    box.ActiveTool = tool;
+                    Call(box, "RenderSurface_KeyUp", surface, new KeyEventArgs(Keys.Escape));
+                    Assert.Equal(esgTools.Arrow, box.ActiveTool);
+                    Assert.Single(box.Redlines);
+                }
+                double width = box.Extents.Width;
+                box.ActiveTool = esgTools.Window;
+                Click(box, new esgPoint(50, 50));
+                Assert.Equal(width, box.Extents.Width, 6);
+            }
+        }
+
+        // Issues 19, 25: shapes keep what they hold through clone and save, and their geometry answers where they now lie.
+        [Fact]
+        public void ShapesKeepTheirSettingsAndGeometry()
+        {
+            // 33, 49: a pie-filled arc and a dimension's alignment, sign and handle flags come back from XML.
+            XmlDocument doc = new XmlDocument();
+            XmlElement node = doc.CreateElement("Arc");
+            new esgArc3pt(new esgPoint(0, 0), new esgPoint(10, 0), 3) { FillMode = esgArc3pt.ArcFillMode.Radius }.XMLNodeSave(node);
+            esgArc3pt arcLoaded = new esgArc3pt();
+            arcLoaded.XMLNodeLoad(node);
+            Assert.Equal(esgArc3pt.ArcFillMode.Radius, arcLoaded.FillMode);
+            node = doc.CreateElement("Dimension");
+            new esgDimension { Start = new esgPoint(0, 0), End = new esgPoint(10, 0), Alignment = TextAlignmentEnum.TL, NegativeValue = true, HideEndHandle = true }.XMLNodeSave(node);
+            esgDimension dimLoaded = new esgDimension();
+            dimLoaded.XMLNodeLoad(node);
+            Assert.Equal(TextAlignmentEnum.TL, dimLoaded.Alignment);
+            Assert.True(dimLoaded.NegativeValue && dimLoaded.HideEndHandle && !dimLoaded.HideStartHandle);
+
+            // 34, 38, 39: clones keep the override label, the weight and auto orientation.
+            Assert.Equal("R5", ((esgArcDimension)new esgArcDimension(new esgPoint(0, 0), 5, 0, 90, ArcDirections.CounterClockwise) { OverrideLabel = "R5" }.Clone()).OverrideLabel);
+            Assert.Equal(3f, ((esgPolyline)new esgPolyline(Color.Black, 3, new esgPoint(0, 0)).Clone()).Weight);
+            Assert.True(((esgText)new esgText(Color.Black, 1, 1, "up") { AutoOrient = true }.Clone()).AutoOrient);
+
+            // 57, 63: a cloned, then moved, line tests points where it lies; 37: LeftSide tells the two sides apart.
+            esgLine line = (esgLine)new esgLine(0, 0, 10, 10).Clone();
+            esgPoint on = new esgPoint(5, 5), off = new esgPoint(5, 0), above = new esgPoint(0, 10);
+            Assert.True(line.OnLine(ref on));
+            Assert.False(line.OnLine(ref off));
+            Assert.NotEqual(line.LeftSide(ref off), line.LeftSide(ref above));
+            line.Move(0, 10);
+            Assert.False(line.OnLine(ref on));
+            Assert.True(line.OnSegment(ref above));
+
+            // 48: an arc over 180 degrees stays the major arc, also when its start angle changes.
+            esgArc3pt major = new esgArc3pt(new esgPoint(0, 0), 10, 0, 270);
+            Assert.Equal(270, major.Sweep, 1);
+            Near(new esgPoint(0, 0), major.CenterCircle, 1e-3);
+            major.StartAngle = 260;
+            Assert.Equal(260, major.Sweep, 1);
+
+            // 52: appending to an empty polyline copies the points; 11: a RectangleF converts to a region.
+            Assert.Equal(2, new esgPolyline().Append(new esgPolyline(Color.Black, 1, new[] { new esgPoint(0, 0), new esgPoint(1, 1) })).Points.Count);
+            esgRegion region = new RectangleF(1, 5, 4, 3);
+            Assert.Equal(new[] { 1.0, 5, 5, 2 }, new[] { region.Left, region.Top, region.Right, region.Bottom });
+
+            // 10: DebugLayer marks each graphic; 47: a point converts to a constructor call for the designer.
+            esgLayer marked = new esgLayer { new esgLine(0, 0, 1, 1) };
+            marked.DebugLayer();
+            Assert.True(marked.Count > 1);
+            object ctor = new GalmeRix.Geometry.PointPConverter().ConvertTo(new esgPoint(1.5, 2), typeof(System.ComponentModel.Design.Serialization.InstanceDescriptor));
+            Assert.Equal(new esgPoint(1.5, 2), ((System.ComponentModel.Design.Serialization.InstanceDescriptor)ctor).Invoke());
+        }
+
+        // Issues 19, 25, 26: exchange files read and write whole, and a failed export is told.
+        [Fact]
+        public void ExchangeFilesReadAndWriteWhole()
+        {
+            // 46, 56, 62: DXF values are written with a dot under a comma-decimal culture.
+            RenderBox box = new RenderBox();
+            box.Redlines.Add(new esgLine(0.5, 0, 10, 0));
+            box.Redlines.Add(new esgEllipse(new esgPoint(0, 0), 2.5f));
+            box.Redlines.Add(new esgArc3pt(new esgPoint(0, 0), new esgPoint(10, 0), 2.5));
+            string dxf = TempFile("out.dxf", "");
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { box.ExportDXF(dxf); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            string[] lines = File.ReadAllLines(dxf);
+            Assert.Contains("0.5", lines);
+            Assert.DoesNotContain(lines, l => System.Text.RegularExpressions.Regex.IsMatch(l.Trim(), @"^-?\d+,\d+$"));
+
+            // 66: an export to a folder that is not there fails at the caller.
+            Assert.ThrowsAny<Exception>(() => box.ExportToFile("/no/such/folder/out.png", 100, 100));
+
+            // 55: a DXF ellipse whose major axis points along Y comes in tall.
+            esgLayer layer = new esgLayer();
+            string ellipse = TempFile("ellipse.dxf", "0\nSECTION\n2\nENTITIES\n0\nELLIPSE\n8\n0\n10\n0\n20\n0\n11\n0\n21\n4\n40\n0.5\n41\n0\n42\n6.28\n0\nENDSEC\n0\nEOF\n");
+            using (Answer<frmDXFImport>(d => d.AcceptButton.PerformClick()))
+                new DXF().ImportDXF(layer, ellipse);
+            esgEllipse tall = (esgEllipse)((esgGroup)layer[0]).Graphics[0];
+            Assert.Equal(new[] { 4.0, 8 }, new[] { Math.Abs(tall.End.X - tall.Start.X), Math.Abs(tall.End.Y - tall.Start.Y) });
+
+            // 32: a KXL file ending in a continuation imports; 21: the file is closed afterwards.
+            string kxl = TempFile("end.kxl", "LINE 0,0,0,10,0,0,0,0,1,1,0,0,0,2\nLINE 0,0,\\\n");
+            layer = new esgLayer();
+            using (Answer<frmKXLImportOptions>(d => d.AcceptButton.PerformClick()))
+                Assert.True(new KXL().Import(layer, kxl));
+            Assert.Single(layer);
+            using (File.Open(kxl, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+        }
     }
 }

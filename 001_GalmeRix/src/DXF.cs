@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Text;
+using System.Globalization;
 using System.Drawing;
 
 using GalmeRix.Properties;
@@ -341,7 +342,8 @@ namespace GalmeRix
             String line2 = "0";
             Single lvl10 = 0.0F;  //Level 10 Code (X)
             Single lvl20 = 0.0F;  //Level 20 Code (Y)
-            Single lvl11 = 0.0F;  //Level 11 Code (Mjr Ax)
+            Single lvl11 = 0.0F;  //Level 11 Code (Mjr Ax X)
+            Single lvl21 = 0.0F;  //Level 21 Code (Mjr Ax Y)
             Single lvl40 = 0.0F;  //Level 40 (Ratio)
 
             do
@@ -350,17 +352,21 @@ namespace GalmeRix
                 if (line1 == "10") lvl10 = Single.Parse(line2);
                 if (line1 == "20") lvl20 = Single.Parse(line2);
                 if (line1 == "11") lvl11 = Single.Parse(line2);
-                // Code 40 is the minor-to-major ratio. Multiplying it by the major-axis X already
-                // read gives the minor half-length, e.g. ratio 0.5 with 11 = 4 gives 2.
-                if (line1 == "40") lvl40 = Single.Parse(line2) * lvl11;
+                if (line1 == "21") lvl21 = Single.Parse(line2);
+                // Code 40 is the minor-to-major ratio.
+                if (line1 == "40") lvl40 = Single.Parse(line2);
             } while (line1 != "42");
 
-            // The ellipse is built from its bounding corners, using only the X component of the
-            // major axis, so it is always axis-aligned.
-            esgEllipse NewEllipse = new esgEllipse((double)(lvl10 - lvl11),
-                (double)(lvl20 + lvl40),
-                (double)(lvl10 + lvl11),
-                (double)(lvl20 - lvl40));
+            // The ellipse is built from its bounding corners, so it is always axis-aligned. The
+            // major half-length is the major axis's length, e.g. 4 with ratio 0.5 gives a minor
+            // half-length of 2; it lies along Y where the axis points more along Y than X.
+            Single major = (Single)Math.Sqrt(lvl11 * lvl11 + lvl21 * lvl21);
+            Single halfX = major, halfY = major * lvl40;
+            if (Math.Abs(lvl21) > Math.Abs(lvl11)) { halfX = major * lvl40; halfY = major; }
+            esgEllipse NewEllipse = new esgEllipse((double)(lvl10 - halfX),
+                (double)(lvl20 + halfY),
+                (double)(lvl10 + halfX),
+                (double)(lvl20 - halfY));
 
             NewEllipse.Reflective = true;
             NewEllipse.Selected = true;
@@ -452,20 +458,21 @@ namespace GalmeRix
         public static String ExportPoint(Int32 PointIndex, esgPoint point)
         {
             StringBuilder strBuffer = new System.Text.StringBuilder();
+            // Values are written with a dot whatever the culture, as DXF readers expect.
             // With SwapXY set, Y is written under the X code and X under the Y code.
             if (SwapXY == false)
             {
                 strBuffer.AppendLine(String.Format("1{0}", PointIndex));
-                strBuffer.AppendLine(String.Format("{0}", point.X));
+                strBuffer.AppendLine(String.Format(CultureInfo.InvariantCulture, "{0}", point.X));
                 strBuffer.AppendLine(String.Format("2{0}", PointIndex));
-                strBuffer.Append(String.Format("{0}", point.Y));
+                strBuffer.Append(String.Format(CultureInfo.InvariantCulture, "{0}", point.Y));
             }
             else
             {
                 strBuffer.AppendLine(String.Format("1{0}", PointIndex));
-                strBuffer.AppendLine(String.Format("{0}", point.Y));
+                strBuffer.AppendLine(String.Format(CultureInfo.InvariantCulture, "{0}", point.Y));
                 strBuffer.AppendLine(String.Format("2{0}", PointIndex));
-                strBuffer.Append(String.Format("{0}", point.X));
+                strBuffer.Append(String.Format(CultureInfo.InvariantCulture, "{0}", point.X));
             }
             return strBuffer.ToString();
         }

@@ -471,7 +471,7 @@ namespace GalmeRix.Geometry
                 {
                     rectangle = (esgPoint)value;
                     Type type = typeof(esgPoint);
-                    ConstructorInfo member = type.GetConstructor(new Type[] { typeof(int), typeof(int) });
+                    ConstructorInfo member = type.GetConstructor(new Type[] { typeof(double), typeof(double) });
                     // If the constructor lookup finds nothing, control falls through to the base
                     // ConvertTo.
                     if (member != null)
@@ -1409,11 +1409,13 @@ namespace GalmeRix
                 // The pixel height is the view-per-world scale times 3 times Size, which is 0.7 of
                 // Length. With Length 10, a control 800 pixels wide and extents 400 units wide,
                 // the height is 2 × 3 × 7 = 42 pixels.
-                using(Font font = new Font(this.FontName, (float)(TheRenderBox.Width / TheRenderBox.Extents.Width) * (3 * Size), GraphicsUnit.Pixel)) {
-                    dc.DrawString(this.Symbol.ToString(), font, new SolidBrush(this._Pen.Color), 0f, 0f, format);
+                using(Font font = new Font(this.FontName, (float)(TheRenderBox.Width / TheRenderBox.Extents.Width) * (3 * Size), GraphicsUnit.Pixel))
+                using(SolidBrush brush = new SolidBrush(this._Pen.Color)) {
+                    dc.DrawString(this.Symbol.ToString(), font, brush, 0f, 0f, format);
                 }
                 dc.ResetTransform();
                 dc.Transform = dcSave;
+                dcSave.Dispose();
 			}
 
             // When selected, the symbol shows a dashed gray square around Start whose side is

@@ -510,6 +510,8 @@ namespace GalmeRix
                     dc.Dispose();
                     dc = Graphics.FromImage(mf);
                     Rndr.Render(dc, false, false);
+                    // The recording ends when its Graphics is disposed; only then does the metafile hold the drawing.
+                    dc.Dispose();
                     mf.Save(FileName, fmt);
                 }
                 else
@@ -524,6 +526,8 @@ namespace GalmeRix
             }
             catch (Exception)
             {
+                // The caller is told that the file was not written.
+                throw;
             }
         }
         /// <summary>

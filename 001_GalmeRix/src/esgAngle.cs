@@ -183,9 +183,13 @@ namespace GalmeRix {
 		        if (FillStyle != null) {
 		            dc.FillRectangle(FillStyle, -(sngTextSize.Width / 2), -(sngTextSize.Height / 2), sngTextSize.Width, sngTextSize.Height);
 		        }
-		        dc.DrawString(strValue, objFont, new SolidBrush(_TextColor), 0, 0, objFormat);
+		        using (var objBrush = new SolidBrush(_TextColor)) {
+		            dc.DrawString(strValue, objFont, objBrush, 0, 0, objFormat);
+		        }
 		        dc.ResetTransform();
 		        dc.Transform = objMatrix;
+		        objMatrix.Dispose();
+		        objFont.Dispose();
 		        objFormat.Dispose();
 		    }
 		}

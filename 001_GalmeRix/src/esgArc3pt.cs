@@ -57,6 +57,9 @@ namespace GalmeRix
             End = CircleCenter.Project(radius, angle1);
             Radius = radius;
             ArcDirection = ArcDirections.Clockwise;
+            // A sweep over 180 degrees takes the major arc, whose height is the diameter less the
+            // minor arc's.
+            if (esgMath.Sweep((float)angle2, (float)angle1, ArcDirection) > 180) Height = 2*radius - Height;
         }
 
         #endregion
@@ -180,8 +183,8 @@ namespace GalmeRix
 
         public double Radius
         {
-            // Solves the chord-and-sagitta relation for Height, the sagitta. For example, radius 5
-            // with chord 8 gives 5 - 0.5·√(100 - 64) = 2.
+            // Solves the chord-and-sagitta relation for Height, the sagitta of the minor arc. For
+            // example, radius 5 with chord 8 gives 5 - 0.5·√(100 - 64) = 2.
             set { Height = value - 0.5*Math.Pow(4.0*Math.Pow(value, 2.0) - Math.Pow(CordLength, 2.0), 0.5); }
             // Sagitta formula R = (c² + 4h²)/(8h). For example, chord 8 and height 2 gives (64 +
             // 16)/16 = 5. A Height of 0 divides by zero.
@@ -193,10 +196,13 @@ namespace GalmeRix
             get { return CenterCircle.Angle(Start); }
             set
             {
-                // Changes the start angle of the arc.
+                // Changes the start angle of the arc, keeping it the major arc where it sweeps over
+                // 180 degrees.
                 double r = CenterCircle.Distance(Start);
+                bool major = esgMath.Sweep(value, EndAngle, ArcDirection) > 180;
                 Start = CenterCircle.Project(r, value);
                 Radius = r;
+                if (major) Height = 2*r - Height;
             }
         }
 
@@ -205,10 +211,13 @@ namespace GalmeRix
             get { return CenterCircle.Angle(End); }
             set
             {
-                // Changes the end angle of the arc.
+                // Changes the end angle of the arc, keeping it the major arc where it sweeps over 180
+                // degrees.
                 double r = CenterCircle.Distance(End);
+                bool major = esgMath.Sweep(StartAngle, value, ArcDirection) > 180;
                 End = CenterCircle.Project(r, value);
                 Radius = r;
+                if (major) Height = 2*r - Height;
             }
         }
 
@@ -600,6 +609,7 @@ namespace GalmeRix
             base.XMLNodeSave(Node);
             sytarexXML.AddAttribute(Node, "Height", Height);
             sytarexXML.AddAttribute(Node, "ArcDirection", (int)ArcDirection);
+            sytarexXML.AddAttribute(Node, "FillMode", (int)FillMode);
             // CenterCircle is saved as derived data. Load does not read it back and rebuilds the
             // centre from Height and the endpoints.
             sytarexXML.AddAttribute(Node, "CenterCircle", CenterCircle.XMLString);
@@ -610,6 +620,7 @@ namespace GalmeRix
             base.XMLNodeLoad(Node);
             Height = sytarexXML.GetAttributeDouble(Node, "Height");
             ArcDirection = (ArcDirections)sytarexXML.GetAttributeInt(Node, "ArcDirection");
+            FillMode = (ArcFillMode)sytarexXML.GetAttributeInt(Node, "FillMode");
             // Files without a direction load as None, which would make the 90·direction offsets
             // zero. They are treated as clockwise instead.
             if (ArcDirection == ArcDirections.None)
@@ -627,22 +638,22 @@ namespace GalmeRix
             Buffer.AppendLine("0");
             Buffer.AppendLine(DXF.ExportPoint(0, CenterCircle));
             Buffer.AppendLine("40");
-            Buffer.AppendLine(this.Radius.ToString());
+            Buffer.AppendLine(this.Radius.ToString(System.Globalization.CultureInfo.InvariantCulture));
             // DXF arcs always run counter-clockwise from angle 50 to angle 51, so a clockwise arc
             // writes End as the start angle and Start as the end angle.
             if (ArcDirection == ArcDirections.Clockwise)
             {
                 Buffer.AppendLine("50");
-                Buffer.AppendLine((CenterCircle.Angle(this.End)).ToString());
+                Buffer.AppendLine((CenterCircle.Angle(this.End)).ToString(System.Globalization.CultureInfo.InvariantCulture));
                 Buffer.AppendLine("51");
-                Buffer.AppendLine((CenterCircle.Angle(this.Start)).ToString());
+                Buffer.AppendLine((CenterCircle.Angle(this.Start)).ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             else
             {
                 Buffer.AppendLine("50");
-                Buffer.AppendLine((CenterCircle.Angle(this.Start)).ToString());
+                Buffer.AppendLine((CenterCircle.Angle(this.Start)).ToString(System.Globalization.CultureInfo.InvariantCulture));
                 Buffer.AppendLine("51");
-                Buffer.AppendLine((CenterCircle.Angle(this.End)).ToString());
+                Buffer.AppendLine((CenterCircle.Angle(this.End)).ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
         }
 

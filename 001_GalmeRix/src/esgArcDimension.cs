@@ -137,6 +137,7 @@ namespace GalmeRix {
 			HideStartHandle = Source.HideStartHandle;
 			HandleHeight = Source.HandleHeight;
 			NegativeValue = Source.NegativeValue;
+			OverrideLabel = Source.OverrideLabel;
 			base.Copy(Source);
 		}
 

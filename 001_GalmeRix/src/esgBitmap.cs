@@ -174,13 +174,13 @@ namespace GalmeRix
                 return;
             }
 
-            // Values of 0 and 1 both take the plain draw path. Above 1 the value is written
-            // straight into the alpha scale of the matrix.
+            // Values of 0 and 1 both take the plain draw path. Above 1 the transparency, up to 255,
+            // lowers the alpha scale of the matrix from 1 towards 0.
             if (this.Alpha > 1)
             {
                 var imageAttributes = new System.Drawing.Imaging.ImageAttributes();
                 var colorMatrix = new System.Drawing.Imaging.ColorMatrix();
-                colorMatrix.Matrix33 = (float)Alpha;
+                colorMatrix.Matrix33 = (255 - Alpha) / 255f;
                 imageAttributes.SetColorMatrix(colorMatrix);
                 // The matrix path casts to int, so the target rectangle is truncated to whole
                 // pixels, unlike the float path below.

@@ -157,7 +157,7 @@ namespace GalmeRix
 			// not change LineStyle.
 			float arrowSize = TheRenderBox.TransformScale * 1.2F;
 			Pen pen = (Pen)this.LineStyle.Clone();
-			pen.CustomStartCap = new AdjustableArrowCap(arrowSize, arrowSize, false);
+			using (AdjustableArrowCap cap = new AdjustableArrowCap(arrowSize, arrowSize, false)) pen.CustomStartCap = cap;
 			pen.EndCap = LineCap.Flat;
 			esgPoint pointStart = (esgPoint)TheRenderBox.TransWorldToView(Start);
 			esgPoint pointEnd = (esgPoint)TheRenderBox.TransWorldToView(End);
@@ -226,6 +226,7 @@ namespace GalmeRix
 						, p.X + textPad, p.Y, fmt);
 				}
 			}
+			pen.Dispose();
 		}
 
 		/// <summary>

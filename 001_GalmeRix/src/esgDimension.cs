@@ -201,6 +201,10 @@ namespace GalmeRix
 			sytarexXML.AddAttribute(Node,"Scale",_TextScale);
 			sytarexXML.AddAttribute(Node,"TextColor",_TextColor);
 			sytarexXML.AddAttribute(Node,"Text",Text);
+			sytarexXML.AddAttribute(Node,"Alignment",(int)Alignment);
+			sytarexXML.AddAttribute(Node,"NegativeValue",NegativeValue);
+			sytarexXML.AddAttribute(Node,"HideStartHandle",HideStartHandle);
+			sytarexXML.AddAttribute(Node,"HideEndHandle",HideEndHandle);
 		}
 
 		public override void XMLNodeLoad(XmlElement Node)
@@ -210,6 +214,10 @@ namespace GalmeRix
 			_TextScale = sytarexXML.GetAttributeFloat(Node,"Scale");
 			_TextColor = sytarexXML.GetAttributeColor(Node,"TextColor");
 			Text = sytarexXML.GetAttribute(Node,"Text");
+			Alignment = (TextAlignmentEnum)sytarexXML.GetAttributeInt(Node,"Alignment",(int)TextAlignmentEnum.CC);
+			NegativeValue = sytarexXML.GetAttributeBool(Node,"NegativeValue");
+			HideStartHandle = sytarexXML.GetAttributeBool(Node,"HideStartHandle");
+			HideEndHandle = sytarexXML.GetAttributeBool(Node,"HideEndHandle");
 		}
 
 		public override void Draw(RenderBox TheRenderBox, Graphics dc)
@@ -263,6 +271,7 @@ namespace GalmeRix
 				while (TheTextSize.Width > TheRenderBox.TransWorldToView(lineBase).Length)
 				{
 					TheScale *= (float)0.99;
+					theFont.Dispose();
 					theFont = new Font("Arial Unicode MS", theFontSize * TheScale * TheRenderBox.TextScale, GraphicsUnit.Pixel);
 					TheTextSize = dc.MeasureString(TheText,theFont);
 				}
@@ -303,6 +312,7 @@ namespace GalmeRix
 				}
 
 				dc.DrawString(TheText, theFont, new SolidBrush(_TextColor),0,0, format);
+				theFont.Dispose();
 
 				// The transform is restored so that the arrows that follow are drawn in
 				// untranslated view coordinates.

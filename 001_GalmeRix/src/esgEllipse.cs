@@ -319,7 +319,7 @@ namespace GalmeRix {
 			Buffer.AppendLine("40");
 			// It is exported as a circle, using half the width as the radius; the height is not
 			// written.
-			Buffer.AppendLine((Width / 2).ToString());
+			Buffer.AppendLine((Width / 2).ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 
 

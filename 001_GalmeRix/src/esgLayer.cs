@@ -88,7 +88,8 @@ namespace GalmeRix
 
         public void DebugLayer()
         {
-            foreach (esgGraphic thegraphic in this)
+            // A copy is walked, since each DebugPoint adds its marks to this layer.
+            foreach (esgGraphic thegraphic in this.ToArray())
             {
 #if DEBUG
                 DebugPoint(thegraphic.BoundingPointCenter,

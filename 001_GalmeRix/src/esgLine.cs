@@ -16,8 +16,7 @@ namespace GalmeRix
 
         /// <summary>
         /// Coefficients of the implicit line form A*x + B*y = C, filled by SetUpABC from Start and
-        /// End. They are not refreshed when the points move, so OnLine, OnSegment and LeftSide use
-        /// the values from the last SetUpABC call.
+        /// End. OnLine, LeftSide and Intersect refresh them first, as the points may have moved.
         /// </summary>
         protected double m_A = 0;
         protected double m_B = 0;
@@ -377,8 +376,9 @@ namespace GalmeRix
         public bool LeftSide(ref esgPoint thePoint)
         {
             // This divides by m_B, which is zero for a vertical line, giving Infinity or NaN. The
-            // sign test uses the coefficients from the last SetUpABC call.
-            double value = thePoint.Y - Start.Y - m_A / m_B * (thePoint.X - Start.X);
+            // slope is -m_A / m_B, as m_B is the negated X difference.
+            SetUpABC();
+            double value = thePoint.Y - Start.Y + m_A / m_B * (thePoint.X - Start.X);
             if (value < 0)
                 return true;
             return false;
@@ -529,6 +529,7 @@ namespace GalmeRix
         {
             // |A*x + B*y - C| is the perpendicular distance scaled by the line length, not the
             // true distance. For longer lines the same Tolerance is therefore stricter.
+            SetUpABC();
             double LeftSide = Math.Abs(m_A * ThePoint.X + m_B * ThePoint.Y - m_C);
             bool theResult = LeftSide < Tolerance;
             return theResult;
@@ -622,9 +623,9 @@ namespace GalmeRix
         /// <returns>True if an intersection point was computed.</returns>
         public bool Intersect(ref esgLine TheLine, ref esgPoint ThePoint)
         {
-            // The coefficients are refreshed for this line only. TheLine's m_A, m_B and m_C must
-            // already be current.
+            // The coefficients of both lines are refreshed from their current points.
             SetUpABC();
+            TheLine.SetUpABC();
             try
             {
                 // A zero determinant means the lines are parallel. Double division then gives
@@ -767,8 +768,7 @@ namespace GalmeRix
 
         public void Copy(esgLine Source)
         {
-            // The point objects are shared with Source, not copied, so moving one line's points
-            // also moves the other's.
+            // esgPoint is a struct, so the clone gets its own copies of the points.
             this.Start = Source.Start;
             this.End = Source.End; 
            
@@ -839,8 +839,7 @@ namespace GalmeRix
         public override void MoveHandleTo(esgPoint point, int handleNumber)
         {
             
-            // Assigning the point object directly makes the line share it with the caller, and
-            // SetUpABC is not called here.
+            // The point is copied in, as esgPoint is a struct.
             if (handleNumber == 1)
                 this.Start = point;
             else

@@ -136,6 +136,7 @@ namespace GalmeRix
                     }
 
                     using (StringFormat format = new StringFormat())
+                    using (SolidBrush TextBrush = new SolidBrush(this._TextColor))
                     {
                         format.Alignment = StringAlignment.Center;
                         // Center and Far put the text's horizontal middle and its bottom edge on
@@ -145,13 +146,15 @@ namespace GalmeRix
 
                         dc.DrawString(TextString,
                                       TextFont,
-                                      new SolidBrush(this._TextColor),
+                                      TextBrush,
                                       0.0f,
                                       0.0f,
                                       format);
                     }
                     dc.ResetTransform();
                     dc.Transform = matOld;
+                    matOld.Dispose();
+                    TextFont.Dispose();
                 }
             }
         }

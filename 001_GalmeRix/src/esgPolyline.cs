@@ -156,6 +156,7 @@ namespace GalmeRix
 		public void Copy(esgPolyline Source)
 		{
 			base.Copy(Source);
+			Weight = Source.Weight;
 			foreach (esgPoint TempPoint in Source.Points)
 			{
 				Points.Add(TempPoint);
@@ -417,7 +418,7 @@ namespace GalmeRix
 		{
 			for (int i=0; i<Polyline.Points.Count; i++)
 			{
-				if (LastPoint != Polyline.Points[i]) AddPoint(Polyline.Points[i]);
+				if (Points.Count == 0 || LastPoint != Polyline.Points[i]) AddPoint(Polyline.Points[i]);
 			}
 			return this;
 		}

@@ -112,9 +112,9 @@ namespace GalmeRix
         public override void Normalize()
         {
             double temp;
-            // This puts the larger X and the larger Y on Start, the reverse of the base Normalize,
-            // which orders by smaller X.
-            if (Start.X < End.X)
+            // This puts the smaller X and the larger Y on Start, so Start is the top-left corner
+            // that handle 1 stands for.
+            if (Start.X > End.X)
             {
                 temp = Start.X;
                 Start.X = End.X;

@@ -400,7 +400,8 @@ namespace GalmeRix
         /// <returns>The esgRegion of the converted rectangle</returns>
         public static implicit operator esgRegion(RectangleF Value)
         {
-            return new esgRegion(Value);
+            // The reverse of the RectangleF conversion below: Y is Top, and Bottom lies Height below it.
+            return new esgRegion(new esgPoint[] { new esgPoint(Value.Left, Value.Top), new esgPoint(Value.Right, Value.Top - Value.Height) });
         }
 
         /// <summary>

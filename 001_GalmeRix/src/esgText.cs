@@ -77,6 +77,7 @@ namespace GalmeRix
             this.Angle = Source.Angle;
             this.Alignment = Source.Alignment;
             this.Scale = Source.Scale;
+            this.AutoOrient = Source.AutoOrient;
         }
 
         public override string GeometryTypeName
@@ -230,7 +231,8 @@ namespace GalmeRix
                                    GraphicsUnit.Pixel))
                 {
                     // Display the text.
-                    dc.DrawString(Text, TheFont, new System.Drawing.SolidBrush(Color), 0, 0, sf);
+                    using (System.Drawing.SolidBrush TheBrush = new System.Drawing.SolidBrush(Color))
+                        dc.DrawString(Text, TheFont, TheBrush, 0, 0, sf);
                 }
                 dc.ResetTransform();
                 dc.Transform = OrgTransform;

@@ -107,7 +107,7 @@ namespace GalmeRix.Geometry
 			        MemoryStream Stream2 = new MemoryStream();
 			        Img.Save(Stream2, ImageFormat.Jpeg);
 
-			        if (_stream.Length > Stream2.Length * 0.4F)
+			        if (_stream.Length > Stream2.Length)
 			        {
 			            _stream = Stream2;
 			        }

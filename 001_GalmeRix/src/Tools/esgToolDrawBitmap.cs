@@ -22,6 +22,7 @@ namespace GalmeRix.Tools {
 		}
 
 		public override void Init(RenderBox drawArea) {
+			base.Init(drawArea);
 			theBitmap = new esgBitmap();
 			intPoints = 0;
 			_blnMouseDown = false;
@@ -38,6 +39,15 @@ namespace GalmeRix.Tools {
 			drawArea.Focus();
 			drawArea.RaisePrompt("Select the start point of the bitmap.");
 			drawArea.Focus();
+		}
+
+		public override void Stop(RenderBox drawArea) {
+			// An unfinished picture is removed from Redlines, since Init had already added it.
+			if (!_blnComplete) {
+				drawArea.Redlines.Remove(theBitmap);
+				theBitmap = null;
+				drawArea.RefreshDrawing();
+			}
 		}
 
 		public override void OnMouseDown(RenderBox drawArea, ToolEventArgs e) {

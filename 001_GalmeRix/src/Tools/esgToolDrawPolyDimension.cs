@@ -88,9 +88,9 @@ namespace GalmeRix.Tools {
 			drawArea.ToolTipText();
 			drawArea.RaisePrompt();
             drawArea.ActiveTool = esgTools.Arrow;
-			// Drops the rubber-band point; fewer than two real points cannot form a segment, so
-			// the dimension is discarded.
-			theLine.Points.RemoveAt(theLine.Points.Count - 1);
+			// Drops the rubber-band point, if a first click placed one; fewer than two real points
+			// cannot form a segment, so the dimension is discarded.
+			if (theLine.Points.Count > 0) theLine.Points.RemoveAt(theLine.Points.Count - 1);
 			if (theLine.Points.Count < 2) {
 				drawArea.Redlines.Remove(theLine);
 				theLine = null;

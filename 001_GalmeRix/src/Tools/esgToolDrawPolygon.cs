@@ -121,7 +121,7 @@ namespace GalmeRix.Tools {
 			// Marked complete first so that Stop, triggered by switching the active tool, does not
 			// remove the polygon.
 			_blnComplete = true;
-			theLine.Points.RemoveAt(theLine.Points.Count - 2);
+			if (theLine.Points.Count > 0) theLine.Points.RemoveAt(theLine.Points.Count - 2);
             drawArea.ActiveTool = esgTools.Arrow;
 			if (theLine.Points.Count < 4) {
 				drawArea.Redlines.Remove(theLine);

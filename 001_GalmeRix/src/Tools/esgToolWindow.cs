@@ -70,8 +70,12 @@ namespace GalmeRix.Tools
 			// The selection is cleared before the extents change, so the refresh does not draw the
 			// old window.
 			drawArea.rectSelection = null;
-			drawArea.Extents = rectSelection.MBR();
-			drawArea.FixAspectRatio();
+			// A click without a drag gives no window to zoom to, so the view stays as it is.
+			if (rectSelection.Start != rectSelection.End)
+			{
+				drawArea.Extents = rectSelection.MBR();
+				drawArea.FixAspectRatio();
+			}
 			drawArea.RefreshDrawing();
 		}
 

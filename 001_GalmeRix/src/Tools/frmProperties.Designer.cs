@@ -850,7 +850,7 @@ namespace GalmeRix.Tools
 
 		private void SetHeight(Control ControlBotton)
 		{
-			this.Height = this.Height - ClientSize.Height + ControlBotton.Bottom + PreviewBox.Height + cmdOK.Height + (this.Height - this.ClientRectangle.Height) + 20;
+			this.Height = this.Height - ClientSize.Height + ControlBotton.Bottom + PreviewBox.Height + cmdOK.Height + 20;
 		}
 
 		public void UpdateGraphic(esgGraphic Graphic)

@@ -82,6 +82,7 @@ namespace GalmeRix.Utilities {
 				
 			}
 
+			r.Close();
 			return true;
 		}
 
@@ -221,10 +222,10 @@ namespace GalmeRix.Utilities {
 
 			// A line ending in a backslash continues on the next line. The backslash is removed
 			// and the pieces are joined with no separator.
-			while(nextLine.Trim().EndsWith("\\")) {
+			while(nextLine != null && nextLine.Trim().EndsWith("\\")) {
 				b.Append(nextLine.Substring(0,nextLine.Length-1).Trim());
 				// If the file ends in the middle of a continuation, nextLine becomes null and the
-				// next Trim call throws.
+				// joined pieces are the last line.
 				nextLine = reader.ReadLine();
 				}
 
