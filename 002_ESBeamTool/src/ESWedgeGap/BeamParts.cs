@@ -16,16 +16,16 @@ namespace ESWedgeGap
 		public delegate void PartChangedEventHandler(myPart sender, RectangleF rectangle);
 
 		// Events
-		private PartChangedEventHandler f;
+		private PartChangedEventHandler change;
 		public event PartChangedEventHandler Change
 		{
 			add
 			{
-				f = (PartChangedEventHandler)Delegate.Combine(f, value);
+				change = (PartChangedEventHandler)Delegate.Combine(change, value);
 			}
 			remove
 			{
-				f = (PartChangedEventHandler)Delegate.Remove(f, value);
+				change = (PartChangedEventHandler)Delegate.Remove(change, value);
 			}
 		}
 		
@@ -88,9 +88,9 @@ namespace ESWedgeGap
 		// Methods
 		protected void OnChange(myPart sender, RectangleF rectangle)
 		{
-			if (f != null) 
+			if (change != null) 
 			{
-				f(sender, rectangle);
+				change(sender, rectangle);
 			}
 		}
 		public virtual void Draw(Graphics g, float xx, float yy)
@@ -176,7 +176,7 @@ namespace ESWedgeGap
 		}
 		public override void Draw(Graphics g)
 		{
-			using (Pen myPen = new Pen(this.myPen.Color,(10.0F / g.DpiX)))
+			using (Pen pen = new Pen(myPen.Color,(10.0F / g.DpiX)))
 			{
 				float tx = _X - _XRef;
 				float ty = _Y - _YRef;
@@ -187,10 +187,10 @@ namespace ESWedgeGap
 				float tang = (float)Math.Acos(_Length / (2 * _ROC));
 				float tang2 = 2 * (float)((Math.PI/2) - Math.Acos(_Length / (2 * tr))); // complementary
 
-				g.DrawLine(myPen, tx, ty, tx + _Length, ty);	// straight line
-				g.DrawLine(myPen, tx, ty, tx, ty + H);	
-				g.DrawLine(myPen, tx + _Length, ty, tx + _Length, ty + H);	
-				g.DrawArc(myPen, 
+				g.DrawLine(pen, tx, ty, tx + _Length, ty);	// straight line
+				g.DrawLine(pen, tx, ty, tx, ty + H);	
+				g.DrawLine(pen, tx + _Length, ty, tx + _Length, ty + H);	
+				g.DrawArc(pen, 
 					tx + _Length/2 - tr, ty + H + (float)(_ROC * Math.Sin(tang)) - tr, 
 					2 * tr, 2*tr, 
 					(float)(180 + (_ROC/tr) * tang * 180/Math.PI) , 
