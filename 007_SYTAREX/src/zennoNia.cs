@@ -54,14 +54,14 @@ namespace SYTAREX
         doc.XmlResolver = null;
         doc.LoadXml(LocaleXML);
         // The root element, whether or not an XML declaration or comment comes before it.
-        XmlElement e = doc.DocumentElement;
+        XmlElement root = doc.DocumentElement;
 
-        String DefaultID = e.GetAttribute("Default");
+        String DefaultID = root.GetAttribute("Default");
 
         // Loading the default locale first means keys missing from the chosen locale keep their
         // default text.
-        LoadLocaleNode(e.SelectSingleNode("//Locale[@ID='" + DefaultID + "']"));
-        XmlElement locale = (XmlElement)e.SelectSingleNode("//Locale[@ID='" + LocaleID + "']");
+        LoadLocaleNode(root.SelectSingleNode("//Locale[@ID='" + DefaultID + "']"));
+        XmlElement locale = (XmlElement)root.SelectSingleNode("//Locale[@ID='" + LocaleID + "']");
         // An unknown LocaleID leaves only the default strings and keeps the previous font.
         if (locale == null) return;
 
@@ -92,10 +92,10 @@ namespace SYTAREX
       public String[] AvailableLocales()
       {
         System.Collections.Generic.List<String> Locales = new System.Collections.Generic.List<String>();
-        XmlElement e = doc.DocumentElement;
+        XmlElement root = doc.DocumentElement;
 
         // Returns every Locale element in document order, including any repeated IDs.
-        XmlNodeList nodes = e.SelectNodes("//Locale");
+        XmlNodeList nodes = root.SelectNodes("//Locale");
         foreach (XmlNode n in nodes)
         {
           Locales.Add(n.Attributes.GetNamedItem("ID").Value);
