@@ -458,19 +458,19 @@ public static class sytarexXML {
 		// GetProperties returns only public properties, so non-public state isn't saved. Each
 		// value is read through Munger.GetValue by name.
 		foreach (System.Reflection.PropertyInfo pi in t.GetProperties()) {
-			SetElementAttributre(element, SourceObject, pi.PropertyType, pi.Name);
+			SetElementAttribute(element, SourceObject, pi.PropertyType, pi.Name);
 		}
 	}
 
 	public static void ElementObjectSaveFields(XmlElement element, object SourceObject)
 	{
 		Type t = SourceObject.GetType();
-		foreach (System.Reflection.FieldInfo pi in t.GetFields()) {
-			SetElementAttributre(element, SourceObject, pi.FieldType, pi.Name);
+		foreach (System.Reflection.FieldInfo fi in t.GetFields()) {
+			SetElementAttribute(element, SourceObject, fi.FieldType, fi.Name);
 		}
 	}
 
-	private static void SetElementAttributre(XmlElement element, object SourceObject, Type type, string Name)
+	private static void SetElementAttribute(XmlElement element, object SourceObject, Type type, string Name)
 	{
 		// The member's declared type picks the encoding: bool as "1"/"0", Color as an ARGB
 		// integer, Point and Size as "x,y", and float and double with the '.' decimal separator.
@@ -506,7 +506,7 @@ public static class sytarexXML {
 			// Only members with a matching attribute are assigned, so anything absent from the
 			// element keeps its current value.
 			if (element.HasAttribute(pi.Name)) {
-				GetElementAttributre(element, SourceObject, pi.PropertyType, pi.Name);
+				GetElementAttribute(element, SourceObject, pi.PropertyType, pi.Name);
 			}
 		}
 	}
@@ -514,14 +514,14 @@ public static class sytarexXML {
 	public static void ElementObjectLoadFields(XmlElement element, object SourceObject)
 	{
 		Type t = SourceObject.GetType();
-		foreach (System.Reflection.FieldInfo pi in t.GetFields()) {
-			if (element.HasAttribute(pi.Name)) {
-				GetElementAttributre(element, SourceObject, pi.FieldType, pi.Name);
+		foreach (System.Reflection.FieldInfo fi in t.GetFields()) {
+			if (element.HasAttribute(fi.Name)) {
+				GetElementAttribute(element, SourceObject, fi.FieldType, fi.Name);
 			}
 		}
 	}
 
-	private static void GetElementAttributre(XmlElement element, object SourceObject, Type type, string Name)
+	private static void GetElementAttribute(XmlElement element, object SourceObject, Type type, string Name)
 	{
 		// The declared type chooses the parser, and that parser's default applies when the text
 		// won't parse. For example, a bad Point becomes (0,0) and a bad Color becomes Black.
