@@ -175,29 +175,29 @@ namespace selnoMex
                 {
                     if (theControl is DateTimePicker)
                     {
-                        DateTimePicker TheControl = (DateTimePicker)theControl;
+                        DateTimePicker picker = (DateTimePicker)theControl;
                         try
                         {
                             // A DateTime is used as it is; any other value is cast to int and
                             // passed to SafeDataCaster.DateFromValue, and if the cast or
                             // conversion throws (for a string value, say) the picker shows the
                             // current time.
-                            if (Value is DateTime) TheControl.Value = (DateTime)Value;
-                            else TheControl.Value = SafeDataCaster.DateFromValue((int)Value);
+                            if (Value is DateTime) picker.Value = (DateTime)Value;
+                            else picker.Value = SafeDataCaster.DateFromValue((int)Value);
                         }
-                        catch { TheControl.Value = DateTime.Now; }
+                        catch { picker.Value = DateTime.Now; }
                     }
                     else if (theControl is MonthCalendar)
                     {
-                        MonthCalendar TheControl = (MonthCalendar)theControl;
+                        MonthCalendar calendar = (MonthCalendar)theControl;
                         try
                         {
                             // Same rule as for the picker: DateTime directly, otherwise an int
                             // through DateFromValue, and the current time when either step throws.
-                            if (Value is DateTime) TheControl.SelectionStart = (DateTime)Value;
-                            else TheControl.SelectionStart = SafeDataCaster.DateFromValue((int)Value);
+                            if (Value is DateTime) calendar.SelectionStart = (DateTime)Value;
+                            else calendar.SelectionStart = SafeDataCaster.DateFromValue((int)Value);
                         }
-                        catch { TheControl.SelectionStart = DateTime.Now; }
+                        catch { calendar.SelectionStart = DateTime.Now; }
                     }
                     else if (theControl is CheckBox) (theControl as CheckBox).Checked = SafeDataCaster.ToBool(Value);
                     else if (theControl is RadioButton) (theControl as RadioButton).Checked = SafeDataCaster.ToBool(Value);

@@ -7,17 +7,17 @@ using System.Windows.Forms;
 
 namespace selnoMex {
 public class sytarexDiagnostics {
-	StreamWriter objSteam;
+	StreamWriter objStream;
 
   public sytarexDiagnostics()
 		{
-      objSteam = new StreamWriter(sytarexFileSpec.ExtractPath(Application.ExecutablePath) + "diag.log", false);
+      objStream = new StreamWriter(sytarexFileSpec.ExtractPath(Application.ExecutablePath) + "diag.log", false);
 			Log("Diagnostics Started ");
 		}
 
 		~sytarexDiagnostics()
 		{
-			objSteam = null;
+			objStream = null;
 		}
 
 		public void Log(string Msg)
@@ -28,8 +28,8 @@ public class sytarexDiagnostics {
 		public void Log(string Msg, int Level)
 		{
 			// Each line is flushed at once, so the file holds the message as soon as Log returns.
-			objSteam.WriteLine(Msg);
-      objSteam.Flush();
+			objStream.WriteLine(Msg);
+      objStream.Flush();
   }
 }
 }

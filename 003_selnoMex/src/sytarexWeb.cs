@@ -188,9 +188,9 @@ namespace selnoMex
                 // between its first tag and the matching close tag. A page with fewer than three
                 // divs throws here, and the catch below returns an empty string.
                 string[] Regions = GetTagsByName("div", ResultString);
-                Regex regexImgTag = new Regex("<(?<tag>.*).*>(?<text>.*)</\\k<tag>>");
-                Match matchImgTag = regexImgTag.Match(Regions[2]);
-                return ISOtoASCII(matchImgTag.Groups["text"].Value);
+                Regex regexTagText = new Regex("<(?<tag>.*).*>(?<text>.*)</\\k<tag>>");
+                Match matchTagText = regexTagText.Match(Regions[2]);
+                return ISOtoASCII(matchTagText.Groups["text"].Value);
             }
             catch
             {
@@ -218,11 +218,11 @@ namespace selnoMex
                 strRegexTagStart = "<(?<TagName>" + TagName + ")--";
             MatchCollection theMatchCollection = Regex.Matches(Source, strRegexTagStart, regexOptions);
             ArrayList arrayList = new ArrayList();
-            foreach (Match match3 in theMatchCollection)
+            foreach (Match match in theMatchCollection)
             {
                 // The index of the name group minus one is the position of "<", so GetTagByName
                 // sees text starting at this tag and matches this element first.
-                arrayList.Add(GetTagByName(TagName, Source.Substring(match3.Groups["TagName"].Index - 1)));
+                arrayList.Add(GetTagByName(TagName, Source.Substring(match.Groups["TagName"].Index - 1)));
             }
             return (string[])arrayList.ToArray(typeof(string));
         }
@@ -366,15 +366,15 @@ namespace selnoMex
             NewSource = Regex.Replace(NewSource, strRegexHTMLTags, " ", regexOptions);
             NewSource = ISOtoASCII(NewSource);
             NewSource = Regex.Replace(NewSource, "&amp;", "&", regexOptions);
-            MatchCollection mc2;
+            MatchCollection pairs;
             // Each pass replaces non-overlapping pairs of whitespace with one space, and passes
             // repeat until no pair is left. Five spaces go 5→3→2→1, while a single newline stays
             // as it is.
             do
             {
                 NewSource = Regex.Replace(NewSource, "\\s\\s", " ");
-                mc2 = Regex.Matches(NewSource, "\\s\\s");
-            } while (mc2.Count > 0);
+                pairs = Regex.Matches(NewSource, "\\s\\s");
+            } while (pairs.Count > 0);
             return NewSource.Trim();
         }
     }

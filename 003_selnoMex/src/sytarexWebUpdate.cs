@@ -266,9 +266,9 @@ namespace selnoMex
             return s.ToString();
         }
 
-        private long VersionNumber(string ProductVersion)
+        private long VersionNumber(string VersionString)
         {
-            string[] v = ProductVersion.Split('.');
+            string[] v = VersionString.Split('.');
             string vers;
 
             if (VersionCompare == UpdateCompareLevel.Build)
