@@ -21,8 +21,7 @@ namespace selnoMex
             if (String.IsNullOrEmpty(aspectName))
                 return null;
 
-            List<string> parts = new List<string>();
-            parts = new List<string>(aspectName.Split('.'));
+            List<string> parts = new List<string>(aspectName.Split('.'));
 
             // Walk the chain off aspect names, lookup up each aspect in turn using reflection
             foreach (string part in parts)
@@ -80,8 +79,7 @@ namespace selnoMex
             if (String.IsNullOrEmpty(aspectName))
                 return;
 
-            List<string> parts = new List<string>();
-            parts = new List<string>(aspectName.Split('.'));
+            List<string> parts = new List<string>(aspectName.Split('.'));
 
             // Walk the chain off aspect names, lookup up each aspect in turn using reflection
             for (int i = 0; i < parts.Count - 1; i++)

@@ -56,7 +56,7 @@ namespace selnoMex
             string FieldName = "";
             if (this._controls.ContainsKey(control))
             {
-                FieldName = ((ObjectFieldInfo)this._controls[control]).DataFieldName;
+                FieldName = this._controls[control].DataFieldName;
             }
             return FieldName;
         }
@@ -80,12 +80,11 @@ namespace selnoMex
             {
                 // The first name creates an entry; a later name edits the existing entry in place,
                 // since adding the same key again would throw.
-                ObjectFieldInfo info = new ObjectFieldInfo(text);
-                this._controls.Add(control, info);
+                this._controls.Add(control, new ObjectFieldInfo(text));
             }
             else
             {
-                ((ObjectFieldInfo)this._controls[control]).DataFieldName = text;
+                this._controls[control].DataFieldName = text;
             }
         }
 

@@ -250,8 +250,7 @@ namespace selnoMex
                 {
                     TagName = "!";
                 }
-                string aString = GetTagByName(TagName, Source.Substring(theMatchCollection[i].Index));
-                arrayList.Add(aString);
+                arrayList.Add(GetTagByName(TagName, Source.Substring(theMatchCollection[i].Index)));
 
             }
             return (string[])arrayList.ToArray(typeof(string));
@@ -312,7 +311,7 @@ namespace selnoMex
         /// </summary>
         private static string ISOtoASCII(string strText)
         {
-            string[] sLines = Properties.Resources.SpecialChars.ToString().Split(new string[] { "\r\n" }, System.StringSplitOptions.RemoveEmptyEntries);
+            string[] sLines = Properties.Resources.SpecialChars.Split(new string[] { "\r\n" }, System.StringSplitOptions.RemoveEmptyEntries);
             foreach (string line in sLines)
             {
                 string Found = line.Substring(0, line.IndexOf(" ")).Trim();
@@ -326,16 +325,14 @@ namespace selnoMex
         /// </summary>
         public static string Head(string Source)
         {
-            string strSource = Source;
-            return GetTagByName("Head", strSource);
+            return GetTagByName("Head", Source);
         }
         /// <summary>
         /// Returns the title element's text with its tags removed and outer whitespace trimmed.
         /// </summary>
         public static string Title(string Source)
         {
-            string strSource = Source;
-            string NewSource = StripComments(strSource);
+            string NewSource = StripComments(Source);
             NewSource = GetTagByName("Title", NewSource); // Get <Title></Title>
 
             string strRegexHTMLTags = "<[^>]*>";

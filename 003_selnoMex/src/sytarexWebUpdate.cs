@@ -59,8 +59,7 @@ namespace selnoMex
 
             if (!ProductName.Equals(sytarexXML.GetAttribute(doc.DocumentElement, "ProductName"), StringComparison.OrdinalIgnoreCase))
             {
-                System.Exception ex = new Exception("The specified Product Name does not match the Product Name in the XMLUpdateURL.");
-                throw ex;
+                throw new Exception("The specified Product Name does not match the Product Name in the XMLUpdateURL.");
             }
 
             frmWebUpdate frm = new frmWebUpdate();
@@ -136,15 +135,13 @@ namespace selnoMex
 
             if (!ProductName.Equals(sytarexXML.GetAttribute(doc.DocumentElement, "ProductName"), StringComparison.OrdinalIgnoreCase))
             {
-                Exception ex = new Exception("The specified Product Name does not match the Product Name in the XMLUpdateURL.");
-                throw ex;
+                throw new Exception("The specified Product Name does not match the Product Name in the XMLUpdateURL.");
             }
 
             //Sanity check
             if (!sytarexXML.GetAttribute(doc.DocumentElement, "ProductVersion").Equals(sytarexXML.GetAttribute((XmlElement)doc.DocumentElement.FirstChild, "Version")))
             {
-                Exception ex = new Exception("The current Product Version does not match the Release Version.");
-                throw ex;
+                throw new Exception("The current Product Version does not match the Release Version.");
             }
 
             //Make sure a later version is available
