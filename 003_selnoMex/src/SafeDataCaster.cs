@@ -47,8 +47,6 @@ public static class SafeDataCaster {
 			return (int)Value;
 		} else if (Value is short) {
 			return (short)Value;
-		} else if (Value is int) {
-			return (int)Value;
 		} else if (Value is long) {
 			return (int)(long)Value;
 		}
@@ -62,19 +60,19 @@ public static class SafeDataCaster {
 
 	public static bool IsInt(object Value)
 	{
-		return (Value is int | Value is short | Value is int | Value is long);
+		return (Value is int | Value is short | Value is long);
 	}
 
 	public static bool IsInt(Type Value)
 	{
-		return (Value == typeof(int) | Value == typeof(short) | Value == typeof(int) | Value == typeof(long));
+		return (Value == typeof(int) | Value == typeof(short) | Value == typeof(long));
 	}
 
 	public static double ToDouble(object Value)
 	{
 		if (Value is DBNull) {
 			return 0;
-		} else if (Value is double | Value is double) {
+		} else if (Value is double) {
 			return (double)Value;
 		}
 
@@ -87,7 +85,7 @@ public static class SafeDataCaster {
 
 	public static bool ToBool(object Value)
 	{
-		if (Value is bool | Value is bool) {
+		if (Value is bool) {
 			return (bool)Value;
 		} else if (Value is long) {
 			// Any non-zero integer counts as true, so -1 (True in VB and Access data) gives true.

@@ -535,8 +535,6 @@ public static class sytarexXML {
 			Munger.SetValue(SourceObject, Name, GetAttributeSize(element, Name, new Size()));
 		} else if (type == typeof(int)) {
 			Munger.SetValue(SourceObject, Name, GetAttributeInt(element, Name));
-		} else if (type == typeof(int)) {
-			Munger.SetValue(SourceObject, Name, GetAttributeInt32(element, Name));
 		} else if (type == typeof(float)) {
 			Munger.SetValue(SourceObject, Name, GetAttributeFloat(element, Name));
 		} else if (type == typeof(double)) {
