@@ -15,13 +15,13 @@ namespace SYTAREX.Plastic
         public static Font SetUnicodeFont()
         {
             // 1. ลอง Segoe UI
-            Font f = new Font("Segoe UI", 9f);
+            Font segoeUI = new Font("Segoe UI", 9f);
             // Font substitutes another family when the named one isn't installed, so Name shows
             // whether the requested family was really found.
-            if (f.Name == "Segoe UI") return f;
+            if (segoeUI.Name == "Segoe UI") return segoeUI;
             // 2. ถ้าไม่มี ใช้ Arial Unicode MS (มักมี Thai glyphs)
-            Font fu = new Font("Arial Unicode MS", 9f);
-            if (fu.Name == "Arial Unicode MS") return fu;
+            Font arialUnicode = new Font("Arial Unicode MS", 9f);
+            if (arialUnicode.Name == "Arial Unicode MS") return arialUnicode;
             // 3. fallback สุดท้ายให้ Tahoma
             return new Font("Tahoma", 9f);
         }

@@ -158,30 +158,30 @@ namespace SYTAREX.Plastic
 
                 double v = ((i + lines - current) % lines) / 12.0;
 
-                int width = (int)(v * 355);
-                if (width > 255)
+                int alpha = (int)(v * 355);
+                if (alpha > 255)
                 {
-                    width = 255;
+                    alpha = 255;
                 }
 
-                Color color = Color.FromArgb(width, 0, 0, 0);
+                Color color = Color.FromArgb(alpha, 0, 0, 0);
 
 
 
 
-                Pen p1 = new Pen(color);
-                p1.Width = 4;
-                p1.StartCap = System.Drawing.Drawing2D.LineCap.Round;
-                p1.EndCap = System.Drawing.Drawing2D.LineCap.Round;
+                Pen pen = new Pen(color);
+                pen.Width = 4;
+                pen.StartCap = System.Drawing.Drawing2D.LineCap.Round;
+                pen.EndCap = System.Drawing.Drawing2D.LineCap.Round;
  
-                PointF p2 = new PointF(
+                PointF p1 = new PointF(
                     (float)(centerX + (radius - shortRadius) * Math.Cos(i * Math.PI / segments)),
                     (float)(centerY + (radius - shortRadius) * Math.Sin(i * Math.PI / segments)));
-                PointF p3 = new PointF(
+                PointF p2 = new PointF(
                     (float)(centerX + radius * Math.Cos((i) * Math.PI / segments)),
                     (float)(centerY + radius * Math.Sin((i) * Math.PI / segments)));
-                e.Graphics.DrawLine(p1, p2, p3);
-                p1.Dispose();
+                e.Graphics.DrawLine(pen, p1, p2);
+                pen.Dispose();
             }
             base.OnPaint(e);
         }

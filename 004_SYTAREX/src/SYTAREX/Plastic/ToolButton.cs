@@ -34,10 +34,10 @@ namespace SYTAREX.Plastic
 
             // Lists the assembly's embedded resource names to the debug output only; nothing else
             // reads them.
-            string[] str = GetType().Assembly.GetManifestResourceNames();
-            foreach (string str1 in str)
+            string[] resourceNames = GetType().Assembly.GetManifestResourceNames();
+            foreach (string resourceName in resourceNames)
             {
-                Debug.WriteLine(str1);
+                Debug.WriteLine(resourceName);
             }
         }
         #region Component Designer generated code

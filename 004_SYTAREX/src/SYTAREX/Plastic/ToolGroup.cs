@@ -220,15 +220,15 @@ namespace SYTAREX.Plastic
 			}
 		}
 		/// <summary>
-		/// Draws frame Offset (0 normal, 1 hover, 2 pressed, each 14 rows high) directly on screen.
+		/// Draws the given Frame (0 normal, 1 hover, 2 pressed, each 14 rows high) directly on screen.
 		/// The next full repaint restores frame 0.
 		/// </summary>
-		private void PaintButton(int Offset)
+		private void PaintButton(int Frame)
 		{
 			using (Graphics g = this.CreateGraphics())
 			{
 				Bitmap BMP = galneLia.Properties.Resources.PlasticBarButtons;
-				g.DrawImage(BMP, new Rectangle(this.Width - 17, this.Height - 16, 15, 14), new Rectangle(0, Offset * 14, 15, 14), GraphicsUnit.Pixel);	
+				g.DrawImage(BMP, new Rectangle(this.Width - 17, this.Height - 16, 15, 14), new Rectangle(0, Frame * 14, 15, 14), GraphicsUnit.Pixel);	
 			}
 		}
 		private void galneLiaBar_MouseMove(object sender, MouseEventArgs e)

@@ -25,9 +25,9 @@ namespace galneLia.DescriptionDropDown
         protected override void OnOpening(CancelEventArgs e)
         {
             Items.Clear();
-            foreach (DescriptionButton Button in _MenuItems)
+            foreach (DescriptionButton button in _MenuItems)
             {
-                Items.Add(new ToolStripControlHost(Button) { AutoSize = false });
+                Items.Add(new ToolStripControlHost(button) { AutoSize = false });
             }
             base.OnOpening(e);
         }
