@@ -368,11 +368,6 @@ namespace SYTAREX.Plastic
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics dc = e.Graphics;
-            Bitmap imgButtonBG;
-            if (mbmpCustomDraw == null)
-                imgButtonBG = galneLia.Properties.Resources.PlasticToolButtonBG;
-            else
-                imgButtonBG = mbmpCustomDraw;
 
             int x = SIDE_WIDTH + 1;
             ImageStateEnum imgState = ImageStateEnum.Normal;
@@ -443,8 +438,7 @@ namespace SYTAREX.Plastic
             // ArrowX - 4 marks the hit boundary that ValidDropLocation and OnClick use.
             if (_blnShowArrow)
             {
-                Bitmap imgArrow = galneLia.Properties.Resources.PlasticToolButtonDropArrow;
-                dc.DrawImage(imgArrow,ArrowX, 9);
+                dc.DrawImage(galneLia.Properties.Resources.PlasticToolButtonDropArrow,ArrowX, 9);
                 if (_DropArrowBehaviour == ToolButtonDropStyle.OnArrow)
                 {
                     dc.DrawLine(Pens.LightGray, ArrowX - 4, 2, ArrowX - 4, this.Height - 3);

@@ -180,8 +180,7 @@ namespace SYTAREX.Plastic
 		/// </summary>
 		private void UpdateStringFormat(System.Drawing.StringFormat format, System.Drawing.ContentAlignment alignment)
 		{
-			ContentAlignment verticalAlignment = alignment;
-			switch (verticalAlignment)
+			switch (alignment)
 			{
 				case ContentAlignment.TopLeft:
 				case ContentAlignment.TopCenter:
@@ -199,8 +198,7 @@ namespace SYTAREX.Plastic
 					format.LineAlignment = StringAlignment.Center;
 					break;
 			}
-			ContentAlignment horizontalAlignment = alignment;
-			switch (horizontalAlignment)
+			switch (alignment)
 			{
 				case ContentAlignment.TopRight:
 				case ContentAlignment.MiddleRight:
@@ -227,8 +225,7 @@ namespace SYTAREX.Plastic
 		{
 			using (Graphics g = this.CreateGraphics())
 			{
-				Bitmap BMP = galneLia.Properties.Resources.PlasticBarButtons;
-				g.DrawImage(BMP, new Rectangle(this.Width - 17, this.Height - 16, 15, 14), new Rectangle(0, Frame * 14, 15, 14), GraphicsUnit.Pixel);	
+				g.DrawImage(galneLia.Properties.Resources.PlasticBarButtons, new Rectangle(this.Width - 17, this.Height - 16, 15, 14), new Rectangle(0, Frame * 14, 15, 14), GraphicsUnit.Pixel);	
 			}
 		}
 		private void galneLiaBar_MouseMove(object sender, MouseEventArgs e)
