@@ -8,7 +8,7 @@ namespace SYTAREX.Plastic
         public PlasticMenuStrip()
         {
             Renderer = new PlasticToolStripRenderer();
-            Font = PlasticStripHelper.SetUnicodeFont();
+            Font = PlasticStripHelper.CreateUnicodeFont();
         }
 
         private bool suppressHighlighting = false;

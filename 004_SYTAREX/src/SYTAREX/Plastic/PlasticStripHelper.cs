@@ -12,7 +12,7 @@ namespace SYTAREX.Plastic
     /// </summary>
     internal static class PlasticStripHelper
     {
-        public static Font SetUnicodeFont()
+        public static Font CreateUnicodeFont()
         {
             // 1. ลอง Segoe UI
             Font segoeUI = new Font("Segoe UI", 9f);

@@ -23,7 +23,7 @@ namespace SYTAREX.Plastic
             Renderer = new PlasticToolStripRenderer();
             AutoSize = false;
             Size = new Size(Size.Width, 30);
-            Font = PlasticStripHelper.SetUnicodeFont();
+            Font = PlasticStripHelper.CreateUnicodeFont();
             GripStyle = ToolStripGripStyle.Hidden;
         }
 
