@@ -69,11 +69,11 @@ namespace SYTAREX.Style
                 g.DrawImage(bmp, new Rectangle(BUTTON_LEFT, 0, this.Width - BUTTON_LEFT - BUTTON_RIGHT, BUTTON_HEIGHT),
                     new Rectangle(2, intImageIndex * BUTTON_HEIGHT, 1, BUTTON_HEIGHT), GraphicsUnit.Pixel);
 
-                g.DrawImage(bmp, new Rectangle(0, 0, 3, BUTTON_HEIGHT),
-                    new Rectangle(0, intImageIndex * BUTTON_HEIGHT, 3, BUTTON_HEIGHT), GraphicsUnit.Pixel);
+                g.DrawImage(bmp, new Rectangle(0, 0, BUTTON_LEFT, BUTTON_HEIGHT),
+                    new Rectangle(0, intImageIndex * BUTTON_HEIGHT, BUTTON_LEFT, BUTTON_HEIGHT), GraphicsUnit.Pixel);
 
-                g.DrawImage(bmp, new Rectangle(this.Width - 9, 0, 9, BUTTON_HEIGHT),
-                    new Rectangle(5, intImageIndex * BUTTON_HEIGHT, 9, BUTTON_HEIGHT), GraphicsUnit.Pixel);
+                g.DrawImage(bmp, new Rectangle(this.Width - BUTTON_RIGHT, 0, BUTTON_RIGHT, BUTTON_HEIGHT),
+                    new Rectangle(5, intImageIndex * BUTTON_HEIGHT, BUTTON_RIGHT, BUTTON_HEIGHT), GraphicsUnit.Pixel);
 
                 //Draw line cap
                 if (this.Enabled)
