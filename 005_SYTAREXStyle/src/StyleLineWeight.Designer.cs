@@ -44,7 +44,7 @@ namespace SYTAREX.Style
             this.menuPopup.Name = "menuPopup";
             this.menuPopup.Size = new System.Drawing.Size(61, 4);
             // 
-            // sytarexMetalLineStyle
+            // sytarexMetalLineWeight
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.DoubleBuffered = true;
@@ -52,10 +52,10 @@ namespace SYTAREX.Style
             this.MinimumSize = new System.Drawing.Size(18, 15);
             this.Name = "StyleLineWeight";
             this.Size = new System.Drawing.Size(40, 15);
-            this.Load += new System.EventHandler(this.sytarexMetalLineStyle_Load);
-            this.Click += new System.EventHandler(this.sytarexMetalLineStyle_Click);
+            this.Load += new System.EventHandler(this.sytarexMetalLineWeight_Load);
+            this.Click += new System.EventHandler(this.sytarexMetalLineWeight_Click);
             this.MouseEnter += new System.EventHandler(this.sytarexMetalLineWeight_MouseEnter);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.sytarexMetalLineStyle_Paint);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.sytarexMetalLineWeight_Paint);
             this.MouseLeave += new System.EventHandler(this.sytarexMetalLineWeight_MouseLeave);
             this.ResumeLayout(false);
 

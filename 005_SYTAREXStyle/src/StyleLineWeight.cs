@@ -33,7 +33,7 @@ namespace SYTAREX.Style
         }
 
         //------------------------
-        private void sytarexMetalLineStyle_Paint(object sender, PaintEventArgs e)
+        private void sytarexMetalLineWeight_Paint(object sender, PaintEventArgs e)
         {
             Graphics g = e.Graphics;
             int intImageIndex = 0;
@@ -76,18 +76,18 @@ namespace SYTAREX.Style
             catch { }
         }
 
-        private void sytarexMetalLineStyle_Load(object sender, EventArgs e)
+        private void sytarexMetalLineWeight_Load(object sender, EventArgs e)
         {
             //Populate popup menu items
             for (int i = 1; i < 10; i++)
             {
                 // Each int is passed as a float, so items read "1" to "9" and each Tag holds a
                 // boxed float.
-                AddStyleToMenu(i);
+                AddWeightToMenu(i);
             }
         }
 
-        private void AddStyleToMenu(float LineWeight)
+        private void AddWeightToMenu(float LineWeight)
         {
             //Create sample icon
             //... 32-bit ARGB bitmap
@@ -103,15 +103,15 @@ namespace SYTAREX.Style
             p.Dispose();
 
             //Create new menu item
-            System.Windows.Forms.ToolStripItem mi = menuPopup.Items.Add(LineWeight.ToString(), img, LineStyle_Click);
+            System.Windows.Forms.ToolStripItem mi = menuPopup.Items.Add(LineWeight.ToString(), img, LineWeight_Click);
 
             //Store the sample WEIGHT in tag
             mi.Tag = LineWeight;
         }
 
-        private void LineStyle_Click(object sender, EventArgs e)
+        private void LineWeight_Click(object sender, EventArgs e)
         {
-            // The later (float) cast unboxes Tag, which only succeeds because AddStyleToMenu
+            // The later (float) cast unboxes Tag, which only succeeds because AddWeightToMenu
             // stored a float.
             System.Windows.Forms.ToolStripItem m = sender as System.Windows.Forms.ToolStripItem;
 
@@ -123,7 +123,7 @@ namespace SYTAREX.Style
             if (Changed != null) Changed(this, null);
         }
 
-        private void sytarexMetalLineStyle_Click(object sender, EventArgs e)
+        private void sytarexMetalLineWeight_Click(object sender, EventArgs e)
         {
             // Maps the lower-left corner from parent to screen to client coordinates and lifts it
             // 2 pixels, giving (0, 13) for a 15-pixel height, so the menu overlaps the bottom
