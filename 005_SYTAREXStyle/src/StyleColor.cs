@@ -176,25 +176,25 @@ namespace SYTAREX.Style
 
             try
             {
-                Bitmap copy = galdeVo.Properties.Resources.MetalColorPickerBG;
+                Bitmap bmp = galdeVo.Properties.Resources.MetalColorPickerBG;
 
                 // Selects a 15-pixel-high row of the background strip: 0 normal, 1 hovered, 2
                 // disabled. Disabled is checked last so it wins over hover.
-                int plus = 0;
+                int intImageIndex = 0;
                 if (mblnMouseOver)
                 {
-                    plus = 1;
+                    intImageIndex = 1;
                 }
 
                 if (!this.Enabled)
                 {
-                    plus = 2;
+                    intImageIndex = 2;
                 }
                 //Fill center
-                g.DrawImage(copy, new Rectangle(BUTTON_LEFT, 0, this.Width - BUTTON_LEFT - BUTTON_RIGHT, BUTTON_HEIGHT), new Rectangle(2, plus * BUTTON_HEIGHT, 1, BUTTON_HEIGHT), GraphicsUnit.Pixel);
+                g.DrawImage(bmp, new Rectangle(BUTTON_LEFT, 0, this.Width - BUTTON_LEFT - BUTTON_RIGHT, BUTTON_HEIGHT), new Rectangle(2, intImageIndex * BUTTON_HEIGHT, 1, BUTTON_HEIGHT), GraphicsUnit.Pixel);
                 // Caps are drawn after the stretched centre so they sit on top at both ends.
-                g.DrawImage(copy, new Rectangle(0, 0, BUTTON_LEFT, BUTTON_HEIGHT), new Rectangle(0, plus * BUTTON_HEIGHT, BUTTON_LEFT, BUTTON_HEIGHT), GraphicsUnit.Pixel);
-                g.DrawImage(copy, new Rectangle(this.Width - BUTTON_RIGHT, 0, BUTTON_RIGHT, BUTTON_HEIGHT), new Rectangle(5, plus * BUTTON_HEIGHT, BUTTON_RIGHT, BUTTON_HEIGHT), GraphicsUnit.Pixel);
+                g.DrawImage(bmp, new Rectangle(0, 0, BUTTON_LEFT, BUTTON_HEIGHT), new Rectangle(0, intImageIndex * BUTTON_HEIGHT, BUTTON_LEFT, BUTTON_HEIGHT), GraphicsUnit.Pixel);
+                g.DrawImage(bmp, new Rectangle(this.Width - BUTTON_RIGHT, 0, BUTTON_RIGHT, BUTTON_HEIGHT), new Rectangle(5, intImageIndex * BUTTON_HEIGHT, BUTTON_RIGHT, BUTTON_HEIGHT), GraphicsUnit.Pixel);
 
 
                 // Line style shrinks the swatch by 2 pixels at top and bottom so it shows as a

@@ -82,10 +82,10 @@ namespace SYTAREX.Style
 
         private void FontScale_Click(object sender, EventArgs e)
         {
-            System.Windows.Forms.ToolStripItem m = sender as System.Windows.Forms.ToolStripItem;
+            System.Windows.Forms.ToolStripItem item = sender as System.Windows.Forms.ToolStripItem;
 
             //Update control's scale
-            _FontScale = (int)m.Tag;
+            _FontScale = (int)item.Tag;
             this.Invalidate();
 
             //Fire event

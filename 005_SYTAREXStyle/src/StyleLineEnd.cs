@@ -137,10 +137,10 @@ namespace SYTAREX.Style
 
         private void LineCap_Click(object sender, EventArgs e)
         {
-            System.Windows.Forms.ToolStripItem m = sender as System.Windows.Forms.ToolStripItem;
+            System.Windows.Forms.ToolStripItem item = sender as System.Windows.Forms.ToolStripItem;
 
             //Update control's cap
-            _LineCapStyle = (LineCap)m.Tag;
+            _LineCapStyle = (LineCap)item.Tag;
             this.Invalidate();
 
             //Fire event

@@ -106,10 +106,10 @@ namespace SYTAREX.Style
 
         private void LineStyle_Click(object sender, EventArgs e)
         {
-            System.Windows.Forms.ToolStripItem m = sender as System.Windows.Forms.ToolStripItem;
+            System.Windows.Forms.ToolStripItem item = sender as System.Windows.Forms.ToolStripItem;
 
             //Update control's style
-            _LineStyle = (DashStyle)m.Tag;
+            _LineStyle = (DashStyle)item.Tag;
             this.Invalidate();
 
             //Fire event

@@ -113,10 +113,10 @@ namespace SYTAREX.Style
         {
             // The later (float) cast unboxes Tag, which only succeeds because AddWeightToMenu
             // stored a float.
-            System.Windows.Forms.ToolStripItem m = sender as System.Windows.Forms.ToolStripItem;
+            System.Windows.Forms.ToolStripItem item = sender as System.Windows.Forms.ToolStripItem;
 
             //Update control's style
-            _LineWeight = (float)m.Tag;
+            _LineWeight = (float)item.Tag;
             this.Invalidate();
 
             //Fire event

@@ -140,14 +140,14 @@ namespace SYTAREX.Style
         /// Paints into the slider's own GradientImage: the checker pattern first, then a horizontal
         /// gradient over 152 by 8 pixels from opaque on the left to transparent on the right.
         /// </summary>
-        private void UpdateAlphaSlider(Color PreviewColor)
+        private void UpdateAlphaSlider(Color color)
         {
             try
             {
                 Graphics gSlider = Graphics.FromImage(Alpha.GradientImage);
                 Rectangle rSlider = new Rectangle(0, 0, 152, 8);
-                Color c1 = Color.FromArgb(255, PreviewColor);
-                Color c2 = Color.FromArgb(0, PreviewColor);
+                Color c1 = Color.FromArgb(255, color);
+                Color c2 = Color.FromArgb(0, color);
 
                 using (TextureBrush imgBrush = new TextureBrush(galdeVo.Properties.Resources.TransPat))
                 {
