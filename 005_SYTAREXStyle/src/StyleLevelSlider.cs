@@ -23,7 +23,7 @@ namespace SYTAREX.Style
         private float _fltValue = 0;
         private Bitmap _bmpGradient;
         private readonly Image _imgHandle = galdeVo.Properties.Resources.LevelSliderHandle;
-        private int HANDLE_WIDTH;
+        private int _intHandleWidth;
 
         public StyleLevelSlider()
         {
@@ -32,7 +32,7 @@ namespace SYTAREX.Style
             SetStyle(ControlStyles.UserPaint, true);
             SetStyle(ControlStyles.ResizeRedraw, true);
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-            HANDLE_WIDTH = _imgHandle.Width;
+            _intHandleWidth = _imgHandle.Width;
         }
 
         [Category("Data"), Description("Specifies the minimum allowable value.")]
@@ -70,12 +70,12 @@ namespace SYTAREX.Style
 
         private int ValueToScreen(float Value)
         {
-            return (int)Math.Floor((double)((Width - HANDLE_WIDTH) / (_fltMax - _fltMin) * (Value - _fltMin)));
+            return (int)Math.Floor((double)((Width - _intHandleWidth) / (_fltMax - _fltMin) * (Value - _fltMin)));
         }
 
         private float ScreenToValue(int X)
         {
-            float Val = (float)X / (float)(Width - HANDLE_WIDTH) * (_fltMax - _fltMin) + _fltMin;
+            float Val = (float)X / (float)(Width - _intHandleWidth) * (_fltMax - _fltMin) + _fltMin;
             return Math.Min(Math.Max(Val, _fltMin), _fltMax);
         }
 
@@ -101,7 +101,7 @@ namespace SYTAREX.Style
         {
             if (e.Button != MouseButtons.Left || !Enabled)
                 return;
-            _fltValue = ScreenToValue(e.X - HANDLE_WIDTH / 2);
+            _fltValue = ScreenToValue(e.X - _intHandleWidth / 2);
             if (Change != null)
                 Change(this, e);
             Refresh();
