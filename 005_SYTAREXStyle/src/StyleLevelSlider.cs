@@ -70,12 +70,12 @@ namespace SYTAREX.Style
 
         private int ValueToScreen(float Value)
         {
-            return (int)Math.Floor((double)((Width - _intHandleWidth) / (_fltMax - _fltMin) * (Value - _fltMin)));
+            return (int)Math.Floor((Width - _intHandleWidth) / (_fltMax - _fltMin) * (Value - _fltMin));
         }
 
         private float ScreenToValue(int X)
         {
-            float Val = (float)X / (float)(Width - _intHandleWidth) * (_fltMax - _fltMin) + _fltMin;
+            float Val = (float)X / (Width - _intHandleWidth) * (_fltMax - _fltMin) + _fltMin;
             return Math.Min(Math.Max(Val, _fltMin), _fltMax);
         }
 

@@ -145,7 +145,7 @@ namespace SYTAREX.Style
                     g.DrawImage(bmpArrow, this.Width - bmpArrow.Width - 2, this.Height - bmpArrow.Height - 2);
 
                 //... draw symbol in center
-                using (Font f = new Font(ctlSymbolPicker.SelectedFont, (float)this.Height*0.5f))
+                using (Font f = new Font(ctlSymbolPicker.SelectedFont, this.Height*0.5f))
                 {
                     // The font is half the control height in points, 12 for a 24-pixel control;
                     // measuring the character lets it be centered both ways.
