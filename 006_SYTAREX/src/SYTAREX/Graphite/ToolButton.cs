@@ -319,7 +319,7 @@ namespace SYTAREX.Graphite
 		{
 			int Pad = 0;
 			if ((RelativeTo._ButtonStyle==ToolButtonStyle.RowFull) || (RelativeTo._ButtonStyle==ToolButtonStyle.RowEnd))
-				Pad = START_MIDDLE;
+				Pad = 6;
 			Left = RelativeTo.Right + Pad;
 		}
 		
@@ -364,34 +364,34 @@ namespace SYTAREX.Graphite
 				g.DrawImage(bmp, new Rectangle(SIDE_WIDTH, 0, Width - SIDE_WIDTH - SIDE_WIDTH, BUTTON_HEIGHT), new Rectangle(SIDE_WIDTH, BUTTON_HEIGHT * ((int)ImageState), 1, BUTTON_HEIGHT), GraphicsUnit.Pixel);
 				// Draw the Left
 				if ((_ButtonStyle == ToolButtonStyle.RowFull) || (_ButtonStyle == ToolButtonStyle.RowStart))
-					g.DrawImage(bmp, new Rectangle(0, 0, 2, BUTTON_HEIGHT), new Rectangle(0, BUTTON_HEIGHT * ((int)ImageState), SIDE_WIDTH, BUTTON_HEIGHT), GraphicsUnit.Pixel);
+					g.DrawImage(bmp, new Rectangle(0, 0, SIDE_WIDTH, BUTTON_HEIGHT), new Rectangle(0, BUTTON_HEIGHT * ((int)ImageState), SIDE_WIDTH, BUTTON_HEIGHT), GraphicsUnit.Pixel);
 				else
 					if (_ButtonStyle == ToolButtonStyle.RowMiddle)
-						g.DrawImage(bmp, new Rectangle(0, 0, 2, BUTTON_HEIGHT), new Rectangle(START_MIDDLE, BUTTON_HEIGHT * ((int)ImageState), SIDE_WIDTH, BUTTON_HEIGHT), GraphicsUnit.Pixel);
+						g.DrawImage(bmp, new Rectangle(0, 0, SIDE_WIDTH, BUTTON_HEIGHT), new Rectangle(START_MIDDLE, BUTTON_HEIGHT * ((int)ImageState), SIDE_WIDTH, BUTTON_HEIGHT), GraphicsUnit.Pixel);
 					else
-						g.DrawImage(bmp, new Rectangle(0, 0, 2, BUTTON_HEIGHT), new Rectangle(START_END, BUTTON_HEIGHT * ((int)ImageState), SIDE_WIDTH, BUTTON_HEIGHT), GraphicsUnit.Pixel);
+						g.DrawImage(bmp, new Rectangle(0, 0, SIDE_WIDTH, BUTTON_HEIGHT), new Rectangle(START_END, BUTTON_HEIGHT * ((int)ImageState), SIDE_WIDTH, BUTTON_HEIGHT), GraphicsUnit.Pixel);
 				// Draw The Right
 				if ((_ButtonStyle == ToolButtonStyle.RowFull) || (_ButtonStyle == ToolButtonStyle.RowEnd))
-					g.DrawImage(bmp, new Rectangle(Width - 2, 0, 2, BUTTON_HEIGHT), new Rectangle(bmp.Width - SIDE_WIDTH, BUTTON_HEIGHT * ((int)ImageState), SIDE_WIDTH, BUTTON_HEIGHT), GraphicsUnit.Pixel);
+					g.DrawImage(bmp, new Rectangle(Width - SIDE_WIDTH, 0, SIDE_WIDTH, BUTTON_HEIGHT), new Rectangle(bmp.Width - SIDE_WIDTH, BUTTON_HEIGHT * ((int)ImageState), SIDE_WIDTH, BUTTON_HEIGHT), GraphicsUnit.Pixel);
 				else
 					if (_ButtonStyle == ToolButtonStyle.RowMiddle)
-						g.DrawImage(bmp, new Rectangle(Width - 2, 0, 2, BUTTON_HEIGHT), new Rectangle(8, BUTTON_HEIGHT * ((int)ImageState), SIDE_WIDTH, BUTTON_HEIGHT), GraphicsUnit.Pixel);
+						g.DrawImage(bmp, new Rectangle(Width - SIDE_WIDTH, 0, SIDE_WIDTH, BUTTON_HEIGHT), new Rectangle(8, BUTTON_HEIGHT * ((int)ImageState), SIDE_WIDTH, BUTTON_HEIGHT), GraphicsUnit.Pixel);
 					else
-						g.DrawImage(bmp, new Rectangle(Width - 2, 0, 2, BUTTON_HEIGHT), new Rectangle(4, BUTTON_HEIGHT * ((int)ImageState), SIDE_WIDTH, BUTTON_HEIGHT), GraphicsUnit.Pixel);
+						g.DrawImage(bmp, new Rectangle(Width - SIDE_WIDTH, 0, SIDE_WIDTH, BUTTON_HEIGHT), new Rectangle(4, BUTTON_HEIGHT * ((int)ImageState), SIDE_WIDTH, BUTTON_HEIGHT), GraphicsUnit.Pixel);
 			}
 			if (_ButtonGlyph!=null)
 			{
 				if (Enabled)
-					g.DrawImage(_ButtonGlyph,4, PAD_GLYPH_CAPTION);
+					g.DrawImage(_ButtonGlyph,4, 3);
 				else
 				{
-					ControlPaint.DrawImageDisabled(g, _ButtonGlyph, 4, PAD_GLYPH_CAPTION, Color.Gray);
+					ControlPaint.DrawImageDisabled(g, _ButtonGlyph, 4, 3, Color.Gray);
 				}
-				ButtonTextStart += _ButtonGlyph.Width + 3;
+				ButtonTextStart += _ButtonGlyph.Width + PAD_GLYPH_CAPTION;
 			}
 			
 			SizeF Pos = g.MeasureString(_strCaption, Font);
-			int VAlign = (int)(START_END - (Pos.Height / 2f)) + 1;
+			int VAlign = (int)(BUTTON_HEIGHT / 2 - (Pos.Height / 2f)) + 1;
 			if (ImageState == ImageStateEnum.Disabled)
 				g.DrawString(_strCaption, Font, Brushes.Gray, ButtonTextStart, VAlign, StringFormat.GenericTypographic);
 			else
@@ -534,7 +534,7 @@ namespace SYTAREX.Graphite
 		{
 			int OrdWidth = 6;
 
-			if (_ButtonGlyph != null) OrdWidth += _ButtonGlyph.Width + 3;
+			if (_ButtonGlyph != null) OrdWidth += _ButtonGlyph.Width + PAD_GLYPH_CAPTION;
 			if (_strCaption.Length > 0)
 			{
 				Graphics g = CreateGraphics();
