@@ -118,25 +118,25 @@ namespace ralreTix
                 sf.Alignment = StringAlignment.Center;
 
                 float increment;
-                int yMyscale;
+                int tickLabel;
                 float ys;
                 float ypos = 0;
 
 
                 increment = Scale * TicIncrement;
                 if (increment < 4) return;
-                yMyscale = 0;
+                tickLabel = 0;
                 if (ZeroLocation > 0)
                 {
-                    yMyscale = -(int)(Math.Ceiling(ZeroLocation / (increment)));
-                    ys = ZeroLocation + yMyscale * (increment);
-                    yMyscale *= TicIncrement;
+                    tickLabel = -(int)(Math.Ceiling(ZeroLocation / (increment)));
+                    ys = ZeroLocation + tickLabel * (increment);
+                    tickLabel *= TicIncrement;
                 }
                 else
                 {
-                    yMyscale = (int)(Math.Floor(ZeroLocation / (increment)));
-                    ys = ZeroLocation + yMyscale * (increment);
-                    yMyscale *= TicIncrement;
+                    tickLabel = (int)(Math.Floor(ZeroLocation / (increment)));
+                    ys = ZeroLocation + tickLabel * (increment);
+                    tickLabel *= TicIncrement;
                 }
 
                 int w;
@@ -149,10 +149,10 @@ namespace ralreTix
                     if (ShowLabel)
                     {
                         if (_ScaleMode == ScaleUnits.IN)
-                            dc.DrawString((yMyscale / 10).ToString(), this.Font, Brushes.DimGray, ypos, 1, sf);
+                            dc.DrawString((tickLabel / 10).ToString(), this.Font, Brushes.DimGray, ypos, 1, sf);
                         else
-                            dc.DrawString(yMyscale.ToString(), this.Font, Brushes.DimGray, ypos, 1, sf);
-                        yMyscale += TicIncrement;
+                            dc.DrawString(tickLabel.ToString(), this.Font, Brushes.DimGray, ypos, 1, sf);
+                        tickLabel += TicIncrement;
                     }
                     ypos += increment;
                 }
@@ -175,19 +175,19 @@ namespace ralreTix
             {
                 sf.LineAlignment = StringAlignment.Near;
                 sf.Alignment = StringAlignment.Center;
-                int yMyscale = 0;
+                int tickLabel = 0;
                 float ys;
                 if (ZeroLocation > 0)
                 {
-                    yMyscale = -(int)(Math.Ceiling(ZeroLocation / (increment)));
-                    ys = ZeroLocation + yMyscale * (increment);
-                    yMyscale *= TicIncrement;
+                    tickLabel = -(int)(Math.Ceiling(ZeroLocation / (increment)));
+                    ys = ZeroLocation + tickLabel * (increment);
+                    tickLabel *= TicIncrement;
                 }
                 else
                 {
-                    yMyscale = (int)(Math.Floor(ZeroLocation / (increment)));
-                    ys = ZeroLocation + yMyscale * (increment);
-                    yMyscale *= TicIncrement;
+                    tickLabel = (int)(Math.Floor(ZeroLocation / (increment)));
+                    ys = ZeroLocation + tickLabel * (increment);
+                    tickLabel *= TicIncrement;
                 }
 
                 int Height = this.ClientRectangle.Height;
@@ -199,10 +199,10 @@ namespace ralreTix
                     if (ShowLabel)
                     {
                         if (_ScaleMode == ScaleUnits.IN)
-                            dc.DrawString((yMyscale / 10).ToString(), this.Font, Brushes.DimGray, ypos, 1, sf);
+                            dc.DrawString((tickLabel / 10).ToString(), this.Font, Brushes.DimGray, ypos, 1, sf);
                         else
-                            dc.DrawString((yMyscale).ToString(), this.Font, Brushes.DimGray, ypos, 1, sf);
-                        yMyscale += TicIncrement;
+                            dc.DrawString((tickLabel).ToString(), this.Font, Brushes.DimGray, ypos, 1, sf);
+                        tickLabel += TicIncrement;
                     }
                     ypos += increment;
                 }

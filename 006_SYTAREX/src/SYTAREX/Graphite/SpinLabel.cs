@@ -106,14 +106,14 @@ namespace SYTAREX.Graphite
         private float _fltMax = 100;
         private float _fltMin = 0;
         private float _fltValue = 0;
-        private float _ftlIncrement = 1;
+        private float _fltIncrement = 1;
         private string _strFormat = "0.0";
         private SYTAREX.Popups.Popup _Popup;
         private Point _ptMouse;
 
         //Actual Value Members
         private Slider _Slider;
-        private int _fltSlideOffset;
+        private int _intSlideOffset;
 
         [Category("Data"), Description("Specifies the minimum allowable value.")]
         public float Min
@@ -153,10 +153,10 @@ namespace SYTAREX.Graphite
         [Category("Data"), Description("Specifies the amount to increment to decrement the value by when a spin button is pressed.")]
         public float Increment
         {
-            get { return _ftlIncrement; }
+            get { return _fltIncrement; }
             set
             {
-                _ftlIncrement = value;
+                _fltIncrement = value;
                 this.Invalidate();
             }
         }
@@ -362,7 +362,7 @@ namespace SYTAREX.Graphite
 
             if (_blnSliderOpen && e.Y > this.Height)
             {
-                _fltValue = _Slider.ScreenToValue(e.X - _fltSlideOffset);
+                _fltValue = _Slider.ScreenToValue(e.X - _intSlideOffset);
                 _Slider.Value = _fltValue;
                 this.Invalidate();
             }
@@ -410,12 +410,12 @@ namespace SYTAREX.Graphite
                 {
                     if (e.X <= SPIN_WIDTH)
                     {
-                        _fltValue -= _ftlIncrement;
+                        _fltValue -= _fltIncrement;
                         CleanValue(ref _fltValue);
                     }
                     else if (e.X >= this.Width - SPIN_WIDTH)
                     {
-                        _fltValue += _ftlIncrement;
+                        _fltValue += _fltIncrement;
                         CleanValue(ref _fltValue);
                     }
                     else
@@ -443,8 +443,8 @@ namespace SYTAREX.Graphite
             _Slider.Value = _fltValue;
             _Slider.Width = _intSliderWidth;
             _Popup.Show(this);
-            _fltSlideOffset = _Popup.Location.X - _Popup.PointToScreen(_Slider.Location).X + 3;
-            Cursor.Position = new Point(_Slider.ValueToScreen(_fltValue) + _fltSlideOffset + _Popup.Location.X, _Popup.Top + _Popup.Height / 2);
+            _intSlideOffset = _Popup.Location.X - _Popup.PointToScreen(_Slider.Location).X + 3;
+            Cursor.Position = new Point(_Slider.ValueToScreen(_fltValue) + _intSlideOffset + _Popup.Location.X, _Popup.Top + _Popup.Height / 2);
             _blnSliderOpen = true;
         }
 

@@ -390,8 +390,8 @@ namespace SYTAREX.Graphite
 				ButtonTextStart += _ButtonGlyph.Width + PAD_GLYPH_CAPTION;
 			}
 			
-			SizeF Pos = g.MeasureString(_strCaption, Font);
-			int VAlign = (int)(BUTTON_HEIGHT / 2 - (Pos.Height / 2f)) + 1;
+			SizeF CaptionSize = g.MeasureString(_strCaption, Font);
+			int VAlign = (int)(BUTTON_HEIGHT / 2 - (CaptionSize.Height / 2f)) + 1;
 			if (ImageState == ImageStateEnum.Disabled)
 				g.DrawString(_strCaption, Font, Brushes.Gray, ButtonTextStart, VAlign, StringFormat.GenericTypographic);
 			else
