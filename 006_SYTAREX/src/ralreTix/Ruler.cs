@@ -64,10 +64,6 @@ namespace ralreTix
         {
             
             Graphics dc = e.Graphics;
-            float inc = 0f;
-            
-                inc = _fltScale * 10;
-            
 
 
 

@@ -110,7 +110,6 @@ namespace SYTAREX.Graphite
                     Graph.FillRectangle(new SolidBrush(Color.FromArgb(235, 235, 235)), 0, 0, Width, 18);
                     Graph.DrawLine(Pens.DarkGray, 0, 18, Width, 18);
                     Graph.DrawString(mstrCaption, Font, new SolidBrush(Color.FromArgb(76, 83, 92)), 5, 2, StringFormat.GenericTypographic);
-                    SizeF sz = Graph.MeasureString(mstrCaption, Font);
                 }
                 else if (_Style == GroupBoxStyles.Plastic)
                 {
@@ -143,7 +142,6 @@ namespace SYTAREX.Graphite
                         Graph.FillRectangle(brush, r);
                     Graph.DrawRectangle(Pens.DimGray, r);
                     Graph.DrawString(mstrCaption, Font, new SolidBrush(Color.FromArgb(76, 83, 92)), 5, 3, StringFormat.GenericTypographic);
-                    SizeF sz = Graph.MeasureString(mstrCaption, Font);
                 }
             }
             catch { }

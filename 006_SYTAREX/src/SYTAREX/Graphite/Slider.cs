@@ -107,7 +107,7 @@ namespace SYTAREX.Graphite
 
         public int ValueToScreen(float Value)
         {
-            return (int)Math.Floor((double)((Width - HANDLE_WIDTH) / (_fltMax - _fltMin) * (Value - _fltMin)));
+            return (int)Math.Floor((Width - HANDLE_WIDTH) / (_fltMax - _fltMin) * (Value - _fltMin));
         }
 
         public float ScreenToValue(int X)

@@ -542,7 +542,7 @@ namespace SYTAREX.Graphite
 				g.Dispose();
 			}
 			if (_blnShowArrow) OrdWidth += 8;
-			MinimumSize = new Size((int)OrdWidth, 22);
+			MinimumSize = new Size(OrdWidth, 22);
 		}
 
 		private void ToolButton_MouseMove(object sender, MouseEventArgs e)
