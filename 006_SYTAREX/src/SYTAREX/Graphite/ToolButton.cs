@@ -319,7 +319,7 @@ namespace SYTAREX.Graphite
 		{
 			int Pad = 0;
 			if ((RelativeTo._ButtonStyle==ToolButtonStyle.RowFull) || (RelativeTo._ButtonStyle==ToolButtonStyle.RowEnd))
-				Pad = 6;
+				Pad = START_MIDDLE;
 			Left = RelativeTo.Right + Pad;
 		}
 		
@@ -382,16 +382,16 @@ namespace SYTAREX.Graphite
 			if (_ButtonGlyph!=null)
 			{
 				if (Enabled)
-					g.DrawImage(_ButtonGlyph,4, 3);
+					g.DrawImage(_ButtonGlyph,4, PAD_GLYPH_CAPTION);
 				else
 				{
-					ControlPaint.DrawImageDisabled(g, _ButtonGlyph, 4, 3, Color.Gray);
+					ControlPaint.DrawImageDisabled(g, _ButtonGlyph, 4, PAD_GLYPH_CAPTION, Color.Gray);
 				}
 				ButtonTextStart += _ButtonGlyph.Width + PAD_GLYPH_CAPTION;
 			}
 			
 			SizeF CaptionSize = g.MeasureString(_strCaption, Font);
-			int VAlign = (int)(BUTTON_HEIGHT / 2 - (CaptionSize.Height / 2f)) + 1;
+			int VAlign = (int)(START_END - (CaptionSize.Height / 2f)) + 1;
 			if (ImageState == ImageStateEnum.Disabled)
 				g.DrawString(_strCaption, Font, Brushes.Gray, ButtonTextStart, VAlign, StringFormat.GenericTypographic);
 			else
