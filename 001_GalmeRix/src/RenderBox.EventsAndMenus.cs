@@ -13,38 +13,38 @@ namespace GalmeRix
     {
         #region " Events "
         public event EventHandler ToolChanged {
-            add { m += value; }
-            remove { m -= value; }
+            add { _ToolChanged += value; }
+            remove { _ToolChanged -= value; }
         }
         /// <summary>Notifies of a dimension change.</summary>
         public event FormatDimensionArgs FormatDimension {
-            add { n += value; }
-            remove { n -= value; }
+            add { _FormatDimension += value; }
+            remove { _FormatDimension -= value; }
         }
         /// <summary>Notifies of a dimension change for polylines.</summary>
         public event FormatPolyDimensionArgs FormatPolyDimension {
-            add { p += value; }
-            remove { p -= value; }
+            add { _FormatPolyDimension += value; }
+            remove { _FormatPolyDimension -= value; }
         }
         /// <summary>Notifies of a change of redlines, adds undo step.</summary>
         public event RedlineChangedArgs RedlineChanged {
-            add { q += value; }
-            remove { q -= value; }
+            add { _RedlineChanged += value; }
+            remove { _RedlineChanged -= value; }
         }
         /// <summary>Notifies of a change of redlines (allows reflective redlines to update) but does not add undo step.</summary>
         public event GraphicModifiedArgs GraphicModified {
-            add { r += value; }
-            remove { r -= value; }
+            add { _GraphicModified += value; }
+            remove { _GraphicModified -= value; }
         }
         /// <summary>Reports the text for the status field on the statusbar.</summary>
         public event StatusMessageArgs Prompt {
-            add { t += value; }
-            remove { t -= value; }
+            add { _Prompt += value; }
+            remove { _Prompt -= value; }
         }
         /// <summary>Reports the mouse position for the status field on the statusbar.</summary>
         public event StatusMessageArgs PositionChanged {
-            add { u += value; }
-            remove { u -= value; }
+            add { _PositionChanged += value; }
+            remove { _PositionChanged -= value; }
         }
 
 
@@ -62,8 +62,8 @@ namespace GalmeRix
         internal void RaiseRedlineChanged(string Caption, bool GeometryChanged) {
           // The handler receives GeometryChanged so it can decide how to record the undo step. The
           // toolbar is refreshed even when nobody is listening.
-          if (q != null) {
-                q(this, Caption, GeometryChanged);
+          if (_RedlineChanged != null) {
+                _RedlineChanged(this, Caption, GeometryChanged);
             }
             UpdateToolbarState();
         }
@@ -71,23 +71,23 @@ namespace GalmeRix
         /// <summary>Notifies that redlines have been modified.</summary>
         /// <param name="Graphic">The graphic that was modified.</param>
         internal void RaliseGraphicModified(esgGraphic Graphic) {
-            if (r != null) {
-                r(Graphic);
+            if (_GraphicModified != null) {
+                _GraphicModified(Graphic);
             }
         }
 
         /// <summary>Clears the prompt message.</summary>
         internal void RaisePrompt() {
-            if (t != null) {
-                t("");
+            if (_Prompt != null) {
+                _Prompt("");
             }
         }
 
         /// <summary>Reports a prompt message.</summary>
         /// <param name="Message">The message.</param>
         internal void RaisePrompt(string Message) {
-            if (t != null) {
-                t(Message);
+            if (_Prompt != null) {
+                _Prompt(Message);
             }
         }
         #endregion
@@ -99,8 +99,8 @@ namespace GalmeRix
             waitDialog.LoadProperties(this);
             if (waitDialog.ShowDialog() == DialogResult.OK) {
                 RefreshDrawing();
-                if (m != null) {
-                    m(this, null);
+                if (_ToolChanged != null) {
+                    _ToolChanged(this, null);
                 }
             }
             waitDialog.Dispose();

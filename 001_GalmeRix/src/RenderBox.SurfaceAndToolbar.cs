@@ -404,11 +404,11 @@ namespace GalmeRix
 				tool.OnMouseMove(this, _LastToolEventArgs);
 			}
 
-			if(u != null)
+			if(_PositionChanged != null)
 			{
 				esgPoint w = _LastToolEventArgs.Snap;
 				// The readout shows the snapped point in user units, not the raw cursor position.
-				u(string.Format("{0:#0.00} , {1:#0.00}", this.ScaleDistanceWorldToUser(w.X), this.ScaleDistanceWorldToUser(w.Y)));
+				_PositionChanged(string.Format("{0:#0.00} , {1:#0.00}", this.ScaleDistanceWorldToUser(w.X), this.ScaleDistanceWorldToUser(w.Y)));
 			}
 
 			if(_blnShowCrossHair)

@@ -23,7 +23,7 @@ namespace GalmeRix
         }
         internal string GetDimensionFormat(float Measurement)
         {
-            FormatDimensionArgs value = this.n;
+            FormatDimensionArgs value = this._FormatDimension;
             if (value != null)
             {
                 return value(this, Measurement);
@@ -32,7 +32,7 @@ namespace GalmeRix
         }
         internal string GetPolyDimensionFormat(double Length)
         {
-            FormatPolyDimensionArgs value = this.p;
+            FormatPolyDimensionArgs value = this._FormatPolyDimension;
             if (value != null)
             {
                 return value(this, Length);
@@ -218,9 +218,9 @@ namespace GalmeRix
                 RefreshDrawing();
                 ChangeTool(value);
                 ptLastClicked.Invalidate();
-                if (m != null)
+                if (_ToolChanged != null)
                 {
-                    m(this, null);
+                    _ToolChanged(this, null);
                 }
                 SelectionChanged();
                 Focus();
@@ -631,7 +631,7 @@ namespace GalmeRix
             ClearSelection();
             esgRegion ext = LayerExtents;
             RenderBox Rndr = new RenderBox();
-            Rndr.FormatDimension += this.n;
+            Rndr.FormatDimension += this._FormatDimension;
             Rndr.Size = this.surface.Size;
             Rndr.Width = this.surface.Width;
             Rndr.ShowRulers = false;
@@ -651,7 +651,7 @@ namespace GalmeRix
             RenderBox Rndr = new RenderBox();
             Rndr.toolbar.Visible = false;
             Rndr.surface.Dock = DockStyle.Fill;
-            Rndr.FormatDimension += this.n;
+            Rndr.FormatDimension += this._FormatDimension;
             Rndr.Size = this.Size;
             Rndr.Width = Width;
             Rndr.Height = Height;

@@ -56,9 +56,9 @@ namespace GalmeRix {
 		/// </summary>
 		public event EventHandler OnSelectionChanged;
 
-		private EventHandler m;
-		private FormatDimensionArgs n;
-		private FormatPolyDimensionArgs p;
+		private EventHandler _ToolChanged;
+		private FormatDimensionArgs _FormatDimension;
+		private FormatPolyDimensionArgs _FormatPolyDimension;
 		private bool _blnShowCrossHair;
 		private bool _blnShowGrid;
 		private bool _blnShowGridAxis;
@@ -81,10 +81,10 @@ namespace GalmeRix {
 		private Point ptLastMove;
 		internal esgLine rectSelection;
 		private ScaleUnits _ScaleMode;
-		private RedlineChangedArgs q;
-		private GraphicModifiedArgs r;
-		private StatusMessageArgs t;
-		private StatusMessageArgs u;
+		private RedlineChangedArgs _RedlineChanged;
+		private GraphicModifiedArgs _GraphicModified;
+		private StatusMessageArgs _Prompt;
+		private StatusMessageArgs _PositionChanged;
 		/// <summary>
 		/// These are four separate booleans rather than one mode value, so any combination of
 		/// ortho, point, midpoint and nearest snapping can be on at the same time.
