@@ -98,7 +98,7 @@ namespace GalmeRix.Tools
 			this.label5.Location = new System.Drawing.Point(6, 19);
 			this.label5.Name = "label5";
 			this.label5.Size = new System.Drawing.Size(65, 13);
-			this.label5.TabIndex = TEXT_SCALE_FACTOR;
+			this.label5.TabIndex = 10;
 			this.label5.Text = "$1162 Color";
 			//
 			//cmdCancel
@@ -207,7 +207,7 @@ namespace GalmeRix.Tools
 			this.label1.Location = new System.Drawing.Point(6, 21);
 			this.label1.Name = "label1";
 			this.label1.Size = new System.Drawing.Size(65, 13);
-			this.label1.TabIndex = TEXT_SCALE_FACTOR;
+			this.label1.TabIndex = 10;
 			this.label1.Text = "$1162 Color";
 			//
 			//LineCapEnd
@@ -503,7 +503,7 @@ namespace GalmeRix.Tools
 			this.label6.Location = new System.Drawing.Point(6, 19);
 			this.label6.Name = "label6";
 			this.label6.Size = new System.Drawing.Size(65, 13);
-			this.label6.TabIndex = TEXT_SCALE_FACTOR;
+			this.label6.TabIndex = 10;
 			this.label6.Text = "$1162 Color";
 			//
 			//TextColor
@@ -554,7 +554,7 @@ namespace GalmeRix.Tools
 			this.label7.Location = new System.Drawing.Point(6, 21);
 			this.label7.Name = "label7";
 			this.label7.Size = new System.Drawing.Size(65, 13);
-			this.label7.TabIndex = TEXT_SCALE_FACTOR;
+			this.label7.TabIndex = 10;
 			this.label7.Text = "$1162 Color";
 			//
 			//cboSymbol
@@ -618,7 +618,7 @@ namespace GalmeRix.Tools
 			this.label9.Location = new System.Drawing.Point(6, 19);
 			this.label9.Name = "label9";
 			this.label9.Size = new System.Drawing.Size(73, 13);
-			this.label9.TabIndex = TEXT_SCALE_FACTOR;
+			this.label9.TabIndex = 10;
 			this.label9.Text = "Transparancy";
 			//
 			//PreviewBox
@@ -735,7 +735,7 @@ namespace GalmeRix.Tools
 			PreviewBox.Redlines.Add(rect);
 			if (panelText.Visible) {
 				esgText text = new esgText(TextColor.Color, 25, 10, "Text", TextAlignmentEnum.CC);
-				text.Scale = float.Parse(TextScale.Text) / (float)(10);
+				text.Scale = float.Parse(TextScale.Text) / TEXT_SCALE_FACTOR;
 				PreviewBox.Redlines.Add(text);
 			}
 			if ((objBitmap != null)) {
@@ -789,7 +789,7 @@ namespace GalmeRix.Tools
 				esgTextBox textBox = (esgTextBox)Graphic;
 				TextColor.Color = textBox.TextColor;
 
-				TextScale.Text = ((textBox.TextScale * (float)(10))).ToString("0");
+				TextScale.Text = ((textBox.TextScale * TEXT_SCALE_FACTOR)).ToString("0");
 				LastPanel = panelText;
 			}
 			if (Graphic.LineStyle != null) {
@@ -805,7 +805,7 @@ namespace GalmeRix.Tools
 				esgDimension dimension = (esgDimension)Graphic;
 				TextColor.Color = dimension.TextColor;
 
-				TextScale.Text = ((dimension.TextScale * (float)(10))).ToString("0");
+				TextScale.Text = ((dimension.TextScale * TEXT_SCALE_FACTOR)).ToString("0");
 				LastPanel = panelText;
 			}
 			if (Graphic is esgAngle) {
@@ -813,7 +813,7 @@ namespace GalmeRix.Tools
 				esgAngle angle = (esgAngle)Graphic;
 				TextColor.Color = angle.TextColor;
 
-				TextScale.Text = ((angle.TextScale * (float)(10))).ToString("0");
+				TextScale.Text = ((angle.TextScale * TEXT_SCALE_FACTOR)).ToString("0");
 				LastPanel = panelText;
 			}
 			if (Graphic.FillStyle != null) {
@@ -868,20 +868,20 @@ namespace GalmeRix.Tools
 				esgTextBox textBox = (esgTextBox)Graphic;
 				textBox.TextColor = TextColor.Color;
 
-				textBox.TextScale = float.Parse(TextScale.Text) / (float)(10);
+				textBox.TextScale = float.Parse(TextScale.Text) / TEXT_SCALE_FACTOR;
 			}
 
 			if (Graphic is esgDimension) {
 				panelText.Visible = true;
 				esgDimension dimension = (esgDimension)Graphic;
 				dimension.TextColor = TextColor.Color;
-				dimension.TextScale = float.Parse(TextScale.Text) / (float)(10);
+				dimension.TextScale = float.Parse(TextScale.Text) / TEXT_SCALE_FACTOR;
 			}
 
 			if (Graphic is esgAngle) {
 				esgAngle angle = (esgAngle)Graphic;
 				angle.TextColor = TextColor.Color;
-				angle.TextScale = float.Parse(TextScale.Text) / (float)(10);
+				angle.TextScale = float.Parse(TextScale.Text) / TEXT_SCALE_FACTOR;
 			}
 
 			if (Graphic is esgSymbol) {
