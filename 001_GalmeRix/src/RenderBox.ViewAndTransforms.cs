@@ -68,8 +68,8 @@ namespace GalmeRix
                 this.mFitAlignment = Alignment;
                 if (_blnShowRulers)
                 {
-                    Extents.Top += 24 / this.ScaleFactor;
-                    Extents.Left -= 24 / this.ScaleFactor;
+                    Extents.Top += RULER_SIZE / this.ScaleFactor;
+                    Extents.Left -= RULER_SIZE / this.ScaleFactor;
                 }
                 this.FixAspectRatio();
                 this.RefreshDrawing();
@@ -378,7 +378,7 @@ namespace GalmeRix
             for (int i = 1; i <= Graphic.HandleCount; i++)
             {
                 p = TransWorldToView(Graphic.GetHandle(i));
-                Rectangle r = new Rectangle((int)(p.X - 3), (int)(p.Y - 3), 6, 6);
+                Rectangle r = new Rectangle((int)(p.X - HANDLE_PAD), (int)(p.Y - HANDLE_PAD), HANDLE_WIDTH, HANDLE_WIDTH);
                 if (StyleRound)
                 {
                     dc.FillEllipse(brushHandle, r);
