@@ -395,7 +395,7 @@ namespace GalmeRix
 
             } while (line1 != "51");
 
-            esgArc3pt NewArc3Pt = new esgArc3pt(new esgPoint((double)lvl10, (double)lvl20),
+            esgArc3pt NewArc3Pt = new esgArc3pt(new esgPoint(lvl10, lvl20),
                 lvl40, lvl50, lvl51);
 
             NewArc3Pt.Reflective = true;

@@ -418,8 +418,7 @@ namespace GalmeRix.Geometry
             }
             // The separator is always a comma, whatever the culture, while each number is parsed
             // with the given culture. Under en-US, "3.5, 7" gives the point (3.5, 7).
-            char ch = ',';
-            string[] strArray = str.Split(new char[] { ch });
+            string[] strArray = str.Split(new char[] { ',' });
             double[] o = new double[strArray.Length];
             TypeConverter converter = TypeDescriptor.GetConverter(typeof(double));
 
@@ -462,9 +461,8 @@ namespace GalmeRix.Geometry
                     string separator = ",";
                     TypeConverter converter = TypeDescriptor.GetConverter(typeof(int));
                     string[] strArray = new string[2];
-                    int num = 0;
-                    strArray[num++] = converter.ConvertToString(context, culture, rectangle.X);
-                    strArray[num++] = converter.ConvertToString(context, culture, rectangle.Y);
+                    strArray[0] = converter.ConvertToString(context, culture, rectangle.X);
+                    strArray[1] = converter.ConvertToString(context, culture, rectangle.Y);
                     return string.Join(separator, strArray);
                 }
                 if (destinationType == typeof(InstanceDescriptor))
@@ -994,7 +992,7 @@ namespace GalmeRix
             float sngvalue;
             foreach (float value in Values)
             {
-                sngvalue = (float)value;
+                sngvalue = value;
                 if (blnFirst)
                 {
 
@@ -1019,7 +1017,7 @@ namespace GalmeRix
             double sngvalue;
             foreach (double value in Values)
             {
-                sngvalue = (double)value;
+                sngvalue = value;
                 if (blnFirst)
                 {
 
@@ -1044,7 +1042,7 @@ namespace GalmeRix
             float sngvalue;
             foreach (float value in Values)
             {
-                sngvalue = (float)value;
+                sngvalue = value;
                 if (blnFirst)
                 {
 
@@ -1373,7 +1371,7 @@ namespace GalmeRix
         {
             esgSymbol clone = new esgSymbol();
             clone.Copy(this);
-            return (esgGraphic)clone;
+            return clone;
         }
              
         public void Copy(esgSymbol Source) {

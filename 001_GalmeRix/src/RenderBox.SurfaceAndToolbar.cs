@@ -59,7 +59,7 @@ namespace GalmeRix
 
 			using(Pen pen = new Pen(Color.Black))
 			{
-				using(SolidBrush brush = new SolidBrush(Color.FromArgb(15, (int)Color.Gray.R, (int)Color.Gray.G, (int)Color.Gray.B)))
+				using(SolidBrush brush = new SolidBrush(Color.FromArgb(15, Color.Gray.R, Color.Gray.G, Color.Gray.B)))
 				{
 					/* start from selection starts at top left going right bottom. that is left to right */
 					if(ln.Start.X < ln.End.X)
@@ -96,7 +96,7 @@ namespace GalmeRix
 				dc.PixelOffsetMode = PixelOffsetMode.HighSpeed;
 				dc.InterpolationMode = InterpolationMode.Low;
 
-				using(Pen _pen = new Pen(GridColor, (float)1))
+				using(Pen _pen = new Pen(GridColor, 1))
 				{
 					// Draw Horizontal Lines
 					if(GridY > 0.01f)
@@ -340,7 +340,7 @@ namespace GalmeRix
 
 		private void surface_DoubleClick(object sender, System.EventArgs e)
 		{
-			esgTool tool = (esgTool)Tools[(int)_ActiveTool];
+			esgTool tool = Tools[(int)_ActiveTool];
 			tool.OnDoubleClick(this, e);
 		}
 
@@ -350,7 +350,7 @@ namespace GalmeRix
 			// recorded, and the tool never sees the press.
 			if(e.Button == MouseButtons.Middle)
 			{
-				surface.Cursor = ((esgTool)Tools[(int)esgTools.Pan]).ToolCursor();
+				surface.Cursor = Tools[(int)esgTools.Pan].ToolCursor();
 				ptMouseDown = new PointF(e.X, e.Y);
 				return;
 			}
@@ -358,17 +358,16 @@ namespace GalmeRix
 			if(txtTextBoxEdit.Visible)
 				txtTextBoxEdit_Leave(sender,null);
 
-			esgTool tool = (esgTool)Tools[(int)_ActiveTool];
+			esgTool tool = Tools[(int)_ActiveTool];
 			_LastToolEventArgs = ProcessSnap(e);
 			tool.OnMouseDown(this, _LastToolEventArgs);
 		}
 
 		private void surface_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			ToolEventArgs thisEvent = ProcessSnap(e);
-			esgTool tool = (esgTool)Tools[(int)_ActiveTool];
+			_LastToolEventArgs = ProcessSnap(e);
+			esgTool tool = Tools[(int)_ActiveTool];
 
-			_LastToolEventArgs = thisEvent;
 			tool.OnMouseUp(this, _LastToolEventArgs);
 			UpdateMouseCursor();
 		}
@@ -400,7 +399,7 @@ namespace GalmeRix
 			}
 			else
 			{
-				esgTool tool = (esgTool)Tools[(int)_ActiveTool];
+				esgTool tool = Tools[(int)_ActiveTool];
 				tool.OnMouseMove(this, _LastToolEventArgs);
 			}
 
@@ -479,7 +478,7 @@ namespace GalmeRix
 			double dblThreshold = (SnapTolerance * 2);
 
 			/* snap orthogonal */
-			ptLastClicked = ((esgTool)Tools[(int)_ActiveTool]).LastPoint();
+			ptLastClicked = Tools[(int)_ActiveTool].LastPoint();
 			// Ortho snapping replaces grid snapping and only applies once the active tool has a
 			// last point. The angle is rounded to a multiple of OrthoTolerance, so with a
 			// tolerance of 45 a raw angle of 50 becomes 45 while the distance from the last point
@@ -609,8 +608,7 @@ namespace GalmeRix
             }
             // Both the raw world point and the snapped point are passed on, so tools can choose
             // either.
-            ToolEventArgs thisEvent = new ToolEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta, ptMouse, ptSnapped);
-			return thisEvent;
+            return new ToolEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta, ptMouse, ptSnapped);
 		}
 
 		private void txtLockDistance_Enter(object sender, System.EventArgs e)
@@ -645,7 +643,7 @@ namespace GalmeRix
 		/// </summary>
 		private void cmdClickReletivePoint_Click(object sender, System.EventArgs e)
 		{
-			esgTool tool = (esgTool)Tools[(int)_ActiveTool];
+			esgTool tool = Tools[(int)_ActiveTool];
 			ptLastClicked = tool.LastPoint();
 			if(!ptLastClicked.IsValid)
 				return;
@@ -752,7 +750,7 @@ namespace GalmeRix
 				textColor.Color = GetTextColor(gText);
 				// TextScale is multiplied by TEXT_SCALE_FACTOR for the size control.
 				// textSize_Changed divides by the same factor.
-				textSize.FontScale = (int)(GetTextScale(gText) * (float)TEXT_SCALE_FACTOR);
+				textSize.FontScale = (int)(GetTextScale(gText) * TEXT_SCALE_FACTOR);
 			}
 
 			lineColor.Enabled = blnGeometry;

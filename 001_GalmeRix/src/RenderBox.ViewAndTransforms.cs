@@ -325,7 +325,7 @@ namespace GalmeRix
                 }
                 if ((ptMarkerAlignment.IsValid) && (_blnShowAlignmentMarker))
                 {
-                    esgPoint p = (esgPoint)TransWorldToView(ptMarkerAlignment);
+                    esgPoint p = TransWorldToView(ptMarkerAlignment);
                     dc.FillEllipse(new SolidBrush(Color.DarkBlue), (float)p.X - 3, (float)p.Y - 3, 6, 6);
                     dc.DrawEllipse(Pens.DarkBlue, (float)p.X - 3, (float)p.Y - 3, 6, 6);
                     dc.DrawLine(Pens.DarkBlue, (float)p.X, (float)p.Y - 6, (float)p.X, (float)p.Y + 6);
@@ -945,8 +945,8 @@ namespace GalmeRix
         /// <returns></returns>
         public RectangleF TransViewToWorld(RectangleF theRectangle)
         {
-            PointF p1 = (PointF)TransViewToWorld(theRectangle.Location);
-            PointF p2 = (PointF)TransViewToWorld(new PointF(theRectangle.X + theRectangle.Width, theRectangle.Location.Y - theRectangle.Height));
+            PointF p1 = TransViewToWorld(theRectangle.Location);
+            PointF p2 = TransViewToWorld(new PointF(theRectangle.X + theRectangle.Width, theRectangle.Location.Y - theRectangle.Height));
             PointF p3 = new PointF();
             if (p1.X < p2.X) { p3.X = p1.X; } else { p3.X = p2.X; }
             if (p1.Y < p2.Y) { p3.Y = p1.Y; } else { p3.Y = p2.Y; }
@@ -997,7 +997,7 @@ namespace GalmeRix
         /// <returns></returns>
         public esgLine TransWorldToView(esgLine theLine)
         {
-            return new esgLine((esgPoint)TransWorldToView(theLine.Start), (esgPoint)TransWorldToView(theLine.End));
+            return new esgLine(TransWorldToView(theLine.Start), TransWorldToView(theLine.End));
         }
         #endregion
         #region "Key Event Structure"

@@ -98,7 +98,7 @@ namespace GalmeRix.Utilities {
 			// Anything outside those ranges throws, and the entry is skipped.
 			arc.Color = lstColors[int.Parse(parms[8])];
 			arc.LineStyle.DashStyle = lstStyles[int.Parse(parms[9])];
-			arc.LineStyle.Width = (float) int.Parse(parms[13]);
+			arc.LineStyle.Width = int.Parse(parms[13]);
 			// Only style index 1 is marked reflective, and only when the user picked that option.
 			// Index 0 also draws solid but is never marked reflective.
 			arc.Reflective = (int.Parse(parms[9]) == 1) && _blnSolidReflective; 
@@ -114,7 +114,7 @@ namespace GalmeRix.Utilities {
 			esgLine l = new esgLine(pstart.Offset(ptOffset), ExtractPoint(parms,3).Offset(ptOffset));
 			l.Color = lstColors[int.Parse(parms[8])];
 
-			l.LineStyle.Width = (float) int.Parse(parms[13]);
+			l.LineStyle.Width = int.Parse(parms[13]);
 			
 			l.LineStyle.DashStyle = lstStyles[int.Parse(parms[9])];
 			l.Reflective = (int.Parse(parms[9]) == 1) && _blnSolidReflective; 
@@ -137,7 +137,7 @@ namespace GalmeRix.Utilities {
 			p.Color = lstColors[int.Parse(parms[5])];
 			p.LineStyle.DashStyle = lstStyles[int.Parse(parms[6])];
 
-			p.LineStyle.Width = (float) int.Parse(parms[10]);
+			p.LineStyle.Width = int.Parse(parms[10]);
 
 			p.Reflective = (int.Parse(parms[6]) == 1) && _blnSolidReflective; 
 
