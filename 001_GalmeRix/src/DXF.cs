@@ -77,9 +77,9 @@ namespace GalmeRix
                 MessageBox.Show(exc.FileName + " cannot be found");
                 return false;
             }
-            catch (System.Exception thes)
+            catch (System.Exception ex)
             {
-                MessageBox.Show("An error occured while opening the DXF file:\n\n" + thes.Message);
+                MessageBox.Show("An error occured while opening the DXF file:\n\n" + ex.Message);
                 return false;
             }
 

@@ -449,10 +449,10 @@ namespace GalmeRix.Geometry
             }
             if (value is esgPoint)
             {
-                esgPoint rectangle;
+                esgPoint point;
                 if (destinationType == typeof(string))
                 {
-                    rectangle = (esgPoint)value;
+                    point = (esgPoint)value;
                     // A null culture falls back to the current culture, as in ConvertFrom.
                     if (culture == null)
                     {
@@ -461,20 +461,20 @@ namespace GalmeRix.Geometry
                     string separator = ",";
                     TypeConverter converter = TypeDescriptor.GetConverter(typeof(int));
                     string[] strArray = new string[2];
-                    strArray[0] = converter.ConvertToString(context, culture, rectangle.X);
-                    strArray[1] = converter.ConvertToString(context, culture, rectangle.Y);
+                    strArray[0] = converter.ConvertToString(context, culture, point.X);
+                    strArray[1] = converter.ConvertToString(context, culture, point.Y);
                     return string.Join(separator, strArray);
                 }
                 if (destinationType == typeof(InstanceDescriptor))
                 {
-                    rectangle = (esgPoint)value;
+                    point = (esgPoint)value;
                     Type type = typeof(esgPoint);
                     ConstructorInfo member = type.GetConstructor(new Type[] { typeof(double), typeof(double) });
                     // If the constructor lookup finds nothing, control falls through to the base
                     // ConvertTo.
                     if (member != null)
                     {
-                        return new InstanceDescriptor(member, new object[] { rectangle.X, rectangle.Y });
+                        return new InstanceDescriptor(member, new object[] { point.X, point.Y });
                     }
                 }
             }
@@ -491,13 +491,13 @@ namespace GalmeRix.Geometry
             {
                 throw new ArgumentNullException("propertyValues");
             }
-            object obj2 = propertyValues["X"];
-            object obj3 = propertyValues["Y"];
-            if ((((obj2 == null) || (obj3 == null)) || !(obj2 is double)) || !(obj3 is double))
+            object x = propertyValues["X"];
+            object y = propertyValues["Y"];
+            if ((((x == null) || (y == null)) || !(x is double)) || !(y is double))
             {
                 throw new ArgumentException("PropertyValueInvalidEntry");
             }
-            return new esgPoint((double)obj2, (double)obj3);
+            return new esgPoint((double)x, (double)y);
         }
 
         /// <summary>

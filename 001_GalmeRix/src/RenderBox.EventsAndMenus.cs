@@ -95,15 +95,15 @@ namespace GalmeRix
         #region " Drawing Tools "
 
         private void cmdDrawingTools_Click(object sender, EventArgs e) {
-            GalmeRix.Tools.frmDrawTools waitDialog = new GalmeRix.Tools.frmDrawTools();
-            waitDialog.LoadProperties(this);
-            if (waitDialog.ShowDialog() == DialogResult.OK) {
+            GalmeRix.Tools.frmDrawTools dlg = new GalmeRix.Tools.frmDrawTools();
+            dlg.LoadProperties(this);
+            if (dlg.ShowDialog() == DialogResult.OK) {
                 RefreshDrawing();
                 if (_ToolChanged != null) {
                     _ToolChanged(this, null);
                 }
             }
-            waitDialog.Dispose();
+            dlg.Dispose();
             UpdateToolbarState();
             this.InvalidateDrawing();
         }
@@ -189,14 +189,14 @@ namespace GalmeRix
                     cmdRedlineUnGroup.Enabled = false;
                 }
             }
-            esgLine[] L = null;
+            esgLine[] lines = null;
             try {
                 // Lines() may throw, or FirstSelected may be null when nothing is selected. Either
                 // case just disables Convert to Lines.
-                L = this.Redlines.FirstSelected.Lines();
+                lines = this.Redlines.FirstSelected.Lines();
             } catch {
             }
-            cmdRedlineToLines.Enabled = (L != null);
+            cmdRedlineToLines.Enabled = (lines != null);
         }
 
         #endregion
@@ -258,12 +258,12 @@ namespace GalmeRix
         private void mnuRedlinePolylineRemovePoint_Click(object sender, EventArgs e) {
             if (this.Redlines.SingleItemSelected) {
                 esgPolyline pl = (esgPolyline)this.Redlines.FirstSelected;
-                int P = pl.PointOnHandle(this._LastToolEventArgs.World, this) - 1;
+                int pointIndex = pl.PointOnHandle(this._LastToolEventArgs.World, this) - 1;
                 if (pl is esgPolygon) {
                     // Removing the first point of a polygon leaves the old closing point at the
                     // end. The last point is reset to the new first point so the shape stays
                     // closed.
-                    if (P == 0) {
+                    if (pointIndex == 0) {
                         pl.Points.RemoveAt(pl.PointOnHandle(this._LastToolEventArgs.World, this) - 1);
                         pl.Points[pl.Points.Count - 1] = pl.FirstPoint;
                     } else {
@@ -303,13 +303,13 @@ namespace GalmeRix
         private void cmdRedlineUnGroup_Click(object sender, EventArgs e) {
             if (Redlines.FirstSelected is esgGroup) {
                 esgGroup o = (esgGroup)this.Redlines.FirstSelected;
-                int IndexToo = this.Redlines.IndexOf(o);
+                int insertIndex = this.Redlines.IndexOf(o);
                 foreach (esgGraphic x in o._Graphics) {
                     x.Selected = true;
                     // The children go in ahead of the group in their own order. The group's own
                     // list is then cleared, so the children are not owned twice when the group is
                     // removed.
-                    this.Redlines.Insert(IndexToo++, x);
+                    this.Redlines.Insert(insertIndex++, x);
                 }
                 o._Graphics.Clear();
                 this.Redlines.Remove(o);

@@ -649,10 +649,10 @@ namespace GalmeRix
 				return;
 
 			esgPoint pt = ptLastClicked.Project(ScaleDistanceValue(float.Parse(txtLockDistance.Text)), float.Parse(txtLockAngle.Text));
-			ToolEventArgs z = new ToolEventArgs(MouseButtons.Left, 1, 0, 0, 0, pt, pt);
-			tool.OnMouseDown(this, z);
-			tool.OnMouseMove(this, z);
-			tool.OnMouseUp(this, z);
+			ToolEventArgs click = new ToolEventArgs(MouseButtons.Left, 1, 0, 0, 0, pt, pt);
+			tool.OnMouseDown(this, click);
+			tool.OnMouseMove(this, click);
+			tool.OnMouseUp(this, click);
 		}
 
 		internal void SetCursor(Cursor theCursor)
@@ -667,7 +667,7 @@ namespace GalmeRix
 		public void UpdateToolbarState()
 		{
 			this.SuspendLayout();
-			esgLayer t = Redlines;
+			esgLayer layer = Redlines;
 			bool blnGeometry = false;
 			bool blnFill = false;
 			bool blnText = false;
@@ -675,14 +675,14 @@ namespace GalmeRix
 			esgGraphic gText = null;
 			int intSelected = 0;
 
-			if(t == null)
+			if(layer == null)
 			{
 				// remove all geometry from inspector
 				_GeometryInspector.Select(null);
 			}
 			else
 			{
-				intSelected = t.CountSelected;
+				intSelected = layer.CountSelected;
 				cmdStyle.Enabled = intSelected > 0;
 
 				if(intSelected == 0)
@@ -692,7 +692,7 @@ namespace GalmeRix
 
 				// select geometry in inspector
 				if(intSelected == 1)
-					_GeometryInspector.Select(t.FirstSelected);
+					_GeometryInspector.Select(layer.FirstSelected);
 				else
 					_GeometryInspector.Select(null);
 
@@ -701,7 +701,7 @@ namespace GalmeRix
 					blnGeometry = true;
 
 					// look for fill and text
-					foreach(esgGraphic g in t.Selection)
+					foreach(esgGraphic g in layer.Selection)
 					{
 						// Only the first fill-capable and the first text-capable graphic in the
 						// selection are used to show values; the break ends the scan at the first
@@ -715,7 +715,7 @@ namespace GalmeRix
 							break;
 						}
 					}
-					foreach(esgGraphic g in t.Selection)
+					foreach(esgGraphic g in layer.Selection)
 					{
 						if(g is IGeometryText)
 						{
@@ -761,7 +761,7 @@ namespace GalmeRix
 
 			if(blnGeometry)
 			{
-				esgGraphic g = t.FirstSelected;
+				esgGraphic g = layer.FirstSelected;
 				lineColor.Color = g.LineStyle.Color;
 				lineWeight.LineWeight = g.LineStyle.Width;
 				lineStyle.LineStyle = g.LineStyle.DashStyle;

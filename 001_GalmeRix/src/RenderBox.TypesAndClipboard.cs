@@ -95,14 +95,14 @@ namespace GalmeRix
             // clipboard content is ignored.
             if (Clipboard.ContainsData(RenderBox.CLIPBOARD_DATA_NAME))
             {
-                XmlDocument ND = new XmlDocument();
+                XmlDocument doc = new XmlDocument();
                 // Clearing the resolver stops external DTDs and entities from being fetched while
                 // the clipboard XML is parsed.
-                ND.XmlResolver = null;
-                ND.LoadXml((string)Clipboard.GetData(RenderBox.CLIPBOARD_DATA_NAME));
+                doc.XmlResolver = null;
+                doc.LoadXml((string)Clipboard.GetData(RenderBox.CLIPBOARD_DATA_NAME));
                 // Only the first child of the parsed document is appended, so the selection XML
                 // must hold one root element.
-                Redlines.XMLAppend(ND.FirstChild);
+                Redlines.XMLAppend(doc.FirstChild);
                 RaiseRedlineChanged("Paste");
                 RefreshDrawing();
             }

@@ -60,11 +60,11 @@ namespace GalmeRix
                     return;
                 }
                 Extents = this.LayerExtents;
-                double num = this.Pad / this.ScaleFactor;
-                Extents.Top += num;
-                Extents.Left -= num;
-                Extents.Bottom -= num;
-                Extents.Right += num;
+                double padding = this.Pad / this.ScaleFactor;
+                Extents.Top += padding;
+                Extents.Left -= padding;
+                Extents.Bottom -= padding;
+                Extents.Right += padding;
                 this.mFitAlignment = Alignment;
                 if (_blnShowRulers)
                 {
@@ -267,11 +267,11 @@ namespace GalmeRix
         /// <param name="NewTool"></param>
         internal void ChangeTool(esgTools NewTool)
         {
-            GalmeRix.Tools.esgTool OldTool = Tools[(int)_ActiveTool];
-            OldTool.Stop(this);
+            GalmeRix.Tools.esgTool tool = Tools[(int)_ActiveTool];
+            tool.Stop(this);
             _ActiveTool = NewTool;
-            OldTool = Tools[(int)_ActiveTool];
-            OldTool.Init(this);
+            tool = Tools[(int)_ActiveTool];
+            tool.Init(this);
             UpdateMouseCursor();
         }
 
@@ -397,17 +397,15 @@ namespace GalmeRix
         {
             FixAspectRatio();
             Rectangle rectClient = this.ClientRectangle;
-            int WIDTH;
-            int WIDTH_0 = 1032;
-            int WIDTH_2 = 1208;
-            int WIDTH_3 = 6;
-            WIDTH = WIDTH_0;
-            if (rectClient.Width < WIDTH)
+            int styleMinWidth = 1032;
+            int editMinWidth = 1208;
+            int panelGap = 6;
+            if (rectClient.Width < styleMinWidth)
             {
                 this.panelEdit.Visible = false;
                 this.panelStyle.Visible = false;
             }
-            else if (this.ClientRectangle.Width < WIDTH_2)
+            else if (this.ClientRectangle.Width < editMinWidth)
             {
                 this.panelEdit.Visible = false;
                 this.panelStyle.Visible = true;
@@ -417,17 +415,17 @@ namespace GalmeRix
                 this.panelEdit.Visible = true;
                 this.panelStyle.Visible = true;
             }
-            if (rectClient.Width >= WIDTH_2)
+            if (rectClient.Width >= editMinWidth)
             {
-                this.panelPiece.Left = this.panelEdit.Right + WIDTH_3;
+                this.panelPiece.Left = this.panelEdit.Right + panelGap;
             }
             else
             {
-                this.panelPiece.Left = this.panelTools.Right + WIDTH_3;
+                this.panelPiece.Left = this.panelTools.Right + panelGap;
             }
-            this.panelAnnotation.Left = this.panelPiece.Right + WIDTH_3;
-            this.panelAids.Left = this.panelAnnotation.Right + WIDTH_3;
-            this.panelStyle.Left = this.panelAids.Right + WIDTH_3;
+            this.panelAnnotation.Left = this.panelPiece.Right + panelGap;
+            this.panelAids.Left = this.panelAnnotation.Right + panelGap;
+            this.panelStyle.Left = this.panelAids.Right + panelGap;
             this.panelSmallStyle.Left = this.panelStyle.Left;
         }
         private void MouseWheelEvent(object sender, MouseEventArgs e)
@@ -696,14 +694,14 @@ namespace GalmeRix
         public void CopyMetafileToClipboard(EmfType MetafileType)
         {
             //Copy of the drawing to emetafile w/ a temporaray graphics path
-            RenderBox Test = this.BackgroundRender();
+            RenderBox Rndr = this.BackgroundRender();
             Graphics dc = this.CreateGraphics();
             IntPtr hdc = dc.GetHdc();
             Metafile mf = new Metafile(hdc, MetafileType);
             dc.ReleaseHdc(hdc);
             dc.Dispose();
             dc = Graphics.FromImage(mf);
-            Test.Render(dc, false, false);
+            Rndr.Render(dc, false, false);
             dc.Dispose();
 
             //Begin Clipboard code
@@ -730,7 +728,7 @@ namespace GalmeRix
                 }
                 DeleteEnhMetaFile(HWMF);
             }
-            Test.Dispose();
+            Rndr.Dispose();
         }
         #endregion
         #region "Zoom and Pan Methods"
@@ -1028,16 +1026,16 @@ namespace GalmeRix
         #region "Misc Helper Methods"
         private void UpdateMouseCursor()
         {
-            Cursor p = null;
+            Cursor cursor = null;
             try
             {
-                p = Tools[(int)_ActiveTool].ToolCursor();
+                cursor = Tools[(int)_ActiveTool].ToolCursor();
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
             }
-            if (p == null)
+            if (cursor == null)
             {
                 try
                 {
@@ -1051,7 +1049,7 @@ namespace GalmeRix
             {
                 try
                 {
-                    this.surface.Cursor = p;
+                    this.surface.Cursor = cursor;
                 }
                 catch
                 {
@@ -1126,15 +1124,15 @@ namespace GalmeRix
             if (theGraphic is esgTextBox)
             {
                 editTextBox = theGraphic;
-                esgTextBox t2 = (esgTextBox)theGraphic;
-                PointF p1 = TransWorldToView(t2.TopLeft);
-                PointF p2 = TransWorldToView(t2.BottomRight);
-                txtTextBoxEdit.Font = new Font("Arial Unicode MS", (float)(this.Width / Extents.Width * (3 * t2.TextScale)), GraphicsUnit.Pixel);
+                esgTextBox textBox = (esgTextBox)theGraphic;
+                PointF p1 = TransWorldToView(textBox.TopLeft);
+                PointF p2 = TransWorldToView(textBox.BottomRight);
+                txtTextBoxEdit.Font = new Font("Arial Unicode MS", (float)(this.Width / Extents.Width * (3 * textBox.TextScale)), GraphicsUnit.Pixel);
                 txtTextBoxEdit.Left = (int)p1.X + 1;
                 txtTextBoxEdit.Top = (int)p1.Y + 1;
                 txtTextBoxEdit.Width = (int)(p2.X - p1.X - 1);
                 txtTextBoxEdit.Height = (int)(p2.Y - p1.Y - 1);
-                txtTextBoxEdit.Text = t2.Text;
+                txtTextBoxEdit.Text = textBox.Text;
                 txtTextBoxEdit.TextAlign = HorizontalAlignment.Left;
                 txtTextBoxEdit.Visible = true;
                 txtTextBoxEdit.Focus();
@@ -1142,16 +1140,16 @@ namespace GalmeRix
             if (theGraphic is esgDimension)
             {
                 editTextBox = theGraphic;
-                esgDimension t3 = (esgDimension)theGraphic;
-                PointF p0 = TransWorldToView(t3.HandleLine().Center);
+                esgDimension dimension = (esgDimension)theGraphic;
+                PointF p0 = TransWorldToView(dimension.HandleLine().Center);
                 PointF p1 = TransWorldToView(editTextBox.GetHandle(1));
                 PointF p2 = TransWorldToView(editTextBox.GetHandle(3));
-                txtTextBoxEdit.Font = new Font("Arial Unicode MS", (float)(this.Width / Extents.Width * (3 * t3.TextScale)), GraphicsUnit.Pixel);
+                txtTextBoxEdit.Font = new Font("Arial Unicode MS", (float)(this.Width / Extents.Width * (3 * dimension.TextScale)), GraphicsUnit.Pixel);
                 txtTextBoxEdit.Width = (int)Math.Abs(p2.X - p1.X - 6);
                 txtTextBoxEdit.Height = (int)Math.Abs(p2.Y - p1.Y - 1);
                 txtTextBoxEdit.Left = (int)p0.X + 1 - txtTextBoxEdit.Width / 2;
                 txtTextBoxEdit.Top = (int)p0.Y + 1;
-                txtTextBoxEdit.Text = t3.Text;
+                txtTextBoxEdit.Text = dimension.Text;
                 txtTextBoxEdit.TextAlign = HorizontalAlignment.Center;
                 txtTextBoxEdit.Visible = true;
                 txtTextBoxEdit.Focus();
@@ -1159,16 +1157,16 @@ namespace GalmeRix
             if (theGraphic is esgCallOut)
             {
                 editTextBox = theGraphic;
-                esgCallOut t4 = (esgCallOut)theGraphic;
-                txtTextBoxEdit.Font = new Font("Arial Unicode MS", (float)(this.Width / Extents.Width * (3 * t4._TextScale)), GraphicsUnit.Pixel);
-                Rectangle r = t4.GetTextBoundingRectangle(this, Graphics.FromHwnd(this.Handle));
+                esgCallOut callOut = (esgCallOut)theGraphic;
+                txtTextBoxEdit.Font = new Font("Arial Unicode MS", (float)(this.Width / Extents.Width * (3 * callOut._TextScale)), GraphicsUnit.Pixel);
+                Rectangle r = callOut.GetTextBoundingRectangle(this, Graphics.FromHwnd(this.Handle));
                 txtTextBoxEdit.Width = r.Width;
                 txtTextBoxEdit.Height = r.Height + 6;
                 txtTextBoxEdit.Left = r.Left;
                 txtTextBoxEdit.Top = r.Top - 2;
                 txtTextBoxEdit.BorderStyle = BorderStyle.FixedSingle;
-                txtTextBoxEdit.Text = t4.Text;
-                if (t4.Start.X < t4.End.X)
+                txtTextBoxEdit.Text = callOut.Text;
+                if (callOut.Start.X < callOut.End.X)
                 {
                     txtTextBoxEdit.TextAlign = HorizontalAlignment.Left;
                 }

@@ -123,13 +123,13 @@ namespace GalmeRix.Geometry
 			return (NewImg);
 		}
 
-		public void RotateFlip(RotateFlipType y)
+		public void RotateFlip(RotateFlipType flipType)
 		{
 			// Rotating the cached image and saving it as JPEG replaces the stored format, which
 			// loses any transparency. The image is decoded afresh first: libgdiplus ignores a flip
 			// of a bitmap that has already been drawn.
 			this._decompressed = null;
-			this.Image.RotateFlip(y);
+			this.Image.RotateFlip(flipType);
 			this._stream = new MemoryStream();
 			this._decompressed.Save(this._stream, ImageFormat.Jpeg);
 		}

@@ -32,30 +32,30 @@ namespace GalmeRix.Utilities {
 			_blnSolidReflective = frm.SolidReflective;
 			FileInfo fi = new FileInfo(FileName);
 			
-			StreamReader r = null;
+			StreamReader reader = null;
 			try {
-				r = fi.OpenText();
+				reader = fi.OpenText();
 			} catch(FileNotFoundException ex) {
 				MessageBox.Show(ex.FileName + " cannot be found");
 				return false;
-			} catch(Exception b) {
-				MessageBox.Show(string.Format("An error occured while opening the DXF file:\n\n{0}",b.Message));
+			} catch(Exception ex) {
+				MessageBox.Show(string.Format("An error occured while opening the DXF file:\n\n{0}",ex.Message));
 				return false;
 			}
 
 			string cmd;
 			string parms;
-			esgGraphic b1;
-			while(ReadLine(r,out cmd, out parms)) {
+			esgGraphic graphic;
+			while(ReadLine(reader,out cmd, out parms)) {
 
-				b1 = null;
+				graphic = null;
 
 				// A parse error or out-of-range index drops only the current entry. The import
 				// keeps going, so a bad line is skipped without any message.
 				try {
 					switch(cmd) {
 						case "LINE":
-							b1 = LoadLine(parms);
+							graphic = LoadLine(parms);
 							break;
 						case "ARRAY":
 							LoadArray(parms);
@@ -67,22 +67,22 @@ namespace GalmeRix.Utilities {
 						// turns it into a filled polygon whose RGB fill comes from fields 11 to
 						// 13.
 						case "POLYLINE":
-							b1 = LoadPolyline(parms);
+							graphic = LoadPolyline(parms);
 							break;
 						case "ARC":
-							b1 = LoadArc(parms);
+							graphic = LoadArc(parms);
 							break;
 					}
 				} catch {
 				}
 
-				if(b1 != null) {
-					ImportToLayer.Add(b1);
+				if(graphic != null) {
+					ImportToLayer.Add(graphic);
 				}
 				
 			}
 
-			r.Close();
+			reader.Close();
 			return true;
 		}
 
