@@ -70,7 +70,7 @@ namespace GalmeRix
 
         /// <summary>Notifies that redlines have been modified.</summary>
         /// <param name="Graphic">The graphic that was modified.</param>
-        internal void RaliseGraphicModified(esgGraphic Graphic) {
+        internal void RaiseGraphicModified(esgGraphic Graphic) {
             if (_GraphicModified != null) {
                 _GraphicModified(Graphic);
             }

@@ -261,7 +261,7 @@ namespace GalmeRix.Tools
                 {
                     selectedObject.MoveHandleTo(e.Snap, resizedObjectHandle);
                     CurrentHandle = resizedObjectHandle;
-                    drawArea.RaliseGraphicModified(selectedObject);
+                    drawArea.RaiseGraphicModified(selectedObject);
                     drawArea.ToolTipText(selectedObject.Readout(drawArea));
                     drawArea.RefreshDrawing();
                     _blnGraphicChanged = true;
