@@ -795,7 +795,6 @@ namespace GalmeRix
                         if (End.X >= Start.X && End.Y <= Start.Y)
                         {
                             //Points are positioned in the positive x negative y plain, which is 270-360 degrees
-                            dblAngle = dblAngle;
                         }
             return dblAngle;
         }
