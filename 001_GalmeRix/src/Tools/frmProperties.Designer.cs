@@ -848,9 +848,9 @@ namespace GalmeRix.Tools
 			SetHeight(LastPanel);
 		}
 
-		private void SetHeight(Control ControlBotton)
+		private void SetHeight(Control BottomControl)
 		{
-			this.Height = this.Height - ClientSize.Height + ControlBotton.Bottom + PreviewBox.Height + cmdOK.Height + 20;
+			this.Height = this.Height - ClientSize.Height + BottomControl.Bottom + PreviewBox.Height + cmdOK.Height + 20;
 		}
 
 		public void UpdateGraphic(esgGraphic Graphic)
