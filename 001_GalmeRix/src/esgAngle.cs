@@ -150,7 +150,7 @@ namespace GalmeRix {
 			}
 			dc.DrawLine(LineStyle, (Point) ptA, (Point) ptCenter);
 			dc.DrawLine(LineStyle, (Point) ptCenter, (Point) ptC);
-			sngArcRadius2 = (float) TheRenderBox.TransWorldToView(sngArcRadius2);
+			sngArcRadius2 = TheRenderBox.TransWorldToView(sngArcRadius2);
 			var objRectF = new Rectangle((int) (ptCenter.X - sngArcRadius2), 
 										  (int) (ptCenter.Y - sngArcRadius2), 
 										  (int) (sngArcRadius2 * 2), 

@@ -113,22 +113,22 @@ namespace GalmeRix
                 {
                     if (AngleEnd > AngleStart)
                     {
-                        ang = (float)AngleStart + (360F - (float)AngleEnd);
+                        ang = AngleStart + (360F - AngleEnd);
                     }
                     else
                     {
-                        ang = (float)AngleStart - (float)AngleEnd;
+                        ang = AngleStart - AngleEnd;
                     }
                 }
                 else
                 {
                     if (AngleStart > AngleEnd)
                     {
-                        ang = (float)AngleEnd + (360F - (float)AngleStart);
+                        ang = AngleEnd + (360F - AngleStart);
                     }
                     else
                     {
-                        ang = (float)AngleEnd - (float)AngleStart;
+                        ang = AngleEnd - AngleStart;
                     }
                 }
                 return ang;

@@ -76,7 +76,7 @@ namespace GalmeRix {
             if (NegativeValue) {
                 dblValue = -dblValue;
             }
-		    var objTextLabel = Text + TheRenderBox.GetDimensionFormat((float) dblValue);
+		    var objTextLabel = Text + TheRenderBox.GetDimensionFormat(dblValue);
 			// A non-empty OverrideLabel replaces both the Text prefix and the formatted value.
 			if (OverrideLabel.Length > 0) {
 				objTextLabel = OverrideLabel;

@@ -112,7 +112,7 @@ namespace GalmeRix
 			{
 				using (Bitmap bmp = new Bitmap(1, 1))
 				{
-					using (Graphics dc = Graphics.FromImage((Image)bmp))
+					using (Graphics dc = Graphics.FromImage(bmp))
 					{
 						// The text is measured with a font of 2*scale pixels and the result is
 						// treated directly as world units. Draw uses 3*scale world units converted

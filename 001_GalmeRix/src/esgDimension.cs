@@ -228,7 +228,7 @@ namespace GalmeRix
 				return;
 			}
 
-			float TheScale = (float)this._TextScale * (float)(3);
+			float TheScale = this._TextScale * 3;
 
 
 			//dim refrence lines
@@ -277,7 +277,7 @@ namespace GalmeRix
 				}
 
 				//Calculate textsize and offsetdistance
-				float textOffset =(float)((lineBase.Length - TheRenderBox.TransViewToWorld((double)TheTextSize.Width)) /2);
+				float textOffset =(float)((lineBase.Length - TheRenderBox.TransViewToWorld(TheTextSize.Width)) /2);
 
 				//Get the reference location
 				PointF originP = TheRenderBox.TransWorldToView(lineBase.Center);

@@ -37,7 +37,7 @@ namespace GalmeRix
         /// A wide pen, likely used to build the hit-test area of shapes, so clicks near thin lines
         /// still register.
         /// </summary>
-        internal Pen AreaPen = new Pen(Color.Black, (float)7);
+        internal Pen AreaPen = new Pen(Color.Black, 7F);
         internal Region AreaRegion;
         public bool CanRayTrace;
         public bool FitIgnore;

@@ -141,7 +141,7 @@ namespace GalmeRix
 			// The bounding box is drawn only when the group has members to surround.
 			if (Selected && _Graphics.Count > 0)
 			{
-				esgRectangle MBR = ((esgRectangle)this.MBR());
+				esgRectangle MBR = this.MBR();
 				MBR.LineStyle = new Pen(Color.FromArgb(50, Color.DodgerBlue), 5);
 				MBR.Draw(TheRenderBox, dc);
 			}
@@ -321,7 +321,7 @@ namespace GalmeRix
 			}
 
 			// A click in an empty gap inside the bounding box still hits the group.
-			esgRectangle MBR = (esgRectangle)this.MBR();
+			esgRectangle MBR = this.MBR();
 			return MBR.PointInObject(PointView, TheRenderBox);
 		}
 

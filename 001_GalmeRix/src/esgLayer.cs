@@ -330,7 +330,7 @@ namespace GalmeRix
         #region Draw And Edit
         public void Draw(RenderBox TheRenderBox, Graphics dc)
         {
-            esgRectangle r = (esgRectangle)RefreshExtents();
+            esgRectangle r = RefreshExtents();
 
             r.LineColor = Color.Red;
             r.LineWidth = 3.0F;

@@ -310,7 +310,7 @@ namespace GalmeRix
             {
                 // Start is projected away from End, using the angle measured from End toward
                 // Start, so the line grows outward at the start.
-                Start = Start.Project(Length, (double)End.Angle(Start));
+                Start = Start.Project(Length, End.Angle(Start));
             }
             if ((Side & LineExtensions.End) == LineExtensions.End)
             {
@@ -726,7 +726,7 @@ namespace GalmeRix
         {
             // The rectangle's corners map to Start (Left, Top) and End (Right, Bottom), using the
             // RectangleF convention in which Top is the smaller Y.
-            return new esgLine((double)Value.Left, (double)Value.Top, (double)Value.Right, (double)Value.Bottom);
+            return new esgLine(Value.Left, Value.Top, Value.Right, Value.Bottom);
         }
 
         public static implicit operator RectangleF(esgLine Value)

@@ -117,7 +117,7 @@ namespace GalmeRix
                     // undone after the label is drawn.
                     Matrix matOld = dc.Transform;
                     dc.TranslateTransform(ptLastSegmentCenter.X, ptLastSegmentCenter.Y);
-                    float fAngle = (float)LastSegment().Angle;
+                    float fAngle = LastSegment().Angle;
 
                     // Angles from 90 to 270 would draw the text upside down, so they get a further
                     // half turn: 180 gives -360, which is level text. Exactly 270 is caught first

@@ -173,7 +173,7 @@ namespace GalmeRix
 			{
 				// With no points, Start returns an esgPoint built with true instead of throwing;
 				// FirstPoint and LastPoint throw.
-				if (Points.Count > 0) return (esgPoint)Points[0];
+				if (Points.Count > 0) return Points[0];
 				else return new esgPoint(true);
 			}
 
@@ -187,7 +187,7 @@ namespace GalmeRix
 		{
 			get
 			{
-				return (esgPoint)Points[0];
+				return Points[0];
 			}
 			set
 			{
@@ -199,7 +199,7 @@ namespace GalmeRix
 		{
 			get
 			{
-				return (esgPoint)Points[Points.Count - 1];
+				return Points[Points.Count - 1];
 			}
 			set
 			{
@@ -231,8 +231,8 @@ namespace GalmeRix
 				esgPoint d, p0, p1;
 				for (int i=1; i<Points.Count; i++)
 				{
-					p0 = (esgPoint)Points[i-1];
-					p1 = (esgPoint)Points[i];
+					p0 = Points[i-1];
+					p1 = Points[i];
 					d = new esgPoint(p1.X - p0.X, p1.Y - p0.Y);
 					l = l + Math.Sqrt(Math.Pow(d.X, 2) + Math.Pow(d.Y, 2));
 				}
@@ -313,7 +313,7 @@ namespace GalmeRix
 			PointF[] ViewPoints = new PointF[Points.Count];
 			for (int i=0; i<Points.Count; i++)
 			{
-				ViewPoints[i] = TheRenderBox.TransWorldToView((esgPoint)Points[i]);
+				ViewPoints[i] = TheRenderBox.TransWorldToView(Points[i]);
 			}
 			try 
 			{ 
@@ -329,7 +329,7 @@ namespace GalmeRix
 		/// </summary>
 		public override esgPoint GetHandle(int handleNumber)
 		{
-			return (esgPoint)Points[handleNumber - 1];
+			return Points[handleNumber - 1];
 		}
 
 
@@ -342,9 +342,9 @@ namespace GalmeRix
 		{
 			// The reference point is the neighbouring point, e.g. handle 3 uses Points[1]. Handle
 			// 1 has no point before it, so it uses the next one instead.
-			if (Handle == 1) return (esgPoint)Points[1];
+			if (Handle == 1) return Points[1];
 			if (Handle > Points.Count) return esgPoint.NullPoint();
-			return (esgPoint)Points[Handle - 2];
+			return Points[Handle - 2];
 		}
 
 		public override void MoveHandleTo(esgPoint point, int handleNumber)
@@ -446,14 +446,14 @@ namespace GalmeRix
 			if (Points.Count < 2) return null;
 			// An index past the end returns the last segment instead of throwing.
 			if (Index >= (Points.Count - 1)) return LastSegment();
-			return new esgLine((esgPoint)Points[Index], (esgPoint)Points[Index + 1]);
+			return new esgLine(Points[Index], Points[Index + 1]);
 		}
 
         public esgLine SegmentGraphic(int Index)
         {
             // Unlike Segment, this has no range check, and the segment takes on this polyline's
             // style and tag.
-            esgLine Line = new esgLine((esgPoint)Points[Index], (esgPoint)Points[Index + 1]);
+            esgLine Line = new esgLine(Points[Index], Points[Index + 1]);
             Line.Color = Color;
             Line.Weight = Weight;
             Line.LineStyle = LineStyle;
@@ -466,7 +466,7 @@ namespace GalmeRix
 		{
 			for (int i=0; i<Points.Count; i++)
 			{
-                esgPoint Temp = (esgPoint)Points[i];
+                esgPoint Temp = Points[i];
 				Temp.X += deltaX;
 				Temp.Y += deltaY;
 				Points[i] = Temp;
@@ -478,7 +478,7 @@ namespace GalmeRix
 		{
 			for (int i=0; i<Points.Count; i++)
 			{
-                esgPoint Temp = (esgPoint)Points[i];
+                esgPoint Temp = Points[i];
 				Temp = Center.Project(Center.Distance(Temp), Center.Angle(Temp) + Angle);
 				Points[i] = Temp;
 			}
@@ -534,12 +534,12 @@ namespace GalmeRix
 				Line2 = null;
 				return;
 			}
-			Line1 = new esgPolyline((esgPoint)Points[0]);
+			Line1 = new esgPolyline(Points[0]);
 			int SegNum = 0;
 			while (Distance > Segment(SegNum).Length)
 			{
 				Distance = Distance - Segment(SegNum).Length;
-				Line1.Points.Add((esgPoint)Points[SegNum + 1]);
+				Line1.Points.Add(Points[SegNum + 1]);
 				SegNum++;
 			}
 			esgPoint BreakPoint = Segment(SegNum).PointAlongLine(Distance);
@@ -549,7 +549,7 @@ namespace GalmeRix
 			Line2 = new esgPolyline(BreakPoint);
 			while (SegNum < Points.Count)
 			{
-				Line2.Points.Add((esgPoint)Points[SegNum]);
+				Line2.Points.Add(Points[SegNum]);
 				SegNum++;
 			}
 		}
@@ -558,7 +558,7 @@ namespace GalmeRix
 		{
 			// Adds the first point again at the end only if it is not already there, so calling
 			// this twice does not duplicate it.
-			if ((esgPoint)Points[0] != LastPoint) AddPoint((esgPoint)Points[0]);
+			if (Points[0] != LastPoint) AddPoint(Points[0]);
 		}
 
 		public override bool IsValid()
@@ -583,7 +583,7 @@ namespace GalmeRix
 		{
 			for (int i = 0; i < Points.Count; i++)
 			{
-                esgPoint TempPoint = (esgPoint)Points[i];
+                esgPoint TempPoint = Points[i];
 				TempPoint.Scale(RefPoint, ScaleX, ScaleY);
 				Points[i] = TempPoint;
 			}
@@ -621,7 +621,7 @@ namespace GalmeRix
 			esgPolyline Inverted = new esgPolyline();
 			for (int i = Points.Count - 1; i >= 0; i--)
 			{
-                esgPoint TempPoint = (esgPoint)Points[i];
+                esgPoint TempPoint = Points[i];
 				Inverted.Points.Add(new esgPoint(TempPoint.X, TempPoint.Y));
 			}
 			return Inverted;
@@ -634,7 +634,7 @@ namespace GalmeRix
 			for (int i = 0; i < Points.Count; i++)
 			{
 				if (i > 0) Result.Append("  ");
-                esgPoint Temp = (esgPoint)Points[i];
+                esgPoint Temp = Points[i];
 				Result.Append(Temp.X + "," + Temp.Y);
 			}
 			Result.Append("}");

@@ -262,9 +262,9 @@ namespace GalmeRix
             IntersectPoint = new esgPoint();
             IntersectPoint.Invalidate();
 
-            if ((object)Geometry is esgArc3pt)
+            if (Geometry is esgArc3pt)
             {
-                esgArc3pt Geometry2 = (esgArc3pt)(object)Geometry;
+                esgArc3pt Geometry2 = (esgArc3pt)Geometry;
 
                 if (Geometry2.Intersect(ref Beam, ref ptIntersect, ref ptIntersect2))
                 {
@@ -289,9 +289,9 @@ namespace GalmeRix
                 return (false);
             }
 
-            if ((object)Geometry is esgArcCenter)
+            if (Geometry is esgArcCenter)
             {
-                esgArcCenter Geometry2 = (esgArcCenter)(object)Geometry;
+                esgArcCenter Geometry2 = (esgArcCenter)Geometry;
 
                 if (Geometry2.Intersect(ref Beam, ref ptIntersect, ref ptIntersect2))
                 {
@@ -311,9 +311,9 @@ namespace GalmeRix
                 return (false);
             }
 
-            if ((object)Geometry is esgEllipse)
+            if (Geometry is esgEllipse)
             {
-                esgEllipse Geometry2 = (esgEllipse)(object)Geometry;
+                esgEllipse Geometry2 = (esgEllipse)Geometry;
 
                 if (Geometry2.Intersect(ref Beam, ref ptIntersect, ref ptIntersect2))
                 {
@@ -332,7 +332,7 @@ namespace GalmeRix
 
                 }
             }
-            else if (((object)Geometry is esgPolyline || (object)Geometry is esgRectangle) && Geometry.Lines() != null)
+            else if ((Geometry is esgPolyline || Geometry is esgRectangle) && Geometry.Lines() != null)
             {
                 // Each side is a mirror of its own; the hit nearest the beam start is kept.
                 foreach (esgLine Segment in Geometry.Lines())
@@ -348,9 +348,9 @@ namespace GalmeRix
                 }
                 return (IntersectLine != null);
             }
-            else if ((object)Geometry is esgLine)
+            else if (Geometry is esgLine)
             {
-                esgLine Geometry2 = (esgLine)(object)Geometry;
+                esgLine Geometry2 = (esgLine)Geometry;
 
                 if (Geometry2.Intersect(ref Beam, ref ptIntersect))
                 {
@@ -456,7 +456,7 @@ namespace GalmeRix
 			float InAngle = (float)(ptIntersection.Angle(ref ptStart) - lineBest.Angle);
 			// The speed ratio is To over From, so a ratio above 1 can push the sine past 1 and
 			// Asin then gives NaN.
-			float OutAngle = (float)(RefractedAngle(InAngle, VelocityFrom, VelocityTo));
+			float OutAngle = RefractedAngle(InAngle, VelocityFrom, VelocityTo);
 			OutAngle = lineBeam.Angle + (OutAngle - InAngle);
 			return (esgMath.FixAngle(OutAngle));
 		}

@@ -120,9 +120,9 @@ namespace GalmeRix.Tools
 
         public override void OnKeyUp(RenderBox drawArea, KeyEventArgs e)
         {
-            switch ((int)e.KeyCode)
+            switch (e.KeyCode)
             {
-                case ((int)Keys.Escape):
+                case Keys.Escape:
                     // Escape before the end point is placed discards the arc; after that point,
                     // the arc is kept with whatever height the preview had.
                     EndDraw(drawArea);

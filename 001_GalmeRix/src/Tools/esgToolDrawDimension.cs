@@ -31,7 +31,7 @@ namespace GalmeRix.Tools
 			_blnMouseDown = false;
 
 			theDimension = new esgDimension();
-			((esgGraphic)theDimension).Copy(drawArea.DefaultGraphicProperties);
+			theDimension.Copy(drawArea.DefaultGraphicProperties);
 			theDimension.LineStyle = new Pen(Color.Green);
 			theDimension.TextScale = 0.75f;
 			theDimension.FillStyle = new SolidBrush(Color.White);

@@ -41,7 +41,7 @@ namespace GalmeRix.Tools
 			// the tool leaves no half-drawn line behind.
 			if (!this._blnComplete)
 			{
-				drawArea.Redlines.Remove((esgGraphic)theLine);
+				drawArea.Redlines.Remove(theLine);
 				theLine = null;
 				drawArea.RefreshDrawing();
 			}
