@@ -69,9 +69,8 @@ namespace GalmeRix {
 		}
 
 		public override esgPoint[] BoundingPoints() {
-			var ptArray = new[]
+			return new[]
 				{Start, End, Center};
-			return ptArray;
 		}
 
 		public override string GeometryTypeName {

@@ -118,8 +118,7 @@ namespace GalmeRix {
         /// Copies only the arc geometry; text, colour and handle settings keep their defaults.
         /// </summary>
         public esgArcDimension CloneGeometry() {
-            var objDimensionArc = new esgArcDimension(Center, Radius, AngleStart, AngleEnd, Direction);
-            return objDimensionArc;
+            return new esgArcDimension(Center, Radius, AngleStart, AngleEnd, Direction);
         }
 
         public override esgGraphic Clone() {

@@ -204,8 +204,7 @@ namespace GalmeRix {
 
 			// This gives a chord 10 units long, centred on the point and at right angles to the
 			// bisector of the angle to the two foci.
-			esgLine LineStart = new esgLine(PointOnEllipse.Project(5, Angle + 90), PointOnEllipse.Project(5, Angle - 90));
-			return LineStart;
+			return new esgLine(PointOnEllipse.Project(5, Angle + 90), PointOnEllipse.Project(5, Angle - 90));
 
 		}
 

@@ -400,8 +400,7 @@ namespace GalmeRix
         {
             foreach (esgGraphic tmp in this)
             {
-                esgGraphic g = (esgGraphic)tmp;
-                g._Name = Name;
+                tmp._Name = Name;
             }
         }
 

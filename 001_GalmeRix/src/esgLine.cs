@@ -295,9 +295,7 @@ namespace GalmeRix
 
         public override esgRegion MBR()
         {
-            esgRegion TheRegion;
-            TheRegion = new esgRegion(this);
-            return TheRegion;
+            return new esgRegion(this);
         }
         /// <summary>
         /// Extend the line by a given amount at the specified end.
@@ -530,9 +528,8 @@ namespace GalmeRix
             // |A*x + B*y - C| is the perpendicular distance scaled by the line length, not the
             // true distance. For longer lines the same Tolerance is therefore stricter.
             SetUpABC();
-            double LeftSide = Math.Abs(m_A * ThePoint.X + m_B * ThePoint.Y - m_C);
-            bool theResult = LeftSide < Tolerance;
-            return theResult;
+            double Residual = Math.Abs(m_A * ThePoint.X + m_B * ThePoint.Y - m_C);
+            return Residual < Tolerance;
         }
         
         /// <summary>

@@ -117,8 +117,7 @@ namespace GalmeRix
 		/// <returns>The result of the implicit conversion.</returns>
 		public static implicit operator esgPoint(PointF Value)
 		{
-			esgPoint newPoint = new esgPoint((double)Value.X, (double)Value.Y);
-			return newPoint;
+			return new esgPoint(Value.X, Value.Y);
 		}
 		/// <summary>
 		/// Implicit conversion operator from esgPoint to PointF.
@@ -128,8 +127,7 @@ namespace GalmeRix
 		public static implicit operator PointF(esgPoint Value)
 		{
 			// Narrowing to float can drop digits on large or very precise coordinates.
-			PointF newPoint = new PointF((float)Value.X, (float)Value.Y);
-			return newPoint;
+			return new PointF((float)Value.X, (float)Value.Y);
 		}
 		/// <summary>
 		/// Implicit conversion operator from Point to esgPoint.
@@ -138,8 +136,7 @@ namespace GalmeRix
 		/// <returns>The result of the implicit conversion.</returns>
 		public static implicit operator esgPoint(Point Value)
 		{
-			esgPoint newPoint = new esgPoint((double)Value.X, (double)Value.Y);
-			return newPoint;
+			return new esgPoint(Value.X, Value.Y);
 		}
 		/// <summary>
 		/// Implicit conversion operator from esgPoint to Point.
@@ -150,8 +147,7 @@ namespace GalmeRix
 		{
 			// The int cast truncates toward zero, so (2.9, -2.9) becomes (2, -2). Draw uses this
 			// conversion for its line ends.
-			Point newPoint = new Point((int)Value.X, (int)Value.Y);
-			return newPoint;
+			return new Point((int)Value.X, (int)Value.Y);
 		}
 
 		/// <summary>

@@ -104,9 +104,7 @@ namespace GalmeRix {
 		/// <remarks>This is a good overriding class for children</remarks>
 		public override string Readout(IFormatReadout Formatter) {
 
-			string TheText = "";
-
-			return TheText;
+			return "";
 		}
 
 		#endregion

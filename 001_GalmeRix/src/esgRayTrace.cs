@@ -463,9 +463,7 @@ namespace GalmeRix
 
 		public double RelativeAngle(esgLine lineBeam, esgPoint ptIntersection, esgLine lineIntersection)
 		{
-			double dblAngle = esgMath.FixAngle(90 - ReflectionAngle(lineBeam, ptIntersection, lineIntersection));
-
-			return (dblAngle);
+			return (esgMath.FixAngle(90 - ReflectionAngle(lineBeam, ptIntersection, lineIntersection)));
 		}
 
 		private void MarkPoint(esgLayer Layer, esgPoint ThePoint, Color colour)
