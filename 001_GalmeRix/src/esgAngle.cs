@@ -209,8 +209,8 @@ namespace GalmeRix {
 			double sngAngleA = Center.Angle(Start);
 			double sngAngleB = Center.Angle(End);
 			double sngArcRadius2 = sngArcRadius - 2;
-		    var objMidLine = new esgLine(Start, End).Center;
-		    double sngAngleToMidpoint = esgMath.FixAngle(Center.Angle(objMidLine));
+		    var ptMidLine = new esgLine(Start, End).Center;
+		    double sngAngleToMidpoint = esgMath.FixAngle(Center.Angle(ptMidLine));
 			double sngAngleTo = sngAngleToMidpoint;
 			// A midpoint angle of exactly 0 falls back to the Start angle for the label value.
 			if (sngAngleTo == 0) {
@@ -227,22 +227,22 @@ namespace GalmeRix {
 			if (ptC.X >= ptCenter.X) {
 				if (ptC.Y >= ptCenter.Y) {
 					sngArcStart = -esgMath.ScreenAngle(objLineA);
-					double sngAngleA2 = esgMath.ScreenAngle(objLineC);
-					sngArcSweep = esgMath.ScreenAngle(objLineA) + (360 - sngAngleA2);
+					double sngAngleC = esgMath.ScreenAngle(objLineC);
+					sngArcSweep = esgMath.ScreenAngle(objLineA) + (360 - sngAngleC);
 				} else {
 				    sngArcStart = -esgMath.ScreenAngle(objLineA);
-				    double sngAngleA2 = esgMath.ScreenAngle(objLineC);
-                    sngArcSweep = esgMath.ScreenAngle(objLineA) - sngAngleA2;
+				    double sngAngleC = esgMath.ScreenAngle(objLineC);
+                    sngArcSweep = esgMath.ScreenAngle(objLineA) - sngAngleC;
 				}
 			} else {
 				if (ptA.Y >= ptCenter.Y) {
 					sngArcStart = 360 - esgMath.ScreenAngle(objLineA);
-					double sngAngleA2 = esgMath.ScreenAngle(objLineC);
-					sngArcSweep = esgMath.ScreenAngle(objLineA) - sngAngleA2;
+					double sngAngleC = esgMath.ScreenAngle(objLineC);
+					sngArcSweep = esgMath.ScreenAngle(objLineA) - sngAngleC;
 				} else {
 				    sngArcStart = -esgMath.ScreenAngle(objLineA);
-				    double sngAngleA2 = esgMath.ScreenAngle(objLineC);
-                    sngArcSweep = esgMath.ScreenAngle(objLineA) + (360 - sngAngleA2);
+				    double sngAngleC = esgMath.ScreenAngle(objLineC);
+                    sngArcSweep = esgMath.ScreenAngle(objLineA) + (360 - sngAngleC);
 				}
 			}
 			// Keeps the sweep within 0..360 so DrawArc does not wrap more than once.
@@ -270,7 +270,7 @@ namespace GalmeRix {
 			using (var objFormat = new StringFormat()) {
 			    objFormat.LineAlignment = StringAlignment.Center;
 			    objFormat.Alignment = StringAlignment.Center;
-			    PointF ptText = (PointF) ptCenter.Project(ptCenter.Distance(ptA), esgMath.ScreenAngle(Center.Angle(objMidLine)));
+			    PointF ptText = (PointF) ptCenter.Project(ptCenter.Distance(ptA), esgMath.ScreenAngle(Center.Angle(ptMidLine)));
 			    var objFont = new Font("Arial Unicode MS", (float) (TheRenderBox.Width / TheRenderBox.Extents.Width * sngTextScale * TheRenderBox.TextScale), GraphicsUnit.Pixel);
 			    var sngTextSize = dc.MeasureString(strValue, objFont);
 			    var objMatrix = dc.Transform;

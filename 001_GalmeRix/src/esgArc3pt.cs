@@ -406,8 +406,8 @@ namespace GalmeRix
             double Radius = (Math.Pow(theLine.Length, 2) + 4*Math.Pow(Height, 2))/(8*Height);
             esgPoint ptCenterCircle = esgMath.OffsetDistanceDegrees(ptCenter, Radius - Height, theLine.Angle - 90*(int) ArcDirection);
 
-            esgPolyline TheLine = new esgPolyline(this.Start);
-            TheLine.LineStyle = Pens.LightBlue;
+            esgPolyline ThePolyline = new esgPolyline(this.Start);
+            ThePolyline.LineStyle = Pens.LightBlue;
 
             double RelAng = esgMath.Angle(ptCenterCircle, this.Start);
             double RelAngEnd = esgMath.Angle(ptCenterCircle, this.End);
@@ -416,24 +416,24 @@ namespace GalmeRix
             // Steps through the points in 0.5° steps (down when clockwise) starting from the Start
             // angle. The added 0.5 cancels the first step, so the first added point sits at Start
             // again. The exact End point is added last.
-            double i = esgMath.Angle(ptCenterCircle, this.Start);
-            i += 0.5*(int) ArcDirection;
+            double StepAngle = esgMath.Angle(ptCenterCircle, this.Start);
+            StepAngle += 0.5*(int) ArcDirection;
             while (SweepAngle > 0)
             {
-                i -= 0.5*(int) ArcDirection;
+                StepAngle -= 0.5*(int) ArcDirection;
                 SweepAngle -= 0.5;
-                TheLine.Points.Add(ptCenterCircle.Project(Radius, i));
+                ThePolyline.Points.Add(ptCenterCircle.Project(Radius, StepAngle));
             }
 
-            TheLine.Points.Add(ptCenterCircle.Project(Radius, RelAngEnd));
-            return TheLine;
+            ThePolyline.Points.Add(ptCenterCircle.Project(Radius, RelAngEnd));
+            return ThePolyline;
         }
 
         public override esgLine[] Lines()
         {
             // Returns the line segments that the arc is best described by
-            esgPolyline TheLine = Polyline();
-            return TheLine.Lines();
+            esgPolyline ThePolyline = Polyline();
+            return ThePolyline.Lines();
         }
 
         public override void Scale(esgPoint RefPoint, double ScaleX, double ScaleY)

@@ -68,21 +68,21 @@ namespace GalmeRix
         {
             esgPoint C = (esgPoint)TheRenderBox.TransWorldToView(this.Center);
             float R = (float)TheRenderBox.TransWorldToView(this.Radius);
-            Rectangle r = new Rectangle((int)(C.X - R), (int)(C.Y - R), (int)(R * 2), (int)(R * 2));
-            float A;
+            Rectangle rectArc = new Rectangle((int)(C.X - R), (int)(C.Y - R), (int)(R * 2), (int)(R * 2));
+            float sngStart;
             if (Direction == ArcDirections.Clockwise)
             {
-                A = AngleStart;
+                sngStart = AngleStart;
             }
             else
             {
-                A = AngleEnd;
+                sngStart = AngleEnd;
             }
             // The arc is drawn from AngleStart for clockwise arcs and from AngleEnd otherwise,
-            // with the sweep always positive. The value 360 − A converts the angle into GDI+
+            // with the sweep always positive. The value 360 − sngStart converts the angle into GDI+
             // screen angles, which run the other way.
-            A = (float)esgMath.FixAngle(360 - A);
-            dc.DrawArc(this.LineStyle, r, A, Sweep);
+            sngStart = (float)esgMath.FixAngle(360 - sngStart);
+            dc.DrawArc(this.LineStyle, rectArc, sngStart, Sweep);
             if (Selected)
             {
                 using (Pen p = new Pen(Color.DarkGray, 1))

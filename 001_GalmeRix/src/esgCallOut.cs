@@ -86,13 +86,13 @@ namespace GalmeRix
 		#region Overrides
 		public override esgGraphic Clone()
 		{
-			esgCallOut n = new esgCallOut();
+			esgCallOut newCallOut = new esgCallOut();
 
 			// Clone starts from a default instance and relies on Copy to bring over both the line
 			// state and the text fields.
-			n.Copy(this);
+			newCallOut.Copy(this);
 
-			return n;
+			return newCallOut;
 		}
 
 		internal void Copy(esgCallOut Source)

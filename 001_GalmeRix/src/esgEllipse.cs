@@ -39,9 +39,9 @@ namespace GalmeRix {
 		#region "Operations"
 
 		public override esgGraphic Clone() {
-			esgEllipse R = new esgEllipse();
-			R.Copy(this);
-			return R;
+			esgEllipse newEllipse = new esgEllipse();
+			newEllipse.Copy(this);
+			return newEllipse;
 		}
 
 		#endregion
@@ -86,12 +86,12 @@ namespace GalmeRix {
 		/// Endpoints of the four cardinal diameters
 		/// </remarks>
 		public override esgPoint[] SnapPoints() {
-			esgPoint[] R = new esgPoint[4];
-			R[0] = GetHandle(2);
-			R[1] = GetHandle(4);
-			R[2] = GetHandle(6);
-			R[3] = GetHandle(8);
-			return R;
+			esgPoint[] Points = new esgPoint[4];
+			Points[0] = GetHandle(2);
+			Points[1] = GetHandle(4);
+			Points[2] = GetHandle(6);
+			Points[3] = GetHandle(8);
+			return Points;
 		}
 
 
@@ -114,7 +114,7 @@ namespace GalmeRix {
 		/// </returns>
 		/// <remarks></remarks>
 		public bool Intersect(ref esgLine line, ref esgPoint point1, ref esgPoint point2) {
-			bool R = false;
+			bool Found = false;
 			// The coordinates are rounded to 13 places so that a nearly vertical line gives
 			// exactly equal X values, making the slope infinite instead of huge.
 			double Slope = (System.Math.Round(line.End.Y, 13) - System.Math.Round(line.Start.Y, 13)) / (System.Math.Round(line.End.X, 13) - System.Math.Round(line.Start.X, 13));
@@ -137,7 +137,7 @@ namespace GalmeRix {
 					point1.X = line.Start.X;
 					point1.Y = Center.Y;
 					point2 = point1;
-					R = true;
+					Found = true;
 				} else if (line.Start.X >= Left & line.Start.X <= Right) {
 					// This solves for y at the given x: half-height times sqrt(1 -
 					// (dx/half-width)^2).
@@ -146,7 +146,7 @@ namespace GalmeRix {
 					point1.Y = Center.Y + Radical;
 					point2.X = line.Start.X;
 					point2.Y = Center.Y - Radical;
-					R = true;
+					Found = true;
 				}
 			}
 
@@ -157,13 +157,13 @@ namespace GalmeRix {
 				point1.Y = (Slope * point1.X) + B;
 				point2.X = (-quadB + System.Math.Sqrt(System.Math.Pow(quadB, 2) - 4 * quadA * quadC)) / (2 * quadA);
 				point2.Y = (Slope * point2.X) + B;
-				R = true;
+				Found = true;
 			} else if ((D == 0)) {
 				//One point
 				point1.X = (-quadB + System.Math.Sqrt(System.Math.Pow(quadB, 2) - 4 * quadA * quadC)) / (2 * quadA);
 				point1.Y = (Slope * point1.X) + B;
 				point2 = point1;
-				R = true;
+				Found = true;
 			}
 
 			//sort point to line so that point1 is closest to linestartpoint
@@ -175,7 +175,7 @@ namespace GalmeRix {
 				point1 = point2;
 				point2 = TPoint;
 			}
-			return R;
+			return Found;
 		}
 
 

@@ -112,9 +112,9 @@ namespace GalmeRix
 		public void Copy(esgGroup Source)
 		{
 			base.Copy(Source);
-			foreach (esgGraphic GR in Source._Graphics)
+			foreach (esgGraphic Item in Source._Graphics)
 			{
-				_Graphics.Add(GR.Clone());
+				_Graphics.Add(Item.Clone());
 			}
 		}
 

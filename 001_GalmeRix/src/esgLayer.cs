@@ -23,7 +23,7 @@ namespace GalmeRix
         public bool Visible = true;
         private esgRegion mrectExtents;
 
-        private const float SCALE_DIMENSTION = 0.7F;
+        private const float SCALE_DIMENSION = 0.7F;
         #region ConstructorList
         public esgLayer()
         {
@@ -489,7 +489,7 @@ namespace GalmeRix
         {
             UnselectAll();
 
-            RectangleF ef = rectangle; // conversion
+            RectangleF rectBounds = rectangle; // conversion
 
             // we must sort out wich direction we are moveing the rectangle
             if (rectangle.Start.X < rectangle.End.X)
@@ -503,7 +503,7 @@ namespace GalmeRix
                         // see if all the handles are in the selection rectangle
                         for (int i = 0; i < g.HandleCount; i++)
                         {
-                            if (!ef.Contains(g.GetHandle(i + 1))) // esgPoint implicitly converted to PointF
+                            if (!rectBounds.Contains(g.GetHandle(i + 1))) // esgPoint implicitly converted to PointF
                             {
                                 Geometry_Selected = false;
                                 break;
@@ -678,16 +678,16 @@ namespace GalmeRix
 
         public void AddDimenstion(string Caption, esgPoint Start, esgPoint End, float Offset, float Handle, TextAlignmentEnum TextAlignment, Color TextColor, Color LineColor)
         {
-            AddDimenstion(Caption, Start, End, Offset, Handle, TextAlignment, TextColor, LineColor, SCALE_DIMENSTION);
+            AddDimenstion(Caption, Start, End, Offset, Handle, TextAlignment, TextColor, LineColor, SCALE_DIMENSION);
         }
 
         public void AddDimenstion(string Caption, esgPoint Start, esgPoint End, double Offset, double Handle, TextAlignmentEnum TextAlignment, Color TextColor, Color LineColor, float TextScale)
         {
             if (Start.X > End.X)
             {
-                esgPoint sngTemp = Start;
+                esgPoint ptTemp = Start;
                 Start = End;
-                End = sngTemp;
+                End = ptTemp;
             }
 
             esgLine TheTargetLine = new esgLine(Start, End);
@@ -712,7 +712,7 @@ namespace GalmeRix
                                  TheTargetLine.End,
                                  TheTargetHandle.End));
 
-            esgText tmpText = new esgText(TextColor, TheTargetLine.Center.X, TheLine.Center.Y, Caption, TextAlignment, TheLine.Angle - 360F, SCALE_DIMENSTION);
+            esgText tmpText = new esgText(TextColor, TheTargetLine.Center.X, TheLine.Center.Y, Caption, TextAlignment, TheLine.Angle - 360F, SCALE_DIMENSION);
             tmpText.Scale = TextScale;
 
             this.Add(tmpText);

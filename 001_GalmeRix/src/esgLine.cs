@@ -406,10 +406,10 @@ namespace GalmeRix
 
         public override esgPoint[] SnapPoints()
         { 
-            esgPoint[] PTS = new esgPoint[2];
-            PTS[0] = Start;
-            PTS[1] = End;
-            return PTS;
+            esgPoint[] Points = new esgPoint[2];
+            Points[0] = Start;
+            Points[1] = End;
+            return Points;
         }
 
         public override string Readout(IFormatReadout Formatter)

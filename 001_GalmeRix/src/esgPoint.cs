@@ -96,9 +96,9 @@ namespace GalmeRix
 		{
 			// Built from zeros and then invalidated, because passing NaN to the value constructor
 			// would be turned back into zero by Validate.
-			esgPoint test = new esgPoint(0, 0);
-			test.Invalidate();
-			return test;
+			esgPoint nullPoint = new esgPoint(0, 0);
+			nullPoint.Invalidate();
+			return nullPoint;
 		}
 		/// <summary>
 		/// Gets if the give point equals this point.

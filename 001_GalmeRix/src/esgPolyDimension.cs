@@ -110,9 +110,9 @@ namespace GalmeRix
                     PointF ptLastSegmentCenter = TheRenderBox.TransWorldToView(LastSegment().Center);
                     // The font size in pixels uses the same zoom factor: with 2 px per unit and
                     // both text scales at 1, the text is 2 px tall.
-                    float iScale = (float)(TheRenderBox.Width / TheRenderBox.Extents.Width) * this._TextScale * TheRenderBox.TextScale;
+                    float sngFontSize = (float)(TheRenderBox.Width / TheRenderBox.Extents.Width) * this._TextScale * TheRenderBox.TextScale;
 
-                    Font TextFont = new Font("Arial Unicode MS", iScale, GraphicsUnit.Pixel);
+                    Font TextFont = new Font("Arial Unicode MS", sngFontSize, GraphicsUnit.Pixel);
                     // The current transform is kept so the translation and rotation below can be
                     // undone after the label is drawn.
                     Matrix matOld = dc.Transform;

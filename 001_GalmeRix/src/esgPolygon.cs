@@ -33,17 +33,17 @@ namespace GalmeRix {
 		#region "Operations"
 
 		public override esgGraphic Clone() {
-			esgPolygon R = new esgPolygon();
-			R.Copy(this);
-			return R;
+			esgPolygon newPolygon = new esgPolygon();
+			newPolygon.Copy(this);
+			return newPolygon;
 		}
 
 		public override esgPolyline CloneGeometry() {
 			// Only the geometry, colour, weight and Reflective are carried over; the fill and
 			// other styles are not.
-			esgPolygon R = new esgPolygon(this.Color, this.Weight, Points.ToArray());
-			R.Reflective = this.Reflective;
-			return R;
+			esgPolygon newPolygon = new esgPolygon(this.Color, this.Weight, Points.ToArray());
+			newPolygon.Reflective = this.Reflective;
+			return newPolygon;
 		}
 
 		#endregion

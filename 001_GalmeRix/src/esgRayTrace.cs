@@ -264,9 +264,9 @@ namespace GalmeRix
 
             if (Geometry is esgArc3pt)
             {
-                esgArc3pt Geometry2 = (esgArc3pt)Geometry;
+                esgArc3pt theArc = (esgArc3pt)Geometry;
 
-                if (Geometry2.Intersect(ref Beam, ref ptIntersect, ref ptIntersect2))
+                if (theArc.Intersect(ref Beam, ref ptIntersect, ref ptIntersect2))
                 {
                     // The first root may be the point the beam leaves from, so the other root is
                     // used then.
@@ -279,7 +279,7 @@ namespace GalmeRix
                             !(esgMath.Distance(ptIntersect, Beam.Start) < BUFFER))
                         {
                             // The chord at the hit point stands in for the curve when reflecting.
-                            IntersectLine = Geometry2.AngleCord(ptIntersect);
+                            IntersectLine = theArc.AngleCord(ptIntersect);
                             IntersectPoint = ptIntersect;
                             return (true);
                         }
@@ -291,9 +291,9 @@ namespace GalmeRix
 
             if (Geometry is esgArcCenter)
             {
-                esgArcCenter Geometry2 = (esgArcCenter)Geometry;
+                esgArcCenter theArc = (esgArcCenter)Geometry;
 
-                if (Geometry2.Intersect(ref Beam, ref ptIntersect, ref ptIntersect2))
+                if (theArc.Intersect(ref Beam, ref ptIntersect, ref ptIntersect2))
                 {
                     ptIntersect = BestArcPoint(Beam, ptIntersect, ptIntersect2);
                     if (ptIntersect.IsValid)
@@ -301,7 +301,7 @@ namespace GalmeRix
                         if ((esgMath.Distance(ptIntersect, Beam.End) < Beam.Length) &&
                             !(esgMath.Distance(ptIntersect, Beam.Start) < BUFFER))
                         {
-                            IntersectLine = Geometry2.AngleCord(ptIntersect);
+                            IntersectLine = theArc.AngleCord(ptIntersect);
                             IntersectPoint = ptIntersect;
                             return (true);
                         }
@@ -313,17 +313,17 @@ namespace GalmeRix
 
             if (Geometry is esgEllipse)
             {
-                esgEllipse Geometry2 = (esgEllipse)Geometry;
+                esgEllipse theEllipse = (esgEllipse)Geometry;
 
-                if (Geometry2.Intersect(ref Beam, ref ptIntersect, ref ptIntersect2))
+                if (theEllipse.Intersect(ref Beam, ref ptIntersect, ref ptIntersect2))
                 {
                     ptIntersect = BestArcPoint(Beam, ptIntersect, ptIntersect2);
                     if ((esgMath.Distance(ptIntersect, Beam.Start) > BUFFER) &&
                         (esgMath.Distance(ptIntersect, Beam.End) < Beam.Length) &&
-                         Geometry2.OnSegment(ref ptIntersect) &&
+                         theEllipse.OnSegment(ref ptIntersect) &&
                          Beam.OnSegment(ref ptIntersect))
                     {
-                        IntersectLine = Geometry2.AngleCord(ptIntersect);
+                        IntersectLine = theEllipse.AngleCord(ptIntersect);
                         IntersectPoint = ptIntersect;
                         return (true);
                     }
@@ -350,17 +350,17 @@ namespace GalmeRix
             }
             else if (Geometry is esgLine)
             {
-                esgLine Geometry2 = (esgLine)Geometry;
+                esgLine theLine = (esgLine)Geometry;
 
-                if (Geometry2.Intersect(ref Beam, ref ptIntersect))
+                if (theLine.Intersect(ref Beam, ref ptIntersect))
                 {
                     // For straight lines the mirror line is the geometry itself.
                     if ((esgMath.Distance(ptIntersect, Beam.Start) > BUFFER) &&
                         (esgMath.Distance(ptIntersect, Beam.End) < Beam.Length))
                     {
-                        if (Geometry2.OnSegment(ref ptIntersect) && Beam.OnSegment(ref ptIntersect))
+                        if (theLine.OnSegment(ref ptIntersect) && Beam.OnSegment(ref ptIntersect))
                         {
-                            IntersectLine = Geometry2;
+                            IntersectLine = theLine;
                             IntersectPoint = ptIntersect;
                             return (true);
                         }
@@ -468,22 +468,22 @@ namespace GalmeRix
 
 		private void MarkPoint(esgLayer Layer, esgPoint ThePoint, Color colour)
 		{
-			esgLine ptTemp = new esgLine(ThePoint.Project(1, 45), ThePoint.Project(1, 225));
+			esgLine lineMark = new esgLine(ThePoint.Project(1, 45), ThePoint.Project(1, 225));
 
-			ptTemp.Color = colour;
-            Layer.Add(ptTemp);
+			lineMark.Color = colour;
+            Layer.Add(lineMark);
 
-			ptTemp = new esgLine(ThePoint.Project(1, 135), ThePoint.Project(1, 315));
-			ptTemp.Color = colour;
-			Layer.Add(ptTemp);
+			lineMark = new esgLine(ThePoint.Project(1, 135), ThePoint.Project(1, 315));
+			lineMark.Color = colour;
+			Layer.Add(lineMark);
 
-			ptTemp = new esgLine(ThePoint.Project(1, 0), ThePoint.Project(1, 180));
-			ptTemp.Color = colour;
-			Layer.Add(ptTemp);
+			lineMark = new esgLine(ThePoint.Project(1, 0), ThePoint.Project(1, 180));
+			lineMark.Color = colour;
+			Layer.Add(lineMark);
 
-			ptTemp = new esgLine(ThePoint.Project(1, 90), ThePoint.Project(1, 270));
-			ptTemp.Color = colour;
-			Layer.Add(ptTemp);
+			lineMark = new esgLine(ThePoint.Project(1, 90), ThePoint.Project(1, 270));
+			lineMark.Color = colour;
+			Layer.Add(lineMark);
 		}
 
 		private bool ExcludeGeometryByTag(esgGraphic Graphic, ref string Tag)

@@ -164,13 +164,13 @@ namespace GalmeRix
 
         public override esgPoint[] SnapPoints()
         {
-            esgPoint[] PS = new esgPoint[4];
-            PS[0] = Start;
-            PS[1] = End;
+            esgPoint[] Points = new esgPoint[4];
+            Points[0] = Start;
+            Points[1] = End;
             // Handles 3 and 7 are the two corners not stored as points, so all four corners snap.
-            PS[2] = this.GetHandle(3);
-            PS[3] = this.GetHandle(7);
-            return PS;
+            Points[2] = this.GetHandle(3);
+            Points[3] = this.GetHandle(7);
+            return Points;
         }
 
         public override string Readout(IFormatReadout Formatter)

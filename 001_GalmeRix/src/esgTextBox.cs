@@ -42,9 +42,9 @@ namespace GalmeRix {
 
 
 		public override esgGraphic Clone() {
-			esgTextBox R = new esgTextBox();
-			R.Copy(this);
-			return R;
+			esgTextBox newTextBox = new esgTextBox();
+			newTextBox.Copy(this);
+			return newTextBox;
 		}
 
 		/// <summary>

@@ -61,23 +61,23 @@ namespace GalmeRix.Tools
             }
 
             // test for graphic handle selected
-            foreach (esgGraphic y in drawArea.Redlines.SelectionTopDown(drawArea))
+            foreach (esgGraphic Graphic in drawArea.Redlines.SelectionTopDown(drawArea))
             {
-                handle = PointOnHandle(e.World, y, drawArea);
+                handle = PointOnHandle(e.World, Graphic, drawArea);
                 if (handle > 0)
                 {
                     selectMode = SelectionMode.Size;
-                    selectedObject = y;
+                    selectedObject = Graphic;
                     resizedObjectHandle = handle;
                     // Grabbing one graphic's handle narrows the selection to that graphic alone,
                     // so the resize affects only it.
                     drawArea.Redlines.UnselectAll();
-                    y.Selected = true;
-                    if (y is esgBitmap)
+                    Graphic.Selected = true;
+                    if (Graphic is esgBitmap)
                     {
                         // A bitmap can still be resized by its handle while bitmaps are locked,
                         // but it is left unselected.
-                        y.Selected = !drawArea.Redlines.LockBitmaps;
+                        Graphic.Selected = !drawArea.Redlines.LockBitmaps;
                     }
                     return;
                 }
@@ -89,13 +89,13 @@ namespace GalmeRix.Tools
                 esgGraphic ObjectSelected = null;
                 // Graphics already selected are tried first, so a click where they overlap others
                 // keeps the current selection for dragging.
-                foreach (esgGraphic y in drawArea.Redlines.SelectionTopDown(drawArea))
+                foreach (esgGraphic Graphic in drawArea.Redlines.SelectionTopDown(drawArea))
                 {
-                    if (!(y is esgBitmap) || !drawArea.Redlines.LockBitmaps)
+                    if (!(Graphic is esgBitmap) || !drawArea.Redlines.LockBitmaps)
                     {
-                        if (PointOnHandle(e.World, y, drawArea) > -1)
+                        if (PointOnHandle(e.World, Graphic, drawArea) > -1)
                         {
-                            ObjectSelected = y;
+                            ObjectSelected = Graphic;
                             break;
                         }
                     }
@@ -104,13 +104,13 @@ namespace GalmeRix.Tools
                 // test for any graphic body selected
                 if (ObjectSelected == null)
                 {
-                    foreach (esgGraphic y in drawArea.Redlines.TopDown(drawArea))
+                    foreach (esgGraphic Graphic in drawArea.Redlines.TopDown(drawArea))
                     {
-                        if (!(y is esgBitmap) || !drawArea.Redlines.LockBitmaps)
+                        if (!(Graphic is esgBitmap) || !drawArea.Redlines.LockBitmaps)
                         {
-                            if (PointOnHandle(e.World, y, drawArea) > -1)
+                            if (PointOnHandle(e.World, Graphic, drawArea) > -1)
                             {
-                                ObjectSelected = y;
+                                ObjectSelected = Graphic;
                                 break;
                             }
                         }
@@ -169,22 +169,22 @@ namespace GalmeRix.Tools
             // Each handle hit zone is a 6x6 view-pixel square centred on the handle, so it stays
             // the same size at any zoom. A handle at view (100,50) catches points from 97 to 103
             // and 47 to 53.
-            RectangleF R = new RectangleF(0, 0, 6, 6);
-            esgPoint p = (esgPoint)TheRenderBox.TransWorldToView(PointWorld);
-            esgPoint pp;
+            RectangleF rectHandle = new RectangleF(0, 0, 6, 6);
+            esgPoint ptView = (esgPoint)TheRenderBox.TransWorldToView(PointWorld);
+            esgPoint ptHandle;
             // Handles are 1-based. A lower-numbered handle wins where two hit zones overlap.
             for (int i = 1; i <= Graphic.HandleCount; i++)
             {
-                pp = (esgPoint)TheRenderBox.TransWorldToView(Graphic.GetHandle(i));
-                R.X = (float)pp.X - 3f;
-                R.Y = (float)pp.Y - 3f;
-                if (R.Contains((PointF)p))
+                ptHandle = (esgPoint)TheRenderBox.TransWorldToView(Graphic.GetHandle(i));
+                rectHandle.X = (float)ptHandle.X - 3f;
+                rectHandle.Y = (float)ptHandle.Y - 3f;
+                if (rectHandle.Contains((PointF)ptView))
                 {
                     return i;
                 }
             }
             // The body test gets the view point rather than the world point.
-            if (Graphic.PointInObject(p, TheRenderBox))
+            if (Graphic.PointInObject(ptView, TheRenderBox))
             {
                 return 0;
             }
@@ -383,11 +383,11 @@ namespace GalmeRix.Tools
                     drawArea.RefreshDrawing();
                     break;
                 case Keys.Insert:
-                    foreach (esgGraphic x in drawArea.Redlines.Selection)
+                    foreach (esgGraphic Graphic in drawArea.Redlines.Selection)
                     {
-                        if (x is IPolyHelper)
+                        if (Graphic is IPolyHelper)
                         {
-                            (x as IPolyHelper).AppendPoint();
+                            (Graphic as IPolyHelper).AppendPoint();
                         }
                     }
 
@@ -396,11 +396,11 @@ namespace GalmeRix.Tools
                     drawArea.RefreshDrawing();
                     break;
                 case Keys.Back:
-                    foreach (esgGraphic x in drawArea.Redlines.Selection)
+                    foreach (esgGraphic Graphic in drawArea.Redlines.Selection)
                     {
-                        if (x is IPolyHelper)
+                        if (Graphic is IPolyHelper)
                         {
-                            (x as IPolyHelper).TruncatePoint();
+                            (Graphic as IPolyHelper).TruncatePoint();
                         }
                     }
                     drawArea.RaiseRedlineChanged("Truncate Point");

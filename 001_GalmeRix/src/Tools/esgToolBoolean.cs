@@ -94,16 +94,16 @@ namespace GalmeRix.Tools {
 
 		private int PointOnHandle(esgPoint Point, esgGraphic Graphic, RenderBox TheRenderBox) {
 			// This is a 7x7 pixel box centred on each handle, giving 3 pixels on either side.
-			RectangleF R = new RectangleF(0, 0, 7, 7);
-			esgPoint WorldHandle;
-			esgPoint TempPoint = (esgPoint)TheRenderBox.TransWorldToView(Point);   //Create view point
+			RectangleF rectHandle = new RectangleF(0, 0, 7, 7);
+			esgPoint ViewHandle;
+			esgPoint ViewPoint = (esgPoint)TheRenderBox.TransWorldToView(Point);   //Create view point
 			//Walk all the handles in the graphic
-			for (int N = 1; N <= Graphic.HandleCount; N++) {
-				WorldHandle = (esgPoint)TheRenderBox.TransWorldToView(Graphic.GetHandle(N));
-				R.X = (float)(WorldHandle.X - 3);
-				R.Y = (float)(WorldHandle.Y - 3);
-				if (R.Contains((PointF)TempPoint)) {
-					return N;    //Did I hit a vertex?
+			for (int Handle = 1; Handle <= Graphic.HandleCount; Handle++) {
+				ViewHandle = (esgPoint)TheRenderBox.TransWorldToView(Graphic.GetHandle(Handle));
+				rectHandle.X = (float)(ViewHandle.X - 3);
+				rectHandle.Y = (float)(ViewHandle.Y - 3);
+				if (rectHandle.Contains((PointF)ViewPoint)) {
+					return Handle;    //Did I hit a vertex?
 				}
 			}
 

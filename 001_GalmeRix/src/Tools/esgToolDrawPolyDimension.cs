@@ -59,19 +59,19 @@ namespace GalmeRix.Tools {
 		}
 
 		public override void OnKeyUp(RenderBox drawArea, KeyEventArgs e) {
-			var intKey = e.KeyCode;
-			if (intKey == Keys.Back) {
+			var Key = e.KeyCode;
+			if (Key == Keys.Back) {
 				// With fewer than three entries only the first fixed point remains, so Backspace
 				// ends the drawing.
 				if (theLine.Points.Count < 3) {
-					intKey = Keys.Escape;
+					Key = Keys.Escape;
 				} else {
 					theLine.Points.RemoveAt(theLine.Points.Count - 1);
 					drawArea.RefreshDrawing();
 				}
 			}
 
-			if (intKey == Keys.Escape) {
+			if (Key == Keys.Escape) {
                 EndDraw(drawArea);
 			}
 		}

@@ -89,13 +89,13 @@ namespace GalmeRix.Tools {
 		}
 
 		public override void OnKeyUp(RenderBox drawArea, KeyEventArgs e) {
-			var intKey = e.KeyCode;
+			var Key = e.KeyCode;
 
-			if (intKey == Keys.Back) {
+			if (Key == Keys.Back) {
 				// With fewer than four entries only the first clicked point remains, so Backspace
 				// behaves like Escape and ends the drawing.
 				if (theLine.Points.Count < 4) {
-					intKey = Keys.Escape;
+					Key = Keys.Escape;
 				} else {
 					// Removes the most recently clicked point, the one just before the two
 					// trailing entries.
@@ -104,7 +104,7 @@ namespace GalmeRix.Tools {
 				}
 			}
 
-			if (intKey == Keys.Escape) {
+			if (Key == Keys.Escape) {
 				EndDraw(drawArea);
 			}
 		}

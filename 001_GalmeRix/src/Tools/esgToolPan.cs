@@ -37,14 +37,14 @@ namespace GalmeRix.Tools {
 			}
 			// ptMouseDown is reset on every move, so each step pans only by the change since the
 			// last event.
-			PointF DoMove = new PointF(e.X - ptMouseDown.X, e.Y - ptMouseDown.Y);
+			PointF MoveDelta = new PointF(e.X - ptMouseDown.X, e.Y - ptMouseDown.Y);
 			ptMouseDown = new PointF(e.X, e.Y);
 
 			// Pixels are scaled to world units. X is negated so the drawing follows the mouse, and
 			// Y is not negated because view Y runs the opposite way to world Y.
-			DoMove.X = DoMove.X * ((float)-drawArea.Extents.Width / drawArea.Width); //- Drawing V
-			DoMove.Y = DoMove.Y * ((float)drawArea.Extents.Height / drawArea.surface.Height); //- Drawing V
-			drawArea.Extents.Offset(DoMove.X, DoMove.Y);
+			MoveDelta.X = MoveDelta.X * ((float)-drawArea.Extents.Width / drawArea.Width); //- Drawing V
+			MoveDelta.Y = MoveDelta.Y * ((float)drawArea.Extents.Height / drawArea.surface.Height); //- Drawing V
+			drawArea.Extents.Offset(MoveDelta.X, MoveDelta.Y);
 			drawArea.RefreshDrawing();
 		}
 		public override void OnMouseUp(RenderBox drawArea, ToolEventArgs e) {
