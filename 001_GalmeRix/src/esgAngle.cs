@@ -299,9 +299,6 @@ namespace GalmeRix {
 		/// Handle 1 is the vertex, 2 is Start, 3 is End; any other number returns a copy of Start.
 		/// </summary>
 		public override esgPoint GetHandle(int handleNumber) {
-			double sngX = Start.X;
-			double sngY = Start.Y;
-
             switch (handleNumber) {
 			case 1:
 				// middle point
@@ -315,7 +312,7 @@ namespace GalmeRix {
 				// End Point
 				return End;
 			}
-			return new esgPoint(sngX, sngY);
+			return new esgPoint(Start.X, Start.Y);
 		}
 
 		public override Cursor GetHandleCursor(int handleNumber) {

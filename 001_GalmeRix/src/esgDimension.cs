@@ -114,8 +114,6 @@ namespace GalmeRix
 
 		public override esgPoint GetHandle(int handleNumber)
 		{
-			double theX = Start.X;
-			double theY = Start.Y;
 			switch (handleNumber)
 			{
 				case 1:
@@ -126,10 +124,9 @@ namespace GalmeRix
 				
 				case 3:
 					esgLine theLine = new esgLine(Start,End);
-					esgLine theP = theLine.ParallelLine(-Height);
-					return theP.End;
+					return theLine.ParallelLine(-Height).End;
 			}
-			return new esgPoint(theX,theY);
+			return new esgPoint(Start.X,Start.Y);
 		}
 
 
