@@ -89,12 +89,12 @@ namespace GalmeRix
                 {
                     p.DashStyle = DashStyle.Dash;
 
-                    esgPoint temp = (esgPoint)TheRenderBox.TransWorldToView(this.Center.Project(Radius, AngleStart));
-                    dc.DrawLine(p, (Point)C, (Point)temp);
+                    esgPoint ptEdge = (esgPoint)TheRenderBox.TransWorldToView(this.Center.Project(Radius, AngleStart));
+                    dc.DrawLine(p, (Point)C, (Point)ptEdge);
 
 
-                    temp = (esgPoint)TheRenderBox.TransWorldToView(this.Center.Project(Radius, AngleEnd));
-                    dc.DrawLine(p, (Point)C, (Point)temp);
+                    ptEdge = (esgPoint)TheRenderBox.TransWorldToView(this.Center.Project(Radius, AngleEnd));
+                    dc.DrawLine(p, (Point)C, (Point)ptEdge);
                 }
             }
 

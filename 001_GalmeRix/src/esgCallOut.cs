@@ -190,13 +190,13 @@ namespace GalmeRix
 					(float)(TheRenderBox.Width / TheRenderBox.Extents.Width) * (3F * _TextScale), GraphicsUnit.Pixel))
 				{
 					SizeF sz = dc.MeasureString(this.Text, fnt, new PointF(p.X, p.Y), fmt);
-					using (Pen Pen = new Pen(pen.Color, pen.Width))
+					using (Pen outlinePen = new Pen(pen.Color, pen.Width))
 					{
 						// Without a fill, a vertical tick as tall as the text marks End. With a
 						// fill, a filled and outlined box goes behind the text.
 						if (this.FillStyle == null)
 						{
-							dc.DrawLine(Pen
+							dc.DrawLine(outlinePen
 								, (float)pointEnd.X
 								, (float)pointEnd.Y - (sz.Height / 2)
 								, (float)pointEnd.X
@@ -215,7 +215,7 @@ namespace GalmeRix
 								rect.X -= (int)sz.Width;
 							}
 							dc.FillRectangle(this.FillStyle, rect);
-							dc.DrawRectangle(Pen, rect);
+							dc.DrawRectangle(outlinePen, rect);
 						}
 					}
 					// With Far alignment, the string's right edge sits at p.X + textPad, which is

@@ -42,9 +42,9 @@ namespace GalmeRix
 
 		public override esgGraphic Clone() 
 		{
-			esgDimension theLine = new esgDimension();
-			theLine.Copy(this);
-			return theLine;
+			esgDimension newDimension = new esgDimension();
+			newDimension.Copy(this);
+			return newDimension;
 		}
 
 		internal void Copy(esgDimension Source)

@@ -813,49 +813,49 @@ namespace GalmeRix
                         this.XMLAppend(node);
                         break;
                     case "Group":
-                        esgGroup Group1 = new esgGroup();
-                        Group1.XMLNodeLoad(node);
-                        this.Add(Group1);
+                        esgGroup tmpGroup = new esgGroup();
+                        tmpGroup.XMLNodeLoad(node);
+                        this.Add(tmpGroup);
                         break;
                     case "Line":
-                        esgLine Line1 = new esgLine();
-                        Line1.XMLNodeLoad(node);
-                        this.Add(Line1);
+                        esgLine tmpLine = new esgLine();
+                        tmpLine.XMLNodeLoad(node);
+                        this.Add(tmpLine);
                         break;
                     case "Rectangle":
-                        esgRectangle Rectangle1 = new esgRectangle();
-                        Rectangle1.XMLNodeLoad(node);
-                        this.Add(Rectangle1);
+                        esgRectangle tmpRectangle = new esgRectangle();
+                        tmpRectangle.XMLNodeLoad(node);
+                        this.Add(tmpRectangle);
                         break;
                     case "Ellipse":
-                        esgEllipse Ellipse1 = new esgEllipse();
-                        Ellipse1.XMLNodeLoad(node);
-                        this.Add(Ellipse1);
+                        esgEllipse tmpEllipse = new esgEllipse();
+                        tmpEllipse.XMLNodeLoad(node);
+                        this.Add(tmpEllipse);
                         break;
                     case "TextBox":
-                        esgTextBox Text1 = new esgTextBox();
-                        Text1.XMLNodeLoad(node);
-                        this.Add(Text1);
+                        esgTextBox tmpTextBox = new esgTextBox();
+                        tmpTextBox.XMLNodeLoad(node);
+                        this.Add(tmpTextBox);
                         break;
                     case "Polyline":
-                        esgPolyline Polyline1 = new esgPolyline();
-                        Polyline1.XMLNodeLoad(node);
-                        this.Add(Polyline1);
+                        esgPolyline tmpPolyline = new esgPolyline();
+                        tmpPolyline.XMLNodeLoad(node);
+                        this.Add(tmpPolyline);
                         break;
                     case "Polygon":
-                        esgPolygon Polygon1 = new esgPolygon();
-                        Polygon1.XMLNodeLoad(node);
-                        this.Add(Polygon1);
+                        esgPolygon tmpPolygon = new esgPolygon();
+                        tmpPolygon.XMLNodeLoad(node);
+                        this.Add(tmpPolygon);
                         break;
                     case "Dimension":
-                        esgDimension Dimension1 = new esgDimension();
-                        Dimension1.XMLNodeLoad(node);
-                        this.Add(Dimension1);
+                        esgDimension tmpDimension = new esgDimension();
+                        tmpDimension.XMLNodeLoad(node);
+                        this.Add(tmpDimension);
                         break;
                     case "Symbol":
-                        esgSymbol Symbol1 = new esgSymbol();
-                        Symbol1.XMLNodeLoad(node);
-                        this.Add(Symbol1);
+                        esgSymbol tmpSymbol = new esgSymbol();
+                        tmpSymbol.XMLNodeLoad(node);
+                        this.Add(tmpSymbol);
                         break;
                     case "ArcDimension":
                         esgArc3ptDimension tmpArcDim = new esgArc3ptDimension();

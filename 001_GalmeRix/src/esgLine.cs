@@ -749,18 +749,18 @@ namespace GalmeRix
 
         public virtual esgLine CloneGeometry()
         {
-            esgLine New = new esgLine(Start, End);
+            esgLine newLine = new esgLine(Start, End);
           
-            New.Reflective = Reflective;
+            newLine.Reflective = Reflective;
             
-            return New;
+            return newLine;
         }
 
         public override esgGraphic Clone()
         {
-            esgLine New = new esgLine();
-            New.Copy(this);
-            return New;
+            esgLine newLine = new esgLine();
+            newLine.Copy(this);
+            return newLine;
         }
 
         public void Copy(esgLine Source)

@@ -148,9 +148,9 @@ namespace GalmeRix
 
 		public override esgGraphic Clone()
 		{
-			esgPolyline Clone = new esgPolyline();
-			Clone.Copy(this);
-			return Clone;
+			esgPolyline newPolyline = new esgPolyline();
+			newPolyline.Copy(this);
+			return newPolyline;
 		}
 
 		public void Copy(esgPolyline Source)
@@ -379,10 +379,10 @@ namespace GalmeRix
 			string[] Parsed = sytarexXML.GetAttribute(Node, "Points").Split(';');
 			Points = new List<esgPoint>();
 			esgPoint P;
-			foreach (string String in Parsed)
+			foreach (string PointText in Parsed)
 			{
 				P = new esgPoint();
-				P.XMLString = String;
+				P.XMLString = PointText;
 				Points.Add(P);
 			}
 		}
@@ -507,13 +507,13 @@ namespace GalmeRix
 		{
 			if (ClipLength < 0) return null;
 			esgPolyline Result = new esgPolyline(Points[0]);
-			int I = 1;
+			int i = 1;
 			// Whole points are added until the length reaches ClipLength, and then the last point
 			// is pulled back by the excess.
-			while (Result.Length < ClipLength && I < Points.Count)
+			while (Result.Length < ClipLength && i < Points.Count)
 			{
-				Result.AddPoint(Points[I]);
-				I++;
+				Result.AddPoint(Points[i]);
+				i++;
 			}
 			if (Result.Length > ClipLength)
 			{

@@ -68,9 +68,9 @@ namespace GalmeRix
 
     public override esgGraphic Clone()
         {
-            esgRectangle New = new esgRectangle();
-            New.Copy(this);
-            return New;
+            esgRectangle newRectangle = new esgRectangle();
+            newRectangle.Copy(this);
+            return newRectangle;
         }
 
         public void Copy(esgRectangle Source)
