@@ -286,7 +286,7 @@ namespace GalmeRix {
 			double TempDistance;
 			// The starting value is larger than Tolerance, so the result stays false unless a
 			// crossing point was accepted.
-			double ShortestDistance = Tolerance * 2;
+			double ShortestDistance = Tolerance * SNAP_BUFFER;
 			if (Intersect(ref CenterToPoint, ref point1, ref point2)) {
 				//Found points - see if they're closer than the closet - if so then assign
 				TempDistance = PointRef.Distance(point1);

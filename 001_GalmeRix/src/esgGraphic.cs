@@ -22,7 +22,7 @@ namespace GalmeRix
     public class esgGraphic
     {
         /// <summary>
-        /// Multiplier on the snap tolerance that sets the initial search radius in SnapPoint.
+        /// Multiplier on the snap tolerance that sets the initial search radius of the snap searches.
         /// </summary>
         protected const double SNAP_BUFFER = 2;
         protected const double SNAP_TOLERANCE = 35;

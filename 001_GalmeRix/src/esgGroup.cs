@@ -675,7 +675,7 @@ namespace GalmeRix
 			esgPoint P1;
 			// The search starts at twice the tolerance, and the closest accepted member snap wins.
 			// The final check still needs it strictly inside Tolerance.
-			double MinDist = Tolerance * 2;
+			double MinDist = Tolerance * SNAP_BUFFER;
 			double CurDist;
 			// Every member must implement ISnapHelper, or the loop's cast throws.
 			foreach (ISnapHelper Item in _Graphics)
@@ -698,7 +698,7 @@ namespace GalmeRix
 			PointSnap = esgPoint.NullPoint();
 
 			esgPoint P1;
-			double MinDist = Tolerance * 2;
+			double MinDist = Tolerance * SNAP_BUFFER;
 			double CurDist;
 			foreach (ISnapHelper Item in _Graphics)
 			{
@@ -720,7 +720,7 @@ namespace GalmeRix
 			PointSnap = esgPoint.NullPoint();
 
 			esgPoint P1;
-			double MinDist = Tolerance * 2;
+			double MinDist = Tolerance * SNAP_BUFFER;
 			double CurDist;
 			foreach (esgGraphic Item in _Graphics)
 			{

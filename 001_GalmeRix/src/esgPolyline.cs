@@ -711,7 +711,7 @@ namespace GalmeRix
 			PointSnap = esgPoint.NullPoint();
 			// Starting at twice the tolerance lets any snap that a segment accepts win; after
 			// that, the closest one wins.
-			double SnapDistance = Tolerance * 2;
+			double SnapDistance = Tolerance * SNAP_BUFFER;
 			esgPoint TryPoint;
 			foreach (esgLine CurLine in this.Segments)
 			{
@@ -730,7 +730,7 @@ namespace GalmeRix
 		public bool SnapNearest(esgPoint PointRef, double Tolerance, out esgPoint PointSnap)
 		{
 			PointSnap = esgPoint.NullPoint();
-			double SnapDistance = Tolerance * 2;
+			double SnapDistance = Tolerance * SNAP_BUFFER;
 			esgPoint TryPoint;
 			foreach (esgLine CurLine in this.Segments)
 			{

@@ -377,7 +377,7 @@ namespace GalmeRix
 
             // Starting at twice the tolerance lets any hit within tolerance replace it. The center
             // is checked first, so an edge midpoint wins only when it is strictly closer.
-            double nearest = Tolerance * 2;
+            double nearest = Tolerance * SNAP_BUFFER;
 
 
 
@@ -405,7 +405,7 @@ namespace GalmeRix
         {
             PointSnap = esgPoint.NullPoint();
             esgPoint TempPoint;
-            double nearest = Tolerance * 2;
+            double nearest = Tolerance * SNAP_BUFFER;
 
             esgLine[] Lines = ConvertToLines();
 
