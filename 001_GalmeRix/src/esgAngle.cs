@@ -197,9 +197,9 @@ namespace GalmeRix {
 		/// Alternative drawing routine working in screen angles; the Start arm is drawn 2 px wide.
 		/// </summary>
 		public void Draw2(RenderBox TheRenderBox, Graphics dc) {
-			var objLine = (Pen)LineStyle.Clone();
-			objLine.Width = 2;
-			dc.DrawLine(objLine, TheRenderBox.TransWorldToView(Start), TheRenderBox.TransWorldToView(Center));
+			var objStartPen = (Pen)LineStyle.Clone();
+			objStartPen.Width = 2;
+			dc.DrawLine(objStartPen, TheRenderBox.TransWorldToView(Start), TheRenderBox.TransWorldToView(Center));
 			dc.DrawLine(LineStyle, TheRenderBox.TransWorldToView(Center), TheRenderBox.TransWorldToView(End));
 
 			if (Center.Distance(Start) < 4) {

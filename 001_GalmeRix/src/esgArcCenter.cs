@@ -315,7 +315,7 @@ namespace GalmeRix
         public bool Intersect(ref esgLine TheLine, ref esgPoint IntersectPoint, ref esgPoint IntersectPoint2)
         {
             esgPoint ptIntercept1, ptIntercept2;
-            double A = AngleStart;
+            double StartAngle = AngleStart;
             double SwAngle = Sweep;
             // Candidates that fail the sweep test or fall outside the line segment are
             // invalidated. The remaining valid point closest to the line's Start is returned
@@ -325,11 +325,11 @@ namespace GalmeRix
                 double dis1 = esgMath.Distance(TheLine.Start, ptIntercept1);
                 double dis2 = esgMath.Distance(TheLine.Start, ptIntercept2);
 
-                if ((!AngleOnSweep(esgMath.Angle(Center, ptIntercept1), A, SwAngle)) || (!TheLine.OnSegment(ref ptIntercept1)))
+                if ((!AngleOnSweep(esgMath.Angle(Center, ptIntercept1), StartAngle, SwAngle)) || (!TheLine.OnSegment(ref ptIntercept1)))
                 {
                     ptIntercept1.Invalidate();
                 }
-                if ((!AngleOnSweep(esgMath.Angle(Center, ptIntercept2), A, SwAngle)) || (!TheLine.OnSegment(ref ptIntercept2)))
+                if ((!AngleOnSweep(esgMath.Angle(Center, ptIntercept2), StartAngle, SwAngle)) || (!TheLine.OnSegment(ref ptIntercept2)))
                 {
                     ptIntercept2.Invalidate();
                 }

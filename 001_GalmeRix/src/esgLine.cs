@@ -244,9 +244,9 @@ namespace GalmeRix
                 // The angle is taken from the absolute deltas in the first quadrant and then
                 // mapped by quadrant into 0..360. For example, Start (0,0) to End (-1,-1) gives
                 // 45, then 180 + 45 = 225.
-                double AngleX = Math.Abs(Start.X - End.X);
-                double AngleY = Math.Abs(Start.Y - End.Y);
-                double Angle = (180 / Math.PI) * Math.Atan2(AngleY, AngleX);
+                double DeltaX = Math.Abs(Start.X - End.X);
+                double DeltaY = Math.Abs(Start.Y - End.Y);
+                double Angle = (180 / Math.PI) * Math.Atan2(DeltaY, DeltaX);
 
                 // The empty statement is intended: the first quadrant needs no correction, and the
                 // remaining branches are skipped.
@@ -332,13 +332,13 @@ namespace GalmeRix
             // this line. Its intersection with the line is the foot of the perpendicular, and it
             // counts only if it lies on both segments.
             double NormalAngle = esgMath.FixAngle(this.Angle + 90);
-            esgLine SegmentHoriz = new esgLine(PointRef.Project(Tolerance, NormalAngle), PointRef.Project(Tolerance, esgMath.FixAngle(NormalAngle + 180)));
+            esgLine SegmentNormal = new esgLine(PointRef.Project(Tolerance, NormalAngle), PointRef.Project(Tolerance, esgMath.FixAngle(NormalAngle + 180)));
 
             // Intersect returns true even for parallel lines, because a double division by zero
             // gives Infinity or NaN and does not throw. The OnSegment checks are what reject those
             // results.
-            if (this.Intersect(ref SegmentHoriz, ref PointSnap)) // We need to see if they actually intersected..
-                if (this.OnSegment(ref PointSnap) && SegmentHoriz.OnSegment(ref PointSnap))
+            if (this.Intersect(ref SegmentNormal, ref PointSnap)) // We need to see if they actually intersected..
+                if (this.OnSegment(ref PointSnap) && SegmentNormal.OnSegment(ref PointSnap))
                     return true;
                 else
                     return false;
