@@ -429,6 +429,15 @@ namespace Tests
                 Assert.Equal(180, tracer._fltAngle, 6);
             }
 
+            // Issue 39: a circle as DXF import gives it bounces a ray, head on and off centre.
+            foreach (Tuple<double, esgPoint, double> hit in new[] { Tuple.Create(0.0, new esgPoint(80, 0), 180.0), Tuple.Create(10.0, new esgPoint(100 - Math.Sqrt(300), 10), 120.0) })
+            {
+                esgRayTrace tracer = new esgRayTrace();
+                ray = tracer.ProjectRay(new esgPoint(0, hit.Item1), 0, 5, new esgLayer { new esgEllipse(new esgPoint(100, 0), 20f) { Reflective = true } }, new esgLayer());
+                Near(hit.Item2, ray.Points[1]);
+                Assert.Equal(hit.Item3, tracer._fltAngle, 3);
+            }
+
             // 25: a filled KXL polygon is traced once.
             string kxl = TempFile(".kxl", "ARRAY {0,0,0,10,0,0,10,10,0}\nPOLYLINE 0,0,0,0,0,7,1,0,0,0,1,1,2,3\n");
             esgLayer layer = new esgLayer();

@@ -318,9 +318,11 @@ namespace GalmeRix
                 if (theEllipse.Intersect(ref Beam, ref ptIntersect, ref ptIntersect2))
                 {
                     ptIntersect = BestArcPoint(Beam, ptIntersect, ptIntersect2);
+                    // The hit must lie within the ellipse's bounds, rounded to three decimals as OnSegment rounds.
                     if ((esgMath.Distance(ptIntersect, Beam.Start) > BUFFER) &&
                         (esgMath.Distance(ptIntersect, Beam.End) < Beam.Length) &&
-                         theEllipse.OnSegment(ref ptIntersect) &&
+                         Math.Round(ptIntersect.X, 3) >= Math.Round(theEllipse.Left, 3) && Math.Round(ptIntersect.X, 3) <= Math.Round(theEllipse.Right, 3) &&
+                         Math.Round(ptIntersect.Y, 3) >= Math.Round(theEllipse.Bottom, 3) && Math.Round(ptIntersect.Y, 3) <= Math.Round(theEllipse.Top, 3) &&
                          Beam.OnSegment(ref ptIntersect))
                     {
                         IntersectLine = theEllipse.AngleCord(ptIntersect);
